@@ -1,0 +1,837 @@
+using java.lang;
+using java.util;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.util;
+
+namespace form {
+    
+    public partial class SubForm : MyFormBase {
+        
+        private void _draw3(Graphics g) {
+            Font font1 = g.GetFont(null);
+            if ((this.type_ == TYPE_RECIPE_DICTIONARY)) {
+                this.apdat_.DrawWindow(g, 222, 140, 0, MyFormBase.LT("レシピ辞典 <0>/<1>", ((this.p_data.subWindow_recipeSelect_ + 1) + ("\t" + ((Vector<object>)(this.ary1)).Size()))));
+                this.apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
+                surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
+                                / 5)), TYPE_NEW_DISH_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                surface.GameView.AddTouch(g, 1, (188 
+                                + ((this.frame_ % 20) 
+                                / 5)), TYPE_NEW_DISH_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                surface.GameView.AddTouch(2, TouchOption.Create(2));
+                int num1 = TYPE_CLERK_JOBSELECT;
+                int y;
+                data.Recipe recipe1 = ((data.Recipe)(((Vector<object>)(this.ary1)).ElementAt(this.p_data.subWindow_recipeSelect_)));
+                data.Menu menu1 = this.apdat_.menu_[recipe1.new_menu_];
+                data.Menu menu2 = this.apdat_.menu_[recipe1.menu_];
+                data.Food food1 = null;
+                data.Food food2 = null;
+                if ((recipe1.foodA_ != -1)) {
+                    food1 = this.apdat_.food_[recipe1.foodA_];
+                }
+                if ((recipe1.foodB_ != -1)) {
+                    food2 = this.apdat_.food_[recipe1.foodB_];
+                }
+                int num2 = 1;
+                MyFormBase.PushFontSize(g, 10);
+                y = TYPE_RECIPE_GET;
+                string str1 = MyFormBase.LT("<0>の作り方", menu1.name_);
+                int x = (18 + font1.StringWidth(str1));
+                g.DrawImage(this.apdat_.resCom_.img[112], ((float)((120 - (x / 2))))
+                    , ((float)(y)), ((menu1.icon_ % 15) 
+                                * 16), ((menu1.icon_ / 15) 
+                                * 16), 16, 16);
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString(str1, ((float)((((120 - (x / 2)) + 16) + 2))), ((float)((y + 2) 
+                                        + num2)));
+                MyFormBase.BackFontSize(g);
+                if (recipe1.new_) {
+                    if (MyFormBase.Jp()) {
+                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], ((float)(28)), 
+                            ((float)((y + 3))));
+                    }
+                    else {
+                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], ((float)((120 - (x / 2)) 
+                                        - TYPE_CLERK_INFO)), ((float)((y + 3))));
+                    }
+                }
+                y = 109;
+                for (int i1 = 0; (i1 < 3); i1 = (i1 + 1)) {
+                    int y2 = (y + (TYPE_GUEST_INFO_FROM_G * i1));
+                    if ((i1 == 1)) {
+                        if ((food1 == null)) {
+                            continue;
+                        }
+                    }
+                    else if (((i1 == 2) 
+                                && (food2 == null))) {
+                        continue;
+                    }
+                    if ((i1 != 0)) {
+                        this.apdat_.DrawSeb(g, (num1 + 4), ((y2 + 15) - TYPE_GUEST_INFO_FROM_G), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                    }
+                    bool flag1 = false;
+                    if ((i1 == 0)) {
+                        if ((menu2.state_ != 0)) {
+                            flag1 = true;
+                        }
+                    }
+                    else if ((i1 == 1)) {
+                        int num3 = food1.haveNum_;
+                        if (((data.PlayerData.menuDev_selectFood[0] != null) 
+                                    && (data.PlayerData.menuDev_selectFood[0].id_ == food1.id_))) {
+                            num3++;
+                        }
+                        if (((data.PlayerData.menuDev_selectFood[1] != null) 
+                                    && (data.PlayerData.menuDev_selectFood[1].id_ == food1.id_))) {
+                            num3++;
+                        }
+                        if ((num3 > 0)) {
+                            flag1 = true;
+                        }
+                    }
+                    else if ((i1 == 2)) {
+                        int num4 = food2.haveNum_;
+                        if (((data.PlayerData.menuDev_selectFood[0] != null) 
+                                    && (data.PlayerData.menuDev_selectFood[0].id_ == food2.id_))) {
+                            num4++;
+                        }
+                        if (((data.PlayerData.menuDev_selectFood[1] != null) 
+                                    && (data.PlayerData.menuDev_selectFood[1].id_ == food2.id_))) {
+                            num4++;
+                        }
+                        if ((num4 > 0)) {
+                            flag1 = true;
+                        }
+                    }
+                    if ((i1 == 0)) {
+                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(num1))
+                            , ((float)(y2)), ((menu2.icon_ % 15) 
+                                        * 16), ((menu2.icon_ / 15) 
+                                        * 16), 16, 16);
+                    }
+                    else if ((i1 == 1)) {
+                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(num1))
+                            , ((float)(y2)), ((food1.icon_ % 15) 
+                                        * 16), ((food1.icon_ / 15) 
+                                        * 16), 16, 16);
+                    }
+                    else if ((i1 == 2)) {
+                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(num1))
+                            , ((float)(y2)), ((food2.icon_ % 15) 
+                                        * 16), ((food2.icon_ / 15) 
+                                        * 16), 16, 16);
+                    }
+                    if (flag1) {
+                        g.SetColor(SC_WINDOW_BLUE);
+                    }
+                    else {
+                        g.SetColor(SC_WINDOW_GRAY);
+                    }
+                    MyFormBase.PushFontSize(g, 11);
+                    if ((i1 == 0)) {
+                        g.DrawString(menu2.name_, ((float)(((num1 + 16) 
+                                    + 2))), ((float)((y2 + 2))));
+                    }
+                    else if ((i1 == 1)) {
+                        g.DrawString(food1.name_, ((float)(((num1 + 16) 
+                                    + 2))), ((float)((y2 + 2))));
+                    }
+                    else if ((i1 == 2)) {
+                        g.DrawString(food2.name_, ((float)(((num1 + 16) 
+                                    + 2))), ((float)((y2 + 2))));
+                    }
+                    if (flag1) {
+                        g.SetColor(SC_WINDOW_BLUE);
+                        g.DrawString("もってる", ((float)(((num1 + 120) 
+                                        + 32))), ((float)((y2 + 2))), 2);
+                    }
+                    else {
+                        g.SetColor(SC_WINDOW_RED);
+                        g.DrawString("もってない", ((float)(((num1 + 120) 
+                                        + 32))), ((float)((y2 + 2))), 2);
+                    }
+                    MyFormBase.BackFontSize(g);
+                }
+                int num5 = menu1.haveNum_;
+                for (int i2 = 0; (i2 < this.p_data.now_store.Length); i2 = (i2 + 1)) {
+                    if ((this.p_data.now_store[i2] == null)) {
+                        continue;
+                    }
+                    for (int i3 = 0; (i3 < this.p_data.now_store[i2].menu_set.Length); i3 = (i3 + 1)) {
+                        if ((this.p_data.now_store[i2].menu_set[i3] == menu1.id_)) {
+                            num5++;
+                        }
+                    }
+                }
+                if ((num5 > 0)) {
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString(MyFormBase.LT("", ((long)(num5))), ((float)(120)), 
+                        ((float)(187)), 2);
+                }
+                else {
+                    g.SetColor(SC_WINDOW_RED);
+                    g.DrawString("完成品を所持していません", ((float)(120)), ((float)(187)), 
+                        2);
+                }
+                this.DrawEnExplainNotes(g, menu1, null);
+            }
+            else if ((this.type_ == TYPE_STORE_REPORT)) {
+                this.Draw_storeReport(g);
+            }
+            else if ((this.type_ == TYPE_STORE_INFO_TOP)) {
+                surface.GameView.AddTouch(2);
+                int num6 = 4;
+                if ((this.page_ != 0)) {
+                    num6 = 2;
+                }
+                int num7 = (this.p_data.nowStoreNum + 1);
+                this.apdat_.DrawWindow(g, 221, 176, 0, MyFormBase.LT("店舗情報 <0>/<1>", (((this.page_ + 1) 
+                                        + ("\t" + 
+                                        num7)))));
+                this.apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, 223, 188);
+                surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
+                                / 5)), TYPE_TVNEWS, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                surface.GameView.AddTouch(g, 1, (188 
+                                + ((this.frame_ % 20) 
+                                / 5)), TYPE_TVNEWS, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                if (((this.select_ == 0) 
+                            && (this.page_ != 0))) {
+                    this.Draw_storePopularBar(g, (this.page_ - 1));
+                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    return;
+                }
+                if ((this.select_ == 1)) {
+                    if ((this.page_ == 0)) {
+                        this.Draw_storeIncomeGraph(g, -1);
+                    }
+                    else {
+                        this.Draw_storeIncomeGraph(g, (this.page_ - 1));
+                    }
+                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    return;
+                }
+                if (((this.select_ == 2) 
+                            || (this.select_ == 3))) {
+                    this.Draw_storeReport(g);
+                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    return;
+                }
+                int y = TYPE_GET_GUEST;
+                g.SetColor(SC_WINDOW_BLACK);
+                if (MyFormBase.Jp()) {
+                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), ((float)(120)), ((float)(y)), 2);
+                }
+                else {
+                    MyFormBase.PushFontSize(g, 10);
+                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), ((float)(120)), ((float)((y + 1)))
+                            , 2);
+                    MyFormBase.BackFontSize(g);
+                }
+                data.ClerkData cdata1 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(this.p_data.subWin_topClerkId))).IntValue()];
+                data.ClerkData cdata2 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
+                 .IntValue()];
+                g.ClipRect(0, ((float)((y - 5))), 240, 20, true);
+                if (MyFormBase.Jp()) {
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_SELECT, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 198, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                }
+                else {
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                }
+                g.PopClip();
+                y = TYPE_STORE_POPULAR;
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString(MyFormBase.LT("創業 <0>年", (((long)(this.apdat_.save_.ints[1])) + 1)), ((float)(120)), ((float)(y)), 2);
+                y = 107;
+                g.SetColor(SC_WINDOW_BLUE);
+                g.DrawString("年間最高売上", ((float)(23)), ((float)(y)), 1);
+                g.SetColor(SC_WINDOW_BLACK);
+                g.DrawString(MyFormBase.YEN("円", this.p_data.player_yearhighIncome), ((float)(215)), ((float)((y + 18))), 4);
+                if (MyFormBase.Jp()) {
+                    y = 150;
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("食材発見", ((float)(24)), ((float)(y)), 1);
+                    g.DrawString("計画実行", ((float)(156)), ((float)(y)), 2);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[0])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>枚", ((long)(this.p_data.storeInfoTop_param[1])))
+                            , ((float)(216)), ((float)(y)), 4);
+                    y = 166;
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("ﾃｰﾌﾞﾙ発見", ((float)(24)), ((float)(y)), 1);
+                    g.DrawString("ﾚｼﾋﾟ", ((float)(156)), ((float)(y)), 2);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[2])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[3])))
+                            , ((float)(216)), ((float)(y)), 4);
+                    y = 182;
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("客層", ((float)(24)), ((float)(y)), 1);
+                    g.DrawString("店員", ((float)(156)), ((float)(y)), 2);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>組", ((long)(this.p_data.storeInfoTop_param[4])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>人", ((long)(this.p_data.storeInfoTop_param[5])))
+                            , ((float)(216)), ((float)(y)), 4);
+                }
+                else {
+                    int num1 = 1;
+                    int num11 = -24;
+                    y = (150 + num1);
+                    g.SetColor(SC_WINDOW_BLUE);
+                    if ((Language.GetLanguageCode() == "en-US")) {
+                        MyFormBase.PushFontSize(g, 8);
+                    }
+                    else {
+                        MyFormBase.PushFontSize(g, 10);
+                    }
+                    g.DrawString("食材発見", ((float)(24)), ((float)((y + 1))), 1);
+                    if ((Language.GetLanguageCode() == "en-US")) {
+                        MyFormBase.BackFontSize(g);
+                    }
+                    MyFormBase.PushFontSize(g, 10);
+                    g.DrawString("計画実行", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[0])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>枚", ((long)(this.p_data.storeInfoTop_param[1])))
+                            , ((float)(216)), ((float)(y)), 4);
+                    y = (166 + num1);
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("ﾃｰﾌﾞﾙ発見", ((float)(24)), ((float)(y)), 1);
+                    g.DrawString("ﾚｼﾋﾟ", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[2])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[3])))
+                            , ((float)(216)), ((float)(y)), 4);
+                    y = (182 + num1);
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("客層", ((float)(24)), ((float)(y)), 1);
+                    g.DrawString("店員", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(MyFormBase.LT("<0>組", ((long)(this.p_data.storeInfoTop_param[4])))
+                            , ((float)(114)), ((float)(y)), 4);
+                    g.DrawString(MyFormBase.LT("<0>人", ((long)(this.p_data.storeInfoTop_param[5])))
+                            , ((float)(216)), ((float)(y)), 4);
+                    MyFormBase.BackFontSize(g);
+                }
+                this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+            }
+            else if ((this.type_ != TYPE_GUEST_STOREEVA)) {
+                if ((this.type_ == TYPE_CLERK_ALL)) {
+                    this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("店員一覧 <0>/4", ((long)(((this.page_ + 1))))));
+                    this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
+                    surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
+                                    / 5)), TYPE_AREA_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                    surface.GameView.AddTouch(g, 1, (188 
+                                    + ((this.frame_ % 20) 
+                                    / 5)), TYPE_AREA_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                    int num12 = 0;
+                    int y = TYPE_JOB_CHANGE_SETSKILL;
+                    g.SetColor(SC_WINDOW_BLACK);
+                    if ((this.page_ == 0)) {
+                        if (MyFormBase.Jp()) {
+                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(60)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(127)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(178)), 
+                                ((float)(y)));
+                        }
+                        else if ((Language.GetLanguageCode() == "en-US")) {
+                            num12 = 1;
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(54)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(120)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(172)), 
+                                ((float)((y + num12))));
+                            MyFormBase.BackFontSize(g);
+                        }
+                        else {
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(54)), 
+                                ((float)(y)), 4);
+                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(156)), 
+                                ((float)(y)), 4);
+                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(210)), 
+                                ((float)(y)), 4);
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    else if ((this.page_ == 1)) {
+                        if (MyFormBase.Jp()) {
+                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(52)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(96)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(161)), 
+                                ((float)(y)));
+                        }
+                        else if ((Language.GetLanguageCode() == "en-US")) {
+                            num12 = 1;
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(58)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(105)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(174)), 
+                                ((float)((y + num12))));
+                            MyFormBase.BackFontSize(g);
+                        }
+                        else {
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(88)), 
+                                ((float)(y)), 4);
+                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(135)), 
+                                ((float)(y)), 4);
+                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(209)), 
+                                ((float)(y)), 4);
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    else if ((this.page_ == 2)) {
+                        if (MyFormBase.Jp()) {
+                            g.DrawString(this.CLERKALL_TOPNAME[2][0], ((float)(60)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[2][1], ((float)(143)), 
+                                ((float)(y)));
+                        }
+                        else {
+                            num12 = 1;
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[2][0], ((float)(60)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[2][1], ((float)(143)), 
+                                ((float)((y + num12))));
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    else if ((this.page_ == 3)) {
+                        if (MyFormBase.Jp()) {
+                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(57)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(91)), 
+                                ((float)(y)));
+                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(160)), 
+                                ((float)(y)));
+                        }
+                        else if ((Language.GetLanguageCode() == "en-US")) {
+                            num12 = 1;
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(55)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(88)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(145)), 
+                                ((float)((y + num12))));
+                            MyFormBase.BackFontSize(g);
+                        }
+                        else {
+                            MyFormBase.PushFontSize(g, 10);
+                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(55)), 
+                                ((float)((y + num12))));
+                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(113)), 
+                                ((float)((y + num12))), 2);
+                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(185)), 
+                                ((float)((y + num12))), 4);
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    int x = TYPE_GUEST_INFO;
+                    y = TYPE_GUEST_STOREEVA;
+                    for (int i1 = this.scrollValue_; (i1 < ((Vector<object>)(this.p_data.clerks)).Size()); i1 = (i1 + 1)) {
+                        int num14 = (i1 - this.scrollValue_);
+                        if ((num14 >= 8)) {
+                            break;
+                        }
+                        int num15 = (y + (16 * num14));
+                        if ((this.select_ == i1)) {
+                            g.SetColor(SC_WINDOW_SELECT);
+                            g.FillRect(((float)(x)), ((float)(num15)), 190, 16);
+                        }
+                        surface.GameView.AddTouch(g, 11, x, num15, 190, 16, (131072 | i1));
+                        data.ClerkData cdata3 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(i1))).IntValue()];
+                        g.ClipRect((x + 3), ((float)(num15)), 16, 16, true);
+                        game.HumanManager.Draw_clerk(g, this.tempDisp_human, (x + 11), ((num15 + TYPE_CLERK_INFO_FROM_MAIN) + 2)
+                                , cdata3.id_, 13, 1, cdata3.jobInfo_, false, cdata3.job_);
+                        g.PopClip();
+                        int[] disp_v = cdata3.disp_v;
+                        if ((this.page_ == 0)) {
+                            g.SetColor(SC_WINDOW_BLACK);
+                            if (MyFormBase.Jp()) {
+                                g.DrawString(cdata3.name_, ((float)((x + TYPE_GUEST_INFO_FROM_G))), ((float)(
+                                            (num15 + 2))));
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), (x + 121)
+                                        , (num15 + 4), 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[3])), (x + 173)
+                                        , (num15 + 4), 0, 4);
+                            }
+                            else {
+                                num12 = 1;
+                                MyFormBase.PushFontSize(g, 10);
+                                g.DrawString(cdata3.name_, ((float)((x + TYPE_GUEST_INFO_FROM_G))), ((float)((num15 + 2) 
+                                                + num12)));
+                                MyFormBase.BackFontSize(g);
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), ((x + 121) 
+                                                + 10), (num15 + 4), 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[3])), ((x + 173) 
+                                                + 8), (num15 + 4), 0, 4);
+                            }
+                        }
+                        else if ((this.page_ == 1)) {
+                            if (MyFormBase.Jp()) {
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), (x + TYPE_STORE_START)
+                                        , (num15 + 4), 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), (x + TYPE_MENU_EXPLAIN)
+                                        , (num15 + 4), 0, 4);
+                                this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 195, 
+                                    (num15 + 4), 0, 0, 4);
+                                this.apdat_.DrawSeb(g, 195, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                            }
+                            else {
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), ((x + TYPE_STORE_START) 
+                                                + 12), (num15 + 4), 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), ((x + TYPE_MENU_EXPLAIN) 
+                                                + 16), (num15 + 4), 0, 4);
+                                if (MyFormBase.Jp()) {
+                                    this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 197, (num15 + 4), 0, 0, 4);
+                                    this.apdat_.DrawSeb(g, 197, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                                }
+                                else {
+                                    this.apdat_.DrawMoney_en(g, 6, ((long)(cdata3.salary_)), 205, (num15 + 4), 0, 0, 4);
+                                }
+                            }
+                        }
+                        else if ((this.page_ == 2)) {
+                            int num16 = 0;
+                            for (int i2 = 0; (i2 < 12); i2 = (i2 + 1)) {
+                                if (BitUtil.Check(cdata3.goWorkMonthNum_, (1 << i2))) {
+                                    num16++;
+                                }
+                            }
+                            this.apdat_.DrawNumImage(g, 6, ((long)(num16)), (x + TYPE_AREA_INFO)
+                                    , (num15 + 4), 0, 4);
+                            g.SetColor(SC_WINDOW_BLACK);
+                            if (MyFormBase.Jp()) {
+                                g.DrawString("ヵ月", ((float)((x + TYPE_AREA_INFO))), ((float)((num15 + 3))));
+                            }
+                            else {
+                                g.DrawString("ヵ月", ((float)(((x + TYPE_AREA_INFO) + 6)))
+                                        , ((float)((num15 + 3))));
+                            }
+                            if (MyFormBase.Jp()) {
+                                this.apdat_.DrawNumImageComma(g, 6, cdata3.totalSalary_, 
+                                    195, (num15 + 4), 0, 0, 4);
+                                this.apdat_.DrawSeb(g, 195, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                            }
+                            else {
+                                this.apdat_.DrawMoney_en(g, 6, ((long)(cdata3.totalSalary_)), 203, (num15 + 4), 0, 0, 4);
+                            }
+                        }
+                        else if ((this.page_ == 3)) {
+                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.job_lv_[cdata3.job_id_])), (x + TYPE_TABLE_CHANGE)
+                                    , (num15 + 4), 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.lvUp_num_)), (x + TYPE_MENUPROVIDE_MAIN)
+                                    , (num15 + 4), 0, 4);
+                            g.SetColor(SC_WINDOW_BLACK);
+                            if ((cdata3.nowStoreIndex != -1)) {
+                                g.DrawString(MyFormBase.LT("<0>号店", ((long)(((cdata3.nowStoreIndex + 1))))), ((float)(
+                                            (x + 148))), ((float)((num15 + 3))), 2);
+                            }
+                            else {
+                                g.DrawString("控室", ((float)((x + 148))), ((float)((num15 + 3))), 
+                                    2);
+                            }
+                        }
+                    }
+                    this.apdat_.DrawVerticalScroll2(g, 222, TYPE_RECIPE_GET, 4, 136, this.scrollValue_, (((Vector<object>)(this.p_data.clerks)).Size() - 1), 8);
+                }
+                else if ((this.type_ == TYPE_STORE_POPULAR)) {
+                    this.apdat_.DrawWindow(g, 221, 176, 0, "店舗情報");
+                    this.apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, 223, 188);
+                    this.Draw_storePopularBar(g, this.nowStore_index);
+                    surface.GameView.AddTouch(2, TouchOption.Create(2));
+                }
+                else if ((this.type_ == TYPE_NEWGAME)) {
+                    this.apdat_.DrawWindow(g, 221, 159, 0, "新規開店");
+                    this.apdat_.DrawBox(g, 18, TYPE_MEDAL_INFO, 226, 103);
+                    this.apdat_.DrawBox(g, 18, 105, 226, 179);
+                    int num19;
+                    int y = TYPE_STORE_MOVE;
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString("開店の準備", ((float)(120)), ((float)(y)), 2);
+                    g.ClipRect(0, ((float)(70)), 240, 18, true);
+                    if (MyFormBase.Jp()) {
+                        this.apdat_.DrawSeb(g, 185, (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
+                        this.apdat_.DrawSeb(g, TYPE_FOODSEARCH_PLACE, (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+                    }
+                    else {
+                        int num20 = 18;
+                        this.apdat_.DrawSeb(g, (185 + num20), (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
+                        this.apdat_.DrawSeb(g, (TYPE_FOODSEARCH_PLACE - num20), (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+                    }
+                    g.PopClip();
+                    y = 96;
+                    if ((this.select_ == 0)) {
+                        g.SetColor(SC_WINDOW_SELECT);
+                        if (MyFormBase.Jp()) {
+                            g.FillRect(117, (y - 2), 90, 17);
+                        }
+                        else {
+                            g.FillRect(112, (y - 2), 100, 17);
+                        }
+                    }
+                    surface.GameView.AddTouch(g, 11, (117 
+                                    + this.DLGSEL_TRECT[0][0]), ((y - 2) 
+                                    + this.DLGSEL_TRECT[0][1]), (106 + this.DLGSEL_TRECT[0][2]), (17 + this.DLGSEL_TRECT[0][3]), 131072);
+                    g.SetColor(SC_WINDOW_BLUE);
+                    g.DrawString("お店の名前", ((float)(28)), ((float)(y)));
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(this.apdat_.frmTitle_.newGameName_, ((float)(162)), ((float)(y)), 2);
+                    y = 122;
+                    g.SetColor(SC_WINDOW_BLUE);
+                    if (MyFormBase.Jp()) {
+                        g.DrawString("最初のﾒﾆｭｰ", ((float)(28)), ((float)(y)));
+                    }
+                    else {
+                        MyFormBase.PushFontSize(g, 11);
+                        g.DrawString("最初のﾒﾆｭｰ", ((float)(28)), ((float)(y)));
+                        MyFormBase.BackFontSize(g);
+                    }
+                    surface.GameView.AddTouch(g, 18, 111, 
+                        (y + 4), this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16, 
+                        TouchOption.Create().Margin(30, 5, 20, 20));
+                    surface.GameView.AddTouch(g, 18, 212, 
+                        (y + 4), this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18, 
+                        TouchOption.Create().Margin(5, 20, 20, 20));
+                    if ((this.select_ == 1)) {
+                        g.SetColor(SC_WINDOW_SELECT);
+                        g.FillRect(129, (y - 2), 66, 17);
+                    }
+                    surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, 119, 
+                        ((y - 2) - 5), TYPE_CHANGE_NOWSTOREINDEX, TYPE_CLERK_INFO_FROM_MAIN, 131073);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(this.NEWGAME_BFORM_STR[this.p_data.initMenuSelect_], ((float)(162)), ((float)(y)), 2);
+                    y = 141;
+                    int num21 = 0;
+                    for (int i4 = 0; (i4 < this.apdat_.menu_.Length); i4 = (i4 + 1)) {
+                        if (BitUtil.Check(this.apdat_.menu_[i4].flag_, (1 << (1 + this.p_data.initMenuSelect_)))) {
+                            data.Menu menu3 = this.apdat_.menu_[i4];
+                            num19 = (y + (16 * num21));
+                            if (MyFormBase.Jp()) {
+                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(81))
+                                    , ((float)(num19)), ((menu3.icon_ % 15) 
+                                                * 16), ((menu3.icon_ / 15) 
+                                                * 16), 16, 16);
+                                g.SetColor(SC_WINDOW_BLUE);
+                                g.DrawString(menu3.name_, ((float)(99)), ((float)(num19)));
+                            }
+                            else {
+                                int num23 = TYPE_MEDAL_GET;
+                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(num23))
+                                    , ((float)(num19)), ((menu3.icon_ % 15) 
+                                                * 16), ((menu3.icon_ / 15) 
+                                                * 16), 16, 16);
+                                g.SetColor(SC_WINDOW_BLUE);
+                                g.DrawString(menu3.name_, ((float)((num23 + 18))), ((float)(num19)));
+                            }
+                            num21++;
+                            if ((num21 >= 3)) {
+                                break;
+                            }
+                        }
+                    }
+                    y = 196;
+                    bool flag1 = false;
+                    if ((this.select_ == 2)) {
+                        flag1 = true;
+                    }
+                    num19 = (y - 2);
+                    string text1 = "ゲーム開始";
+                    int width = g.GetFont(null).StringWidth(text1);
+                    if (flag1) {
+                        g.SetColor(SC_WINDOW_SELECT);
+                        g.FillRect(((float)((120 - ((width + 16) / 2))))
+                            , ((float)(num19)), ((float)((width + 16))), 16);
+                    }
+                    int num24 = TYPE_MDEV_CLERK_SELECT;
+                    int num25 = 30;
+                    surface.GameView.AddTouch(g, 11, (((120 - ((width + 16) / 2)) 
+                                    + 6) - (num24 / 2)), ((num19 - 3) - (num25 / 2)), 
+                        (width + (16 + num24)), (16 + num25), 131074);
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(text1, ((float)(120)), ((float)((num19 + 2))), 
+                        2);
+                    if ((this.select_ == 0)) {
+                        y = 96;
+                        this.apdat_.resCom_.seb[30].Draw(g, 211f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                    }
+                    else if ((this.select_ == 1)) {
+                        y = 122;
+                        this.apdat_.resCom_.seb[30].Draw(g, 200f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                    }
+                    else if ((this.select_ == 2)) {
+                        y = 196;
+                        this.apdat_.resCom_.seb[30].Draw(g, 159f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                    }
+                }
+                else if ((this.type_ == TYPE_MENUPROVIDE_MAIN)) {
+                    data.ClerkData cdata4 = this.apdat_.clerkData_[this.clerkData_index];
+                    data.Menu menu4 = this.apdat_.menu_[this.menu_index];
+                    this.apdat_.DrawWindow(g, 222, 169, 0, "イベント");
+                    this.apdat_.DrawBox(g, 15, 141, 224, 187);
+                    int y = TYPE_CLERK_LIST;
+                    g.DrawImage(this.apdat_.resCom_.img[130], ((float)(30))
+                        , ((float)(y)));
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 120, (y + TYPE_CLERK_LIST), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
+                    int num28 = (y + TYPE_CLERK_LIST);
+                    if ((this.frame_ >= this.anime_menuProvide_fuki[0])) {
+                        int num29 = 60;
+                        y = TYPE_STORE_POPULAR;
+                        if ((this.frame_ < this.anime_menuProvide_fuki[1])) {
+                            this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
+                                            - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
+                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], ((float)((120 - (num29 / 2)))), ((float)(y)), (TYPE_MENU_DEVELOP - (num29 / 2)), 0, num29, 21);
+                            g.SetColor(SC_WINDOW_BLACK);
+                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), ((float)(120)), ((float)((y + 3))), 2);
+                        }
+                        else if ((this.frame_ >= this.anime_menuProvide_fuki[2])) {
+                            this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
+                                            - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
+                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], ((float)((120 - (num29 / 2)))), ((float)(y)), (TYPE_MENU_DEVELOP - (num29 / 2)), 0, num29, 21);
+                            g.SetColor(SC_WINDOW_BLACK);
+                            int num30 = 1;
+                            if (((data.Menu.MENUPROVIDE_UPPARAM[2] > 0) 
+                                        && (data.Menu.MENUPROVIDE_UPPARAM[2] < 5))) {
+                                num30 = 2;
+                            }
+                            else if ((data.Menu.MENUPROVIDE_UPPARAM[2] >= 5)) {
+                                num30 = 3;
+                            }
+                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[num30]), ((float)(120)), ((float)((y + 3))), 2);
+                        }
+                    }
+                    if ((this.frame_ < 10)) {
+                    }
+                    else if ((this.frame_ < TYPE_AREA_START)) {
+                        int x1 = (this.frame_ - 10);
+                        num28 = game.GameUtil.RateConvert(x1, 0, 30, TYPE_FOOD_EXPLAIN, 135, true);
+                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(112)), 
+                            ((float)((num28 - 16))), ((menu4.icon_ 
+                                        % 15) 
+                                        * 16), ((menu4.icon_ 
+                                        / 15) 
+                                        * 16), 16, 16);
+                    }
+                    else if ((this.frame_ < TYPE_SETLAYOUT)) {
+                        int num32 = (this.frame_ - TYPE_AREA_START);
+                        int num33 = (num32 % 12);
+                        int i5 = (num33 / 4);
+                        this.apdat_.DrawSeb(g, 120, 127, this.apdat_.resCom_.seb[TYPE_JOB_CHANGE], this.apdat_.resCom_.img[TYPE_STORE_INFO_TOP], i5);
+                    }
+                    y = 170;
+                    g.SetColor(SC_WINDOW_BLACK);
+                    if ((this.frame_ < this.anime_menuProvide[0])) {
+                        g.DrawString(MyFormBase.LT("<0>を", menu4.name_), ((float)(120)), ((float)((y + -8)))
+                                , 2);
+                        g.DrawString("ごちそうしたところ…。", ((float)(120)), ((float)((y + 8))), 
+                            2);
+                    }
+                    else if ((this.frame_ >= this.anime_menuProvide[1])) {
+                        string[] strArray1 = new string[4];
+                        strArray1[0] = "EXP";
+                        strArray1[1] = "魅力";
+                        strArray1[2] = "速度";
+                        strArray1[3] = "調理";
+                        if ((data.Menu.MENUPROVIDE_UPPARAM[2] > 0)) {
+                            if (MyFormBase.Jp()) {
+                                g.DrawString2(MyFormBase.LT("<co=0064FF><0></co>が<1>ｱｯﾌﾟしました。", 
+                                        (strArray1[data.Menu.MENUPROVIDE_UPPARAM[0]] + ("\t" + 
+                                        data.Menu.MENUPROVIDE_UPPARAM[2]))), ((float)(120)), 
+                                    ((float)(y)), 2);
+                            }
+                            else {
+                                string t1 = MyFormBase.LT("<co=0064FF><0></co>", strArray1[data.Menu.MENUPROVIDE_UPPARAM[0]]);
+                                string t2 = MyFormBase.LT("が<0>ｱｯﾌﾟしました。", ((long)(data.Menu.MENUPROVIDE_UPPARAM[2])));
+                                int num35 = (font1.StringWidth(t1) - font1.StringWidth("<co=0064FF></co>"));
+                                int num36 = font1.StringWidth(t2);
+                                int num37 = ((num35 + 6) 
+                                            + num36);
+                                g.DrawString2(t1, ((float)((120 - (num37 / 2))))
+                                        , ((float)(y)), 1);
+                                g.SetColor(SC_WINDOW_BLACK);
+                                g.DrawString2(t2, ((float)((120 + (num37 / 2))))
+                                        , ((float)(y)), 4);
+                            }
+                        }
+                        else {
+                            g.DrawString2("効果はありませんでした…。", ((float)(120)), 
+                                ((float)(y)), 2);
+                        }
+                    }
+                    y = 202;
+                    bool flag2 = false;
+                    if ((this.frame_ >= this.anime_menuProvide[(this.anime_menuProvide.Length - 1)])) {
+                        flag2 = true;
+                    }
+                    this.Draw_btmMsg(g, "了解", (y - 2), flag2, flag2);
+                    this.apdat_.DrawEffectSubWin(g);
+                }
+                else if (((this.type_ == TYPE_MENU_EXPLAIN) 
+                            || (this.type_ == TYPE_FOOD_EXPLAIN))) {
+                    this.apdat_.DrawWindow(g, 222, 140, 0, "説明");
+                    this.apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
+                    int num38 = 0;
+                    int y = TYPE_RECIPE_GET;
+                    if ((this.type_ == TYPE_MENU_EXPLAIN)) {
+                        data.Menu menu5 = this.apdat_.menu_[this.value1_];
+                        string text2 = menu5.name_;
+                        int num40 = (18 + font1.StringWidth(text2));
+                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)((120 - (num40 / 2))))
+                            , ((float)(y)), ((menu5.icon_ % 15) 
+                                        * 16), ((menu5.icon_ / 15) 
+                                        * 16), 16, 16);
+                        g.SetColor(SC_WINDOW_BLACK);
+                        g.DrawString(text2
+                            , ((float)((((120 - (num40 / 2)) + 16) + 2)))
+                            , ((float)((y + 2))));
+                    }
+                    else {
+                        data.Food food3 = this.apdat_.food_[this.value1_];
+                        string text3 = food3.name_;
+                        int num41 = (18 + font1.StringWidth(text3));
+                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)((120 - (num41 / 2))))
+                            , ((float)(y)), ((food3.icon_ % 15) 
+                                        * 16), ((food3.icon_ / 15) 
+                                        * 16), 16, 16);
+                        g.SetColor(SC_WINDOW_BLACK);
+                        g.DrawString(text3
+                            , ((float)((((120 - (num41 / 2)) + 16) + 2)))
+                            , ((float)((y + 2))));
+                    }
+                    data.ClerkData cdata5 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(this.p_data.subWin_topClerkId))).IntValue()];
+                    data.ClerkData cdata6 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
+                     .IntValue()];
+                    g.ClipRect(0, ((float)((y - 5))), 240, 23, true);
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
+                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
+                    g.PopClip();
+                    num38 = this.ENEXPLAIN_POS[0];
+                    y = this.ENEXPLAIN_POS[1];
+                    this.textLay_.Draw(g, ((float)((num38 + 2)))
+                        , ((float)((y + 4))));
+                    this.Draw_btmMsg(g, "確認", 185, true, true);
+                }
+            }
+        }
+    }
+}

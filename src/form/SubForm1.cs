@@ -1,0 +1,1226 @@
+using bririlin.unity.ui;
+using bririlin.unity.surface;
+
+using java.lang;
+
+using data;
+
+namespace form
+{
+	public partial class SubForm : MyFormBase
+	{
+		
+		private void _draw1_1(Graphics g)
+		{
+			int ua2 = 0;
+			
+			int a;
+			int b;
+			int c;
+			int d = ua2;
+			c = ua2;
+			b = ua2;
+			a = ua2;
+			Font font = g.GetFont(null);
+			if (type_ == TYPE_CLERK_MANAGER)
+			{
+				this.apdat_.DrawWindow(g, 222, 205, 0, "店員ﾏﾈｰｼﾞｬｰ");
+				int[] array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
+				int num = -1;
+				if (array[0] == 0 && array[1] <= 2)
+				{
+					Store store = this.p_data.now_store[array[1]];
+					if (this.page2_ == 1)
+					{
+						num = store.clerk_kitchen[this.select_];
+					}
+					else if (this.page2_ == 2)
+					{
+						num = store.clerk_hall[this.select_];
+					}
+				}
+				else if (array[0] == 1 && this.page2_ != 0 && this.select_ < this.p_data.clerks_stock.Size())
+				{
+					num = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
+				}
+				a = 18;
+				b = TYPE_AREA_START;
+				g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
+				g.DrawRect((float)a, (float)b, 53f, 130f);
+				g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
+				g.DrawRect((float)(a + 1), (float)(b + 1), 51f, 128f);
+				g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
+				g.FillRect((float)(a + 2), (float)(b + 2), 50f, 127f);
+				int num2 = 0;
+				int num3 = -18;
+				int num4 = 12;
+				a = TYPE_LEADER_STUDY2 + num2;
+				b = TYPE_CHANGE_NOWSTOREINDEX + num3;
+				for (int n = 0; n < this.p_data.clerkM_menu.Size(); n++)
+				{
+					array = (int[])this.p_data.clerkM_menu.ElementAt(n);
+					string text;
+					if (array[0] == 0)
+					{
+						text = MyFormBase.LT("<0>号店", (long)(array[1] + 1));
+					}
+					else
+					{
+						text = "控室";
+					}
+					d = b + (16 + num4) * n;
+					if (MyFormBase.Jp())
+					{
+						if (this.page_ == n)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.FillRect((float)(a - TYPE_MAPCHANGE), (float)(d - 1), 44f, 14f);
+							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
+							g.DrawString(text, (float)a, (float)d, 2);
+							if (this.page2_ == 0)
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, (float)(a - TYPE_CLERK_INFO_FROM_MAIN), (float)(d + 6), this.apdat_.resCom_.img, -1);
+							}
+						}
+						else
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							g.DrawString(text, (float)a, (float)d, 2);
+						}
+					}
+					else
+					{
+						int num5 = 10;
+						int num6 = 1;
+						if (array[0] != 0)
+						{
+							num5 = 8;
+							num6 = 2;
+						}
+						MyFormBase.PushFontSize(g, num5);
+						if (this.page_ == n)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.FillRect((float)(a - TYPE_MAPCHANGE), (float)(d - 1), 44f, 14f);
+							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
+							g.DrawString(text, (float)a, (float)(d + num6), 2);
+							if (this.page2_ == 0)
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, (float)(a - TYPE_CLERK_INFO_FROM_MAIN), (float)(d + 6), this.apdat_.resCom_.img, -1);
+							}
+						}
+						else
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							g.DrawString(text, (float)a, (float)(d + num6), 2);
+						}
+						MyFormBase.BackFontSize(g);
+					}
+					if (this.page2_ != 3)
+					{
+						int num7 = TYPE_AREA_START;
+						int num8 = 10;
+						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, a - TYPE_MAPCHANGE - num7 / 2 - 30, d - 1 - num8 / 2, TYPE_MENUSTREN_UP + num7, 14 + num8, 1114112 | 0 + n);
+					}
+				}
+				array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
+				if (array[0] == 0)
+				{
+					a = TYPE_STORE_EXTEND;
+					b = TYPE_AREA_START;
+					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
+					g.DrawRect((float)a, (float)b, 147f, 51f);
+					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
+					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 49f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
+					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 48f);
+					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 1);
+					Store store = this.p_data.now_store[array[1]];
+					int[] clerk_kitchen = store.clerk_kitchen;
+					d = b + 21;
+					for (int num9 = 0; num9 < clerk_kitchen.Length; num9++)
+					{
+						this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+						c = a + TYPE_CLERK_INFO_FROM_ALL + num9 * 21;
+						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+						if ((this.page2_ == 1 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex))
+						{
+							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+						}
+						if (this.page2_ != 3)
+						{
+							int num10 = 20;
+							int num11 = 20;
+							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 100 + num9);
+						}
+						int num12 = clerk_kitchen[num9];
+						if (num12 == -1)
+						{
+							g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+						}
+						else
+						{
+							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex)
+							{
+								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+							}
+							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+							{
+								g.ClipRect((float)c, (float)(d - -1), 20f, 16f, true);
+								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+							}
+							g.PopClip();
+							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
+							if (clerkData.new_)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+							}
+						}
+					}
+					if (this.page2_ == 1)
+					{
+						c = a + TYPE_CLERK_INFO_FROM_ALL + this.select_ * 21;
+						int num12 = this.p_data.s1_clerkId;
+						if (this.p_data.s1_clerkId != -1)
+						{
+							num12 = this.p_data.s1_clerkId;
+						}
+						else
+						{
+							num12 = clerk_kitchen[this.select_];
+						}
+						if (num12 != -1)
+						{
+							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+							if (this.p_data.s1_clerkId != -1)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+							}
+							else
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+							}
+							g.PopClip();
+						}
+						else
+						{
+							this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+						}
+					}
+				}
+				if (array[0] == 0)
+				{
+					a = TYPE_STORE_EXTEND;
+					b = 103;
+					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
+					g.DrawRect((float)a, (float)b, 147f, 77f);
+					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
+					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 75f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
+					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 74f);
+					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 2);
+					Store store = this.p_data.now_store[array[1]];
+					int[] clerk_hall = store.clerk_hall;
+					d = b + 22;
+					for (int num9 = 0; num9 < clerk_hall.Length; num9++)
+					{
+						c = a + TYPE_CLERK_INFO_FROM_ALL + num9 % 5 * 21;
+						d = b + 21 + num9 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+						if ((this.page2_ == 2 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex))
+						{
+							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+						}
+						if (this.page2_ != 3)
+						{
+							int num10 = 20;
+							int num11 = 20;
+							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 200 + num9);
+						}
+						int num12 = clerk_hall[num9];
+						if (this.page2_ == 2 && num9 == this.select_ && this.p_data.s1_clerkId != -1)
+						{
+							num12 = this.p_data.s1_clerkId;
+						}
+						if (num12 == -1)
+						{
+							g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+							if (this.page2_ == 2 && num9 == this.select_)
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+							}
+						}
+						else
+						{
+							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex)
+							{
+								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+							}
+							else if ((this.page2_ != 2 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+							{
+								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+							}
+							g.PopClip();
+							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
+							if (clerkData.new_)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+							}
+						}
+						if (num9 % 5 == 0)
+						{
+							this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+						}
+					}
+					this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+					if (this.page2_ == 2)
+					{
+						c = a + TYPE_CLERK_INFO_FROM_ALL + this.select_ % 5 * 21;
+						d = b + 21 + this.select_ / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						int num12 = this.p_data.s1_clerkId;
+						if (this.p_data.s1_clerkId != -1)
+						{
+							num12 = this.p_data.s1_clerkId;
+						}
+						else
+						{
+							num12 = clerk_hall[this.select_];
+						}
+						if (num12 != -1)
+						{
+							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+							if (this.p_data.s1_clerkId != -1)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+							}
+							else
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+							}
+							g.PopClip();
+						}
+						else
+						{
+							this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+						}
+					}
+				}
+				if (array[0] == 1)
+				{
+					a = TYPE_STORE_EXTEND;
+					b = TYPE_AREA_START;
+					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
+					g.DrawRect((float)a, (float)b, 147f, 130f);
+					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
+					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 128f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
+					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 127f);
+					if (this.page2_ != 3)
+					{
+						this.apdat_.DrawVerticalScroll3(g, 225, TYPE_CLERK_LIST, 4, 107, this.scrollValue_, (this.p_data.clerks_stock.Size() + 4) / 5, 4);
+					}
+					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 0);
+					for (int n = 0; n < this.p_data.clerks_stock.Size(); n++)
+					{
+						int num13 = n - this.scrollValue_ * 5;
+						if (num13 >= 0)
+						{
+							if (num13 >= 20)
+							{
+								break;
+							}
+							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(n)).IntValue();
+							c = a + TYPE_CLERK_INFO_FROM_ALL + num13 % 5 * 21;
+							d = b + 21 + num13 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+							g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+							if ((this.page2_ == 5 && n == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex))
+							{
+								g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+								g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+							}
+							if (this.page2_ != 3)
+							{
+								int num10 = 20;
+								int num11 = 20;
+								surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 500 + n);
+							}
+							if (num12 == -1)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+								if (this.page2_ == 1 && n == this.select_)
+								{
+									this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+								}
+							}
+							else
+							{
+								ClerkData clerkData = this.apdat_.clerkData_[num12];
+								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+								if (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex)
+								{
+									game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+								}
+								else if ((this.page2_ != 5 || n != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+								{
+									game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+								}
+								g.PopClip();
+								this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
+								if (clerkData.new_)
+								{
+									g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+								}
+							}
+							if (n % 5 == 0)
+							{
+								this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+							}
+						}
+					}
+					if (this.page2_ == 5 && this.select_ < this.p_data.clerks_stock.Size())
+					{
+						int num14 = this.select_ - this.scrollValue_ * 5;
+						if (num14 >= 0 && num14 < 20)
+						{
+							c = a + TYPE_CLERK_INFO_FROM_ALL + num14 % 5 * 21;
+							d = b + 21 + num14 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
+							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+							if (this.p_data.s1_clerkId != -1)
+							{
+								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+							}
+							else
+							{
+								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+							}
+							g.PopClip();
+						}
+					}
+				}
+				a = 107;
+				b = 183;
+				if (this.p_data.s1_clerkId != -1 && this.page2_ != 3)
+				{
+					a = 12;
+					b = 183;
+					int num15 = TYPE_MDEV_CLERK_SELECT;
+					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
+					g.DrawRect((float)a, (float)b, (float)num15, 45f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
+					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num15 - 2), 43f);
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num15 - 4), 41f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
+					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
+					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), 6f, 40f);
+					if (this.p_data.s1_clerkId != -1)
+					{
+						ClerkData clerkData = this.apdat_.clerkData_[this.p_data.s1_clerkId];
+						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
+						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						if (clerkData.new_)
+						{
+							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+						}
+					}
+					a = TYPE_FOODSEARCH_MAIN;
+					b = 183;
+					int num16 = 170;
+					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
+					g.DrawRect((float)a, (float)b, (float)num16, 45f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
+					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num16 - 2), 43f);
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num16 - 4), 41f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
+					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
+					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), (float)(num16 - TYPE_MENU_INFO), 40f);
+					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
+					{
+						if (num == -1)
+						{
+							num = this.p_data.s1_clerkId;
+						}
+						if (this.page2_ == 3)
+						{
+							num = this.p_data.s1_clerkId;
+						}
+						a = TYPE_FOODSEARCH_MAIN;
+						b = 183;
+						ClerkData clerkData = this.apdat_.clerkData_[num];
+						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
+						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						if (clerkData.new_)
+						{
+							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+						}
+						int[] disp_v = clerkData.disp_v;
+						for (int i = 0; i < 4; i++)
+						{
+							if (MyFormBase.Jp())
+							{
+								c = a + TYPE_MENU_DEVELOP + i % 2 * TYPE_MEDAL_GET;
+								d = b + 10 + i / 2 * 15;
+								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO, d + 2, 0, 4);
+							}
+							else
+							{
+								c = a + TYPE_MENU_DEVELOP + i % 2 * TYPE_JOB_CHANGE_SETSKILL;
+								d = b + 10 + i / 2 * 15;
+								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								int vFontOffsetY = 2;
+								MyFormBase.PushFontSize(g, 8);
+								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO + 10, d + 2, 0, 4);
+								MyFormBase.BackFontSize(g);
+							}
+						}
+					}
+					else if (this.p_data.s1_clerkId != -1)
+					{
+						a = TYPE_FOODSEARCH_MAIN;
+						b = 183;
+						g.DrawImage(this.apdat_.resCom_.img[103], (float)(a + 18 - 5), (float)(b + TYPE_MDEV_CLERK_SELECT - 12));
+						if (this.page2_ == 0)
+						{
+							if (array[0] == 0)
+							{
+								int num12 = array[1];
+								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+								g.DrawString(MyFormBase.LT("<0>号店に移動します。", (long)(num12 + 1)), 95f, 200f);
+							}
+							else if (array[0] == 1)
+							{
+								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+								g.DrawString("控室に移動します。", 95f, 200f);
+							}
+						}
+						else
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							g.DrawString("タッチで配置できます。", 95f, 200f);
+						}
+					}
+				}
+				else
+				{
+					a = 12;
+					b = 183;
+					int num17 = 215;
+					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
+					g.DrawRect((float)a, (float)b, (float)num17, 45f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
+					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num17 - 2), 43f);
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num17 - 4), 41f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
+					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
+					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), 181f, 40f);
+					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
+					{
+						if (num == -1)
+						{
+							num = this.p_data.s1_clerkId;
+						}
+						if (this.page2_ == 3)
+						{
+							num = this.p_data.s1_clerkId;
+						}
+						a = 12;
+						b = 183;
+						ClerkData clerkData = this.apdat_.clerkData_[num];
+						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
+						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
+						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						if (clerkData.new_)
+						{
+							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+						}
+						int[] disp_v = clerkData.disp_v;
+						for (int i = 0; i < 4; i++)
+						{
+							if (MyFormBase.Jp())
+							{
+								c = a + TYPE_FOODSEARCH_PLACE + i % 2 * TYPE_MEDAL_GET;
+								d = b + 10 + i / 2 * 15;
+								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO, d + 2, 0, 4);
+							}
+							else
+							{
+								int vFontOffsetY = 1;
+								MyFormBase.PushFontSize(g, 10);
+								c = a + TYPE_FOODSEARCH_PLACE - 7 + i % 2 * TYPE_MEDAL_GET;
+								d = b + 10 + i / 2 * 15;
+								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO + 18, d + 2, 0, 4);
+								MyFormBase.BackFontSize(g);
+							}
+						}
+					}
+					else if (this.page2_ == 0)
+					{
+						if (array[0] == 0)
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							string str = string.Empty;
+							int num12 = array[1];
+							bool flag = false;
+							if (!flag)
+							{
+								for (int num18 = 0; num18 < this.p_data.now_store[num12].clerk_kitchen.Length; num18++)
+								{
+									if (this.p_data.now_store[num12].clerk_kitchen[num18] != -1)
+									{
+										flag = true;
+										break;
+									}
+								}
+								if (!flag)
+								{
+									str = "ｷｯﾁﾝには誰もいません。";
+								}
+							}
+							if (flag)
+							{
+								flag = false;
+								for (int num18 = 0; num18 < this.p_data.now_store[num12].clerk_hall.Length; num18++)
+								{
+									if (this.p_data.now_store[num12].clerk_hall[num18] != -1)
+									{
+										flag = true;
+										break;
+									}
+								}
+								if (!flag)
+								{
+									str = "ﾎｰﾙには誰もいません。";
+								}
+							}
+							if (flag)
+							{
+								str = "店員編成を行えます。";
+							}
+							g.DrawString(str, 60f, 200f);
+						}
+						else if (array[0] == 1)
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							if (this.p_data.clerks_stock.Size() == 0)
+							{
+								g.DrawString("控室に現在誰もいません。", 60f, 200f);
+							}
+							else
+							{
+								g.DrawString(MyFormBase.LT("控室に現在<0>人います。", (long)this.p_data.clerks_stock.Size()), 60f, 200f);
+							}
+						}
+					}
+				}
+				if (this.p_data.s1_clerkId != -1 && this.page2_ != 3)
+				{
+					int num19 = this.frame_ % 12 / 6;
+					this.apdat_.DrawSeb(g, TYPE_PAYSALARY_LIST, 220, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP], this.apdat_.resCom_.img[MENUSET_TOPINDEX], num19);
+					g.DrawImage(this.apdat_.resCom_.img[97], 38f, 196f);
+				}
+				if (this.page2_ == 3)
+				{
+					int num20 = this.p_data.s1_aryIndex;
+					if (array[0] == 1)
+					{
+						num20 = this.p_data.s1_aryIndex - this.scrollValue_ * 5;
+					}
+					a = TYPE_MENU_GRAPH + num20 % 5 * 21;
+					if (this.p_data.s1_page2 == 1)
+					{
+						b = TYPE_RECIPE_GET;
+					}
+					else if (this.p_data.s1_page2 == 2)
+					{
+						b = 134 + num20 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+					}
+					else if (this.p_data.s1_page2 == 5)
+					{
+						b = TYPE_RECIPE_GET + num20 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+					}
+					string[] array2 = new string[]
+					{
+						"入れ替え",
+						"能力を見る",
+						"控室へ"
+					};
+					int num21 = TYPE_STORE_EXTEND;
+					int num22 = TYPE_CLERK_INFO;
+					int vh = TYPE_MDEV_CLERK_SELECT;
+					int vw = TYPE_PUMPKIN;
+					g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+					if (this.p_data.s1_page2 != 5)
+					{
+						g.DrawRect((float)a, (float)b, (float)num21, (float)(num22 * 3 + 1));
+					}
+					else
+					{
+						g.DrawRect((float)a, (float)b, (float)num21, (float)(num22 * 2 + 1));
+					}
+					c = a;
+					for (int num9 = 0; num9 < array2.Length; num9++)
+					{
+						d = b + num22 * num9;
+						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(97, TYPE_MENUSTREN_UP, 12));
+							g.DrawRect((float)(c + 1), (float)(d + 1), (float)(num21 - 2), (float)(num22 - 1));
+						}
+						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+							g.FillRect((float)(c + 2), (float)(d + 2), (float)(num21 - 3), (float)(num22 - 2));
+						}
+						if (num9 == this.select_)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.FillRect((float)(c + 2), (float)(d + 3), (float)(num21 - 3), (float)(num22 - 4));
+						}
+						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						{
+							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 2 - vw / 2, d + 3 - vh / 2, num21 - 3 + vw, num22 - 4 + vh, 131072 | num9);
+						}
+						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
+							if (MyFormBase.Jp())
+							{
+								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1), 2);
+							}
+							else if (num9 <= 1)
+							{
+								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1), 2);
+							}
+							else
+							{
+								int vFontOffsetY = 0;
+								SetFontSize(g, 11);
+								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1 + vFontOffsetY), 2);
+								MyFormBase.BackFontSize(g);
+							}
+						}
+					}
+					surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+				}
+			}
+			else if (type_ == TYPE_CLERK_JOBSELECT)
+			{
+				ClerkData clerkData = this.apdat_.clerkData_[this.clerkData_index];
+				Job job = (Job)this.ary1.ElementAt(this.page_);
+				this.apdat_.DrawWindow(g, 222, 170, 0, MyFormBase.LT("転職する <0>/<1>", string.Concat(new object[]
+				{
+					this.page_ + 1,
+					"\t",
+					this.ary1.Size()
+				})));
+				this.apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				this.apdat_.DrawBox(g, 15, 128, 224, 187);
+				b = TYPE_JOB_MASTER;
+				if (clerkData.nowStoreIndex != -1)
+				{
+					this.apdat_.DrawSeb(g, TYPE_MAPCHANGE, b - 3, this.apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], this.apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerkData.nowStoreIndex);
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.DrawString(clerkData.name_, 47f, (float)b);
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					g.DrawString("担当", 147f, (float)b);
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.DrawString(ClerkData.JOBINFO_STR[clerkData.jobInfo_], 183f, (float)b);
+				}
+				else
+				{
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.DrawString(clerkData.name_, 47f, (float)b);
+					if (MyFormBase.Jp())
+					{
+						g.DrawString("控室", 165f, (float)b);
+					}
+					else
+					{
+						g.DrawString("控室", 147f, (float)b);
+					}
+				}
+				if (clerkData.job_.id_ == job.id_)
+				{
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					g.DrawString("現在の職業です", 120f, 202f, 2);
+				}
+				else if (job.temp_possibleJobChange)
+				{
+					this.Draw_btmMsg(g, "タッチで職業を決定", 200, true, false);
+				}
+				else
+				{
+					g.SetColor(MyFormBase.SC_WINDOW_RED);
+					g.DrawString("条件を満たしていません", 120f, 202f, 2);
+				}
+				b = 112;
+				int eg = 1;
+				if (bririlin.unity.util.BitUtil.Check(job.flag_, 2))
+				{
+					eg = 2;
+				}
+				game.HumanManager.Draw_clerk(g, this.tempDisp_human, 147, b, -1, 13, 1, eg, true, job, clerkData.sex_, clerkData.faceImgId_);
+				if (clerkData.job_lv_[job.id_] == 5)
+				{
+					this.apdat_.DrawSeb(g, 159, b - 9, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], this.apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+				}
+				game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENUPROVIDE_MAIN, b, this.clerkData_index, 0, 1, clerkData.jobInfo_, true, clerkData.job_, clerkData.sex_);
+				int eh = this.frame_ % TYPE_MENU_SELECT / 14;
+				for (int i = 0; i < 3; i++)
+				{
+					if (i == eh)
+					{
+						this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 3, -1);
+					}
+					else
+					{
+						this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 1, -1);
+					}
+				}
+				b = 121;
+				b = 121;
+				surface.GameView.AddTouch(g, 18, TYPE_AREA_START, b + 5, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16, TouchOption.Create().Margin(TYPE_GET_NEWMENU, 15, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
+				surface.GameView.AddTouch(g, 18, 199, b + 5, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18, TouchOption.Create().Margin(15, TYPE_GET_NEWMENU, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
+				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				g.DrawString(job.name_, 64f, (float)b);
+				if (clerkData.job_lv_[job.id_] == 0)
+				{
+					if (MyFormBase.Jp())
+					{
+						g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_EXTEND], 165f, (float)(b - 2));
+					}
+					else
+					{
+						g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_EXTEND], 165f, (float)(b - 2 + 2));
+					}
+				}
+				else
+				{
+					int en = 0;
+					int vFontOffsetY = 0;
+					if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+					{
+						en = -12;
+						vFontOffsetY = 2;
+					}
+					g.DrawString("Lv", (float)(166 + en), (float)b);
+					this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[job.id_], 179, b - 1 + vFontOffsetY);
+				}
+				b = 184;
+				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				if (MyFormBase.Jp())
+				{
+					g.DrawString("固有ｽｷﾙ", 21f, (float)b);
+					if (job.learn_skillId[0] == -1)
+					{
+						g.DrawString("なし", 120f, (float)b, 2);
+					}
+					else
+					{
+						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, 120f, (float)b, 2);
+					}
+				}
+				else
+				{
+					int vw = TYPE_MENUPROVIDE_MAIN;
+					MyFormBase.PushFontSize(g, 11);
+					g.DrawString("固有ｽｷﾙ", 21f, (float)b);
+					if (job.learn_skillId[0] == -1)
+					{
+						g.DrawString("なし", (float)vw, (float)b, 1);
+					}
+					else
+					{
+						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, (float)vw, (float)b, 1);
+					}
+					MyFormBase.BackFontSize(g);
+				}
+				int[] dispValue = clerkData.GetDispValue(job);
+				for (int ej = 0; ej < 4; ej++)
+				{
+					c = 21 + ej % 2 * MENUSET_TOPINDEX;
+					d = 144 + ej / 2 * 21;
+					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+					g.DrawRect((float)c, (float)d, 91f, 16f);
+					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+					g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+					g.DrawLine((float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)d, (float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)(d + 15), 1f);
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					if (MyFormBase.Jp())
+					{
+						g.DrawString(ClerkData.PARAM_STR[ej], (float)(c + 1 + 20), (float)(d + 3), 2);
+					}
+					else
+					{
+						int vFontOffsetY = 1;
+						int num5 = 10;
+						if (ej == 3)
+						{
+							num5 = 9;
+						}
+						MyFormBase.PushFontSize(g, num5);
+						g.DrawString(ClerkData.PARAM_STR[ej], (float)(c + 1 + 20), (float)(d + 3 + vFontOffsetY), 2);
+						MyFormBase.BackFontSize(g);
+					}
+					int el = game.GameUtil.RateConvert(dispValue[ej], 0, 999, 0, TYPE_STORE_START, true);
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
+					g.FillRect((float)(c + TYPE_MENU_SELECT), (float)(d + 1), (float)el, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					if (job.clerkParam_rate_[ej] > 100)
+					{
+						for (int vInfo = 0; vInfo < 3; vInfo++)
+						{
+							this.apdat_.DrawSeb(g, c + TYPE_TVNEWS + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+						}
+					}
+					else if (job.clerkParam_rate_[ej] >= TYPE_PUMPKIN)
+					{
+						for (int vInfo = 0; vInfo < 2; vInfo++)
+						{
+							this.apdat_.DrawSeb(g, c + TYPE_TVNEWS + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+						}
+					}
+					else if (job.clerkParam_rate_[ej] >= TYPE_AREA_START)
+					{
+						this.apdat_.DrawSeb(g, c + TYPE_TVNEWS, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+					}
+					else
+					{
+						this.apdat_.DrawSeb(g, c + TYPE_TVNEWS, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 15);
+					}
+				}
+			}
+			else if (type_ == TYPE_CLERK_SKILL_SELECT)
+			{
+				ClerkData clerkData = this.apdat_.clerkData_[this.clerkData_index];
+				this.apdat_.DrawWindow(g, 217, 185, 0, "ｽｷﾙ選択");
+				this.apdat_.DrawBox(g, 19, TYPE_SETLAYOUT, 220, 168);
+				this.apdat_.DrawBox(g, 19, 170, 220, 211);
+				b = 60;
+				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				g.DrawString(MyFormBase.LT("<0>さんが習得したｽｷﾙ", clerkData.name_), 120f, (float)b, 2);
+				g.SetColor(MyFormBase.SC_WINDOW_GRAY);
+				if (MyFormBase.Jp())
+				{
+					this.textLay_.Draw(g, 47f, 183f);
+				}
+				else
+				{
+					MyFormBase.PushFontSize(g, 11);
+					this.textLay_.Draw(g, 29f, 183f);
+					MyFormBase.BackFontSize(g);
+				}
+				a = TYPE_MDEV_MENU_SELECT;
+				b = TYPE_CLERK_JOBOFFER;
+				for (int n = 0; n < this.ary1.Size(); n++)
+				{
+					int num23 = n - this.scrollValue_;
+					if (num23 >= 0)
+					{
+						if (num23 >= 6)
+						{
+							break;
+						}
+						int num12 = ((JInteger)this.ary1.ElementAt(n)).IntValue();
+						Skill skill = this.apdat_.skill_[num12];
+						d = b + 16 * num23;
+						if (n == this.select_)
+						{
+							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
+							g.FillRect((float)a, (float)d, 163f, 16f);
+						}
+						surface.GameView.AddTouch(g, 11, a, d, 163, 16, 131072 | n, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						g.DrawString(Skill.CATEGORY_NAME[skill.category_], (float)(a + 4), (float)(d + 2));
+						int vFontOffsetX = 0;
+						int vFontOffsetY = 0;
+						int vw = 0;
+						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+						{
+							Font font2 = new Font();
+							vFontOffsetX = font2.GetSize();
+							font2.SetSize(8, true);
+							g.SetFont(font2);
+							vFontOffsetY = 3;
+							vw = -3;
+						}
+						g.DrawString("Lv", (float)(a + 135 + vw), (float)(d + 4 + vFontOffsetY));
+						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+						{
+							Font font3 = new Font();
+							font3.SetSize(vFontOffsetX, true);
+							g.SetFont(font3);
+						}
+						this.apdat_.DrawNumImage(g, 3, (long)skill.lv_, a + 135 + 14, d + 3);
+					}
+				}
+				this.apdat_.DrawVerticalScroll2(g, 221, TYPE_STORE_EXTEND, 4, 105, this.scrollValue_, this.ary1.Size() - 1, 6);
+				a = 120;
+				b = TYPE_MENU_DEVELOP_FINISH;
+				int en = 193;
+				if (this.udArrowCnt == 0)
+				{
+					TouchOption option = TouchOption.Create(2);
+					TouchOption option2 = TouchOption.Create(2);
+					surface.GameView.AddTouch(g, 2, a - TYPE_GUEST_INFO_FROM_G - 5, b, TYPE_NEW_DISH_INFO, 30, 1376456, option);
+					surface.GameView.AddTouch(g, 2, a - TYPE_GUEST_INFO_FROM_G - 5, b + en, TYPE_NEW_DISH_INFO, 30, 1376456, option2);
+				}
+				else
+				{
+					TouchOption option = TouchOption.Create();
+					TouchOption option2 = TouchOption.Create();
+					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, a, b + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, option.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
+					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, a, b + en - TYPE_MAPCHANGE, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, option2.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+				}
+			}
+			else if (type_ == TYPE_MENU_INFO)
+			{
+				Menu menu = null;
+				int[] menu_set = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
+				if (menu_set[Menu.menuSet_index] != MENUSET_TOPINDEX)
+				{
+					menu = this.apdat_.menu_[menu_set[Menu.menuSet_index]];
+				}
+				surface.GameView.AddTouch(2);
+				this.apdat_.DrawWindow(g, 226, 167, 0, MyFormBase.LT("ﾒﾆｭｰ情報 <0>/<1>", string.Concat(new object[]
+				{
+					Menu.menuSet_index + 1,
+					"\t",
+					menu_set.Length
+				})));
+				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, TYPE_PAYSALARY_LIST, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, TYPE_PAYSALARY_LIST, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+				a = TYPE_LEADER_STUDY2;
+				b = TYPE_STORE_MOVE;
+				if (menu == null)
+				{
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.DrawString("設定なし", 120f, (float)(b + 6), 2);
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					g.DrawString("タッチで入れ替えができます", 120f, 196f, 2);
+					return;
+				}
+				if (this.select_ == 0 || this.select_ == 1 || this.select_ == 2)
+				{
+					g.DrawImage(this.apdat_.resCom_.img[112], 41f, 67f, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.DrawString(menu.name_, 59f, 70f);
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					g.DrawString("タッチで入れ替えができます", 120f, 202f, 2);
+					this.Draw_star(g, 189, TYPE_NEW_DISH, menu.rank_, 6);
+				}
+				if (this.select_ == 0)
+				{
+					this.apdat_.DrawBox(g, 10, TYPE_REFORM, 223, 187);
+					a = TYPE_CLERK_SKILL_SELECT;
+					b = 117;
+					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					for (int num24 = 0; num24 < 3; num24++)
+					{
+						c = TYPE_PAYSALARY;
+						d = 96 + num24 * 17;
+						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+						g.DrawRect((float)c, (float)d, 131f, 16f);
+						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+						g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
+						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+						g.DrawLine((float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)d, (float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)(d + 15), 1f);
+						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+						g.DrawLine((float)(c + 1 + 105), (float)d, (float)(c + 1 + 105), (float)(d + 15), 1f);
+						g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+						g.FillRect((float)(c + 1 + 105 + 1), (float)(d + 1), 24f, 15f);
+						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+						if (MyFormBase.Jp())
+						{
+							if (num24 == 0)
+							{
+								g.DrawString("価格", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+							}
+							else if (num24 == 1)
+							{
+								g.DrawString("味", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+							}
+							else if (num24 == 2)
+							{
+								g.DrawString("魅力", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+							}
+						}
+						else
+						{
+							int vFontOffsetY = 1;
+							MyFormBase.PushFontSize(g, 10);
+							if (num24 == 0)
+							{
+								g.DrawString("価格", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+							}
+							else if (num24 == 1)
+							{
+								g.DrawString("味", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+							}
+							else if (num24 == 2)
+							{
+								g.DrawString("魅力", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+							}
+							MyFormBase.BackFontSize(g);
+						}
+						int num25 = 0;
+						if (num24 == 0)
+						{
+							int price = menu.GetMenuPrice();
+							int num26 = StringEx.Length(JString.ValueOf(price)) * 8 + 8;
+							if (MyFormBase.Jp())
+							{
+								this.apdat_.DrawNumImageComma(g, 14, price, c + TYPE_MEDAL_INFO - num26 / 2, d + 3 + 1, 0, 0, 1);
+								this.apdat_.DrawSeb(g, c + TYPE_MEDAL_INFO - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+							}
+							else
+							{
+								this.apdat_.DrawMoney_en(g, 14, (long)price, c + TYPE_MEDAL_INFO - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, 0, 0, 4);
+							}
+							num25 = Menu.GetPriceGrade(menu.GetMenuPrice());
+						}
+						else if (num24 == 1)
+						{
+							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_taste_ / 1000), c + TYPE_MEDAL_INFO, d + 3 + 1, 0, 2);
+							num25 = Menu.GetMenuPGrade(menu.menu_taste_);
+						}
+						else if (num24 == 2)
+						{
+							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_charm_ / 1000), c + TYPE_MEDAL_INFO, d + 3 + 1, 0, 2);
+							num25 = Menu.GetMenuPGrade(menu.menu_charm_);
+						}
+						this.apdat_.DrawSeb(g, c + 120, d + 14 + 1, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], num25);
+					}
+					int num15 = menu.haveNum_;
+					for (int num12 = 0; num12 < this.p_data.now_store.Length; num12++)
+					{
+						if (this.p_data.now_store[num12] != null)
+						{
+							for (int num26 = 0; num26 < this.p_data.now_store[num12].menu_set.Length; num26++)
+							{
+								if (this.p_data.now_store[num12].menu_set[num26] == menu.id_)
+								{
+									num15++;
+								}
+							}
+						}
+					}
+					if (MyFormBase.Jp())
+					{
+						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+						g.DrawString(MyFormBase.LT("", (long)num15), 102f, 155f, 4);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 116f, 155f, 1);
+					}
+					else
+					{
+						string vLeft = MyFormBase.LT("", (long)num15);
+						string vRight = MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_));
+						int vLeftWidth = font.StringWidth(vLeft);
+						int vRightWidth = font.StringWidth(vRight);
+						int vWholeWidth = vLeftWidth + 4 + vRightWidth;
+						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+						g.DrawString(MyFormBase.LT("", (long)num15), (float)(120 - vWholeWidth / 2), 155f, 1);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), (float)(120 + vWholeWidth / 2), 155f, 4);
+					}
+					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+					g.DrawString("仕入れ/月", 59f, 177f);
+					int menuCost = menu.GetMenuCost();
+					if (MyFormBase.Jp())
+					{
+						this.apdat_.DrawNumImageComma(g, 14, menuCost, 175, 178, 0, 0, 4);
+						this.apdat_.DrawSeb(g, 176, 178, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+					}
+					else
+					{
+						this.apdat_.DrawMoney_en(g, 14, (long)menuCost, 183, 178, 0, 0, 4);
+					}
+				}
+				else if (this.select_ == 1)
+				{
+					this.apdat_.DrawBox(g, 10, TYPE_REFORM, 130, 187);
+					this.apdat_.DrawBox(g, 132, TYPE_REFORM, 223, 187);
+					a = -6;
+					b = 12;
+					this.DrawGraph_menuElement(g, a, b, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, this.frame_);
+					a = 12 + 128;
+					b = TYPE_STORE_POPULAR;
+					int[] v_param_ = menu.v_param_;
+					for (int vInfo = 0; vInfo < 8; vInfo++)
+					{
+						d = b + 14 * vInfo;
+						this.apdat_.DrawSeb(g, a - 2, d, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], vInfo);
+						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						int num25 = 0;
+						if (PlayerData.mdev_graphParam2[vInfo] > PlayerData.mdev_graphParam1[vInfo])
+						{
+							num25 = 6;
+						}
+						else if (PlayerData.mdev_graphParam2[vInfo] == PlayerData.mdev_graphParam1[vInfo])
+						{
+							num25 = 14;
+						}
+						else
+						{
+							num25 = 12;
+						}
+						this.apdat_.DrawNumImage(g, num25, (long)v_param_[vInfo], a + TYPE_MEDAL_GET, d + 1, 0, 4);
+						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
+						g.DrawRect((float)(a - 6), (float)(d - 1), 85f, 13f);
+					}
+				}
+				else if (this.select_ == 2)
+				{
+					this.apdat_.DrawBox(g, 20, TYPE_MENUPROVIDE, 219, 181);
+				}
+				this.apdat_.DrawVerticalScroll2(g, 225, TYPE_STORE_INFO_TOP, 4, 115, this.select_, 1, 1);
+			}
+			else
+			{
+				this._draw1_2(g);
+			}
+		}
+	}
+}
