@@ -11,7 +11,6 @@ using kairo.unity.form;
 using main;
 using game;
 using data;
-using model;
 
 namespace form
 {

@@ -4,14 +4,10 @@ using java.util;
 using kairo.unity.form;
 using kairo.unity.ui;
 using kairo.unity.util;
-using applicationdata;
 using data;
 using game;
 using java;
 using main;
-using marykart;
-using model;
-using utils;
 
 namespace form
 {

@@ -1,12 +1,10 @@
 namespace form
 {
 using System ;
-using UnityEngine ;
 using kairo.unity.ui ;
 using Graphics = kairo.unity.ui.Graphics ;
 using FORM = MyFormBase ;
 
-using java = KairoLibrary.java ;
 using game ;
 using main ;
 using kairo.unity ;

@@ -1,19 +1,11 @@
 namespace form {
     using game;
-    using bririlin.unity.ui;
-    using bririlin.unity.util;
+    using kairo.unity.ui;
+    using kairo.unity.util;
     using java.lang;
     using java.util;
-    using game.qx;
-    using form.stage;
-    using sys.util;
     using main;
-    using util.unity;
-    using game.map;
     using data;
-    using util;
-    using game.shape;
-    using game.dream;
     using surface;
     public partial class SubForm : MyFormBase
     {
@@ -243,7 +235,7 @@ namespace form {
                 clearPoint_cnt++;
                 // In debug builds, holding the key jumps straight to the end of the step. The
                 // points are still added because the end check comes after this.
-                if (bririlin.common.cfg.Config.DEBUG_CMD &&
+                if (kairo.common.cfg.Config.DEBUG_CMD &&
                     canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     clearPoint_cnt = CLEARPOINT_ANIMETIME[clearPoint_mode];
@@ -385,7 +377,7 @@ namespace form {
                     try {
                         apdat_.SaveSystem();
                     }catch(System.Exception e){
-                        bririlin.unity.util.Log.Info(e);
+                        kairo.unity.util.Log.Info(e);
                     }
                 }
             }
@@ -586,14 +578,14 @@ namespace form {
             {
                 // Bit i of flg_storePopularOver50 records that generation i was already announced.
                 // Each generation is announced only once while its bit stays set.
-                if (bririlin.unity.util.BitUtil.Check(p_data.flg_storePopularOver50, (1 << i)))
+                if (kairo.unity.util.BitUtil.Check(p_data.flg_storePopularOver50, (1 << i)))
                 {
                     continue;
                 }
                 if (data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1] >= TYPE_AREA_START)
                 {
                     // -- フラグ記録して通知
-                    p_data.flg_storePopularOver50 = bririlin.unity.util.BitUtil.On(p_data.flg_storePopularOver50, (1 << i));
+                    p_data.flg_storePopularOver50 = kairo.unity.util.BitUtil.On(p_data.flg_storePopularOver50, (1 << i));
                     // older only swaps the order of events 188 and 189 around pushing the
                     // popularity screen. Event 188 gets the raw generation name and 189 the
                     // localised one.
@@ -693,10 +685,10 @@ namespace form {
                     // Volume rows get three touch areas: the left and right ends (extended values
                     // 16 and 18 with bit 16 set), and a draggable strip between them bound to
                     // CONFIG_VALUES[i].
-                    GameView.AddTouch(g, 21, sel_x, y - 6, x_min + 20 - sel_x, TYPE_GUEST_INFO, (1 << 17) | i, bririlin.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 16));
-                    GameView.AddTouch(g, 20, x_max - 20, y - 6, 240, TYPE_GUEST_INFO, (1 << 17) | i, bririlin.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 18));
+                    GameView.AddTouch(g, 21, sel_x, y - 6, x_min + 20 - sel_x, TYPE_GUEST_INFO, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 16));
+                    GameView.AddTouch(g, 20, x_max - 20, y - 6, 240, TYPE_GUEST_INFO, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 18));
                     GameView.AddTouch(g, 19, x_min + TYPE_GUEST_INFO_FROM_G, y - 6, x_max - x_min - TYPE_AREA_START, TYPE_GUEST_INFO, CONFIG_VALUES[i],
-                        bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + x_min + TYPE_GUEST_INFO_FROM_G, g.GetOriginY(), x_max - x_min - TYPE_AREA_START, 0, 6).Flag(4).ExtendValues((1 << 17) | i));
+                        kairo.unity.surface.TouchOption.Drag(g.GetOriginX() + x_min + TYPE_GUEST_INFO_FROM_G, g.GetOriginY(), x_max - x_min - TYPE_AREA_START, 0, 6).Flag(4).ExtendValues((1 << 17) | i));
                 }
                 else {
                     for (j = 0; j < CONFIG_VALUE_NAMES[i].Length; j++)
@@ -774,9 +766,9 @@ namespace form {
                         // edge.
                         if (j == 0)
                         {   // -- AUTO(1つ目)
-                            GameView.AddTouch(g, 6, sel_x, y - 6, div[1] + 2 - sel_x, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), bririlin.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
+                            GameView.AddTouch(g, 6, sel_x, y - 6, div[1] + 2 - sel_x, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
                         }else {
-                            GameView.AddTouch(g, 6, div[0] - 2, y - 6, 240, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), bririlin.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
+                            GameView.AddTouch(g, 6, div[0] - 2, y - 6, 240, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
                         }
                     }
                 }

@@ -5,7 +5,6 @@ using form;
 using java.lang;
 using kairo.unity.form;
 using main;
-using UnityEngine;
 using BitUtil = kairo.unity.util.BitUtil;
 using graphics = kairo.unity.ui.Graphics;
 using vector = java.util.Vector;

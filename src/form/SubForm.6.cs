@@ -7,7 +7,7 @@ using game;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
         private void _draw2_1(Graphics g)
 		{

@@ -1,10 +1,8 @@
 using kairo;
 using kairo.unity.ui;
-using kairo.unity.edit;
 using kairo.unity.util;
 using kairo.unity.surface;
 
-using message;
 using data;
 using main;
 using game;
@@ -12,7 +10,6 @@ using game;
 
 using java.util;
 using java.lang;
-using kairo.unity.ui.file;
 
 namespace form{
 public partial class SubForm: MyFormBase{

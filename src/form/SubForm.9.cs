@@ -1,11 +1,7 @@
  
 
 
-using java = bririlin.unity.java;
-using bririlin.unity.util;
-using Welmelia.iPhone.ComedyCafeEmpire;
-using bririlin.unity.asset;
-using bririlin.unity.draw;
+using kairo.unity.util;
 using data;
 using main;
 
@@ -64,13 +60,13 @@ namespace form
                 {
                     select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                else if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     result_ = select_;
                     fm.Pop();
                     if (type_ == 19 && result_ == 0)
                     {
-                        bririlin.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
+                        kairo.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
                     }
                 }
                 else if (apdat_.IsPushSoftLabel(2))
@@ -82,7 +78,7 @@ namespace form
             {
                 frame2_ = (frame2_ + 1) % int.MaxValue;
 
-                if (bririlin.common.cfg.Config.TRIAL_VERSION)
+                if (kairo.common.cfg.Config.TRIAL_VERSION)
                 {
                     if (GetLeftSoftLabel() == AppData.softLabels_[3])
                     {
@@ -141,7 +137,7 @@ namespace form
                     }
                     else if (apdat_.IsPushSoftLabel(5))
                     {
-                        bririlin.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
+                        kairo.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
                     }
                 }
             }
@@ -261,7 +257,7 @@ namespace form
                         if (dialog_.dialogId_ == MENUSET_TOPINDEX)
                         {
                             dialog_ = null;
-                            bririlin.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
+                            kairo.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
                         }
                         else
                         {
@@ -297,7 +293,7 @@ namespace form
                     }
                     else if (i_kind == 16)
                     {
-                        if (!bririlin.common.cfg.Config.TRIAL_VERSION)
+                        if (!kairo.common.cfg.Config.TRIAL_VERSION)
                         {
                             Push(new RankForm());
                         }
@@ -332,7 +328,7 @@ namespace form
                 {
                     if (apdat_.IsPushSoftLabel(5))
                     {
-                        bririlin.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
+                        kairo.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
                     }
                 }
             }
@@ -373,7 +369,7 @@ namespace form
             else if (type_ == 0)
             {
                 textLay_.Frame();
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (textLay_.IsEnd())
                     {
@@ -425,7 +421,7 @@ namespace form
                     }
                 }
                 frame_++;
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (frame_ < 60)
                     {
@@ -515,7 +511,7 @@ namespace form
                         }
                         catch (System.Exception e)
                         {
-                            if (bririlin.common.cfg.Config.PRINT)
+                            if (kairo.common.cfg.Config.PRINT)
                             {
                                 Log.Info(e);
                             }
@@ -615,7 +611,7 @@ namespace form
                         }
                         catch (System.Exception e)
                         {
-                            if (bririlin.common.cfg.Config.PRINT)
+                            if (kairo.common.cfg.Config.PRINT)
                             {
                                 Log.Info(e);
                             }
@@ -677,7 +673,7 @@ namespace form
                     }
                     catch (System.Exception e)
                     {
-                        if (bririlin.common.cfg.Config.PRINT)
+                        if (kairo.common.cfg.Config.PRINT)
                         {
                             Log.Info(e);
                         }
@@ -703,7 +699,7 @@ namespace form
                 {
                     page_ = (page_ + 1 + pagesNum_) % pagesNum_;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     page_++;
                     if (page_ >= pagesNum_)
@@ -735,7 +731,7 @@ namespace form
                 formMan_.DrawAllForms();
                 if (frame_ > 3)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                     {
                         fm.Pop();
                     }
@@ -778,7 +774,7 @@ namespace form
                         }
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     fm.Pop();
                 }
@@ -796,7 +792,7 @@ namespace form
             else if (type_ == TYPE_GUEST_INFO || type_ == TYPE_GUEST_INFO_FROM_G)
             {
                 frame_ = frame_ + 1;
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (type_ == TYPE_GUEST_INFO)
                     {
@@ -1020,7 +1016,7 @@ namespace form
                         SetClerkWindowData(type_);
                         page_ = 0;
                     }
-                    if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                     {
                         if (page_ == 0)
                         {
@@ -1119,7 +1115,7 @@ namespace form
                         }
                     }
 
-                    if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                     {
                         data.ManagePlan mplan = apdat_.mplan_[mplan_index];
                         if (mplan.task_ == 8)
@@ -1163,7 +1159,7 @@ namespace form
                         page_ = 0;
                     }
 
-                    if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                     {
                         if (page_ == 0)
                         {//メニュー提供
@@ -1281,7 +1277,7 @@ namespace form
                 }
                 else
                 {//TYPE_CLERK_INFO_FROM_MAIN or TYPE_CLERK_INFO_FROM_ALL
-                    if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                     {
                         if (page_ == 0)
                         {//メニュー提供
@@ -1649,7 +1645,7 @@ namespace form
                     }
                 }
 
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {//切り替え
                     if (page2_ == 1 || page2_ == 2 || page2_ == 5)
                     {
@@ -1825,7 +1821,7 @@ namespace form
                 {
                     page2_ = (page2_ + 1) % p_data.clerks_stock.Size();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     int i_back = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
                     p_data.clerks_stock.RemoveElementAt(page_);
@@ -1851,7 +1847,7 @@ namespace form
                 {
                     page_ = (page_ + 1) % i_size;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (job.temp_possibleJobChange || data.Job.JOBCHANGE_ALLOK)
                     {
@@ -1942,7 +1938,7 @@ namespace form
                     textLay_.SetText(skill.explain_);
                     textLay_.Flush();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     data.ClerkData clerk = apdat_.clerkData_[clerkData_index];
                     int i_skillId = ((java.lang.JInteger)ary1.ElementAt(select_)).IntValue();
@@ -2004,7 +2000,7 @@ namespace form
                         scrollValue_ = value1_ - i_dispNum + 1;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     return Push(new SubForm(TYPE_MENU_SELECT));
                 }
@@ -2016,7 +2012,7 @@ namespace form
             else if (type_ == TYPE_MENU_GRAPH)
             {
                 frame_ = frame_ + 1;
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     fm.Pop();
                 }
@@ -2067,7 +2063,7 @@ namespace form
                         select_ = (select_ + 1) % i_itemNum;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (page_ == 0)
                     {
@@ -2209,7 +2205,7 @@ namespace form
                             page_ = 1;
                             p_data.SetMDevGraphParam(PlayerData.develFinsh_menu, PlayerData.develFinsh_menu);
                         }
-                        if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                         {
                             PlayerData.ChangeStudyState(0);
                             fm.Pop();
@@ -2276,7 +2272,7 @@ namespace form
                 {
                     return false;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     p_data.menuDev_scrollValue[1] = scrollValue_;
                     if (page_ != 0)
@@ -2357,7 +2353,7 @@ namespace form
                 {
                     return false;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (menu.haveNum_ > 0)
                     {
@@ -2393,7 +2389,7 @@ namespace form
                     menu = apdat_.menu_[i_menuId];
                 }
                 data.Food food = apdat_.food_[data.Menu.menuStren_foodId];
-                if (frame_ < anime_strenFinish[6] && (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+                if (frame_ < anime_strenFinish[6] && (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
                 {
                     if (frame_ <= TYPE_GUEST_INFO_FROM_G)
                     {
@@ -2443,7 +2439,7 @@ namespace form
                         {
                             page_ = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                         {
                             fm.Pop();
                             data.Menu.MstrenEnd_setValue(PlayerData.menu_stren, menu, true, food);
@@ -2504,7 +2500,7 @@ namespace form
                         return false;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     if (i_foodId == -1)
                     {
@@ -2588,7 +2584,7 @@ namespace form
                 {
                     scrollValue_ = select_ - i_dispNum + 1;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
                 {
                     p_data.menuDev_scrollValue[0] = scrollValue_;
                     int i_clerkIndex = ((java.lang.JInteger)data.Menu.subwin_disp[0].ElementAt(select_)).IntValue();

@@ -4,7 +4,6 @@ using kairo.unity.util;
 using game;
 using data;
 using main;
-using system.form;
 
 namespace form {
 

@@ -1,5 +1,5 @@
-using bririlin.unity.ui;
-using bririlin.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.surface;
 
 using java.lang;
 
@@ -797,7 +797,7 @@ namespace form
 				}
 				b = 112;
 				int eg = 1;
-				if (bririlin.unity.util.BitUtil.Check(job.flag_, 2))
+				if (kairo.unity.util.BitUtil.Check(job.flag_, 2))
 				{
 					eg = 2;
 				}
@@ -840,7 +840,7 @@ namespace form
 				{
 					int en = 0;
 					int vFontOffsetY = 0;
-					if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+					if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 					{
 						en = -12;
 						vFontOffsetY = 2;
@@ -978,7 +978,7 @@ namespace form
 						int vFontOffsetX = 0;
 						int vFontOffsetY = 0;
 						int vw = 0;
-						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 						{
 							Font font2 = new Font();
 							vFontOffsetX = font2.GetSize();
@@ -988,7 +988,7 @@ namespace form
 							vw = -3;
 						}
 						g.DrawString("Lv", (float)(a + 135 + vw), (float)(d + 4 + vFontOffsetY));
-						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN")
+						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 						{
 							Font font3 = new Font();
 							font3.SetSize(vFontOffsetX, true);

@@ -6,7 +6,7 @@ namespace form
 
 		private bool Update3()
 		{
-			bririlin.unity.form.FormManager fList = bririlin.unity.form.FormManager.GetInstance();
+			kairo.unity.form.FormManager fList = kairo.unity.form.FormManager.GetInstance();
 			if (type_ == TYPE_PUMPKIN)
 			{
 				// カボチャ売りきれちゃんの会話中
@@ -56,7 +56,7 @@ namespace form
 				{
 					scrollValue_ = select_ - showCount + 1;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					// 購入 or 取扱わない
 					int money = food.price_;
@@ -107,7 +107,7 @@ namespace form
 			{
 				// レシピGET
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 				}
@@ -136,7 +136,7 @@ namespace form
 				{
 					return false;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 					for (int i = 0; i < apdat_.recipe_.Length; i++)
@@ -168,7 +168,7 @@ namespace form
 			{
 				// レストランレポート
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 				}
@@ -228,7 +228,7 @@ namespace form
 					}
 				}
 				scrollValue_ = select_;
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 					// Row 1 of a store page switches the map to that store after the window is
@@ -250,7 +250,7 @@ namespace form
 			{
 				// お客さまの声
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 				}
@@ -304,7 +304,7 @@ namespace form
 				{
 					scrollValue_ = select_ - maxView + 1;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					// 決定
 					int idx = ((java.lang.JInteger)((java.util.Vector)p_data.clerks).ElementAt(select_)).IntValue();
@@ -322,7 +322,7 @@ namespace form
 			else if (type_ == TYPE_STORE_POPULAR)
 			{
 				// 人気調査レポート
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					fList.Pop();
 				}
@@ -383,7 +383,7 @@ namespace form
 					// 2 gives 2*200+100+3 = 503, which falls to 500 over three frames.
 					value1_ = p_data.initMenuSelect_ * 200 + 100 + 3;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					// 決定
 					if (select_ == 0)
@@ -408,9 +408,9 @@ namespace form
 								// The save is dropped so a partly created game is not kept after a
 								// failure.
 								apdat_.save_ = null;
-								if (bririlin.common.cfg.Config.PRINT)
+								if (kairo.common.cfg.Config.PRINT)
 								{
-									bririlin.unity.util.Log.Info(exc);
+									kairo.unity.util.Log.Info(exc);
 								}
 								apdat_.save_ = null;
 								base.Push(MakeDialog("ゲーム開始に失敗しました"));
@@ -431,7 +431,7 @@ namespace form
 				{
 					apdat_.PlaySe(13);
 				}
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					// Confirming during the animation jumps to its last frame. The sound is played
 					// here because the jump skips the frame where it would start.
@@ -473,7 +473,7 @@ namespace form
 			else if (type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN)
 			{
 				// 決定 or キャンセルボタンが押された
-				if (canvas_.CheckKeyPulse(1048576) || bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
 				{
 					base.Pop();
 				}

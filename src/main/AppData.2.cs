@@ -3,13 +3,11 @@ using java.io;
 using game;
 using data;
 using System;
-using bririlin.unity.io;
-using bririlin.unity.util;
-using bririlin.unity.ui;
-using bririlin.common.cfg;
+using kairo.unity.io;
+using kairo.unity.util;
+using kairo.unity.ui;
+using kairo.common.cfg;
 using java.lang;
-using MyModel;
-using Assets.Scripts.data;
 namespace main
 {
 	/// <summary>ゲーム状態を保持するクラス

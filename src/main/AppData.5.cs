@@ -1,9 +1,7 @@
-using core.file;
 using form;
 using kairo.unity.form;
 using kairo.unity.io;
 using kairo.unity.m3d4.util3d;
-using kairo.unity.task;
 using kairo.unity.ui;
 using kairo.unity.util;
 using main;

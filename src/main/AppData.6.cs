@@ -1,8 +1,8 @@
 using System;
 
-using main.form;
-using main.game;
-using main.data;
+using form;
+using game;
+using data;
 
 using kairo.common;
 using kairo.common.cfg;

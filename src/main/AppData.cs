@@ -1,17 +1,13 @@
 using kairo;
-using kairo.utilx;
 using kairo.unity;
 using kairo.common;
 using kairo.common.cfg;
 using kairo.unity.io;
 using kairo.unity.ui;
 using kairo.unity.util;
-using kairo.unity.iOSsupport;
 using java.lang;
 using java.util;
 using main;
-using main.jkr;
-using main.jkr.agent;
 using data;
 using game;
 using form;

@@ -1,0 +1,6 @@
+namespace main
+{
+	public class GameDefines
+	{
+	}
+}

@@ -1,0 +1,4 @@
+// Stand-in for the TalkingData analytics SDK: calls are printed, DoSDKCallQuit ends the program.
+public class TalkingDataGA
+{
+}
