@@ -1,6 +1,96 @@
+using System;
+using kairo.unity.ui;
+
 namespace form
 {
-	public class MiniGameForm
+	/// <summary>
+	/// The advertising plan's street campaign: the chosen clerk hands out flyers for a while
+	/// (decide hands one out, shown by a rising bonus point), then the game screen returns.
+	/// </summary>
+	public class MiniGameForm : MyFormBase
 	{
+		public const int FORM_ID = 3;
+		/// <summary>Frames the campaign lasts.</summary>
+		public const int PLAY_TIME = 200;
+		/// <summary>Effect kinds of AppData's queue drawn by this form: balloon, bonus point.</summary>
+		public const int EK_FUKIDASHI = 12;
+		public const int EK_BONUSPT = 13;
+		private const int CLERK_X = 120;
+		private const int CLERK_Y = 150;
+		private const int BALLOON_TIME = 60;
+
+		/// <summary>The clerk handing out flyers and the plan that started the campaign.</summary>
+		public int clerkData_index;
+		public int mplan_index;
+
+		private int frame_;
+		private int points_;
+
+		public MiniGameForm() : base(FORM_ID)
+		{
+		}
+
+		public override bool Init()
+		{
+			frame_ = 0;
+			points_ = 0;
+			SetSoftLabel("", "");
+			// {kind, counter, lifetime, x, y}
+			apdat_.effect_.AddElement(new int[] { EK_FUKIDASHI, 0, BALLOON_TIME, CLERK_X, CLERK_Y - 30 });
+			return true;
+		}
+
+		public override bool Update()
+		{
+			frame_++;
+			if (canvas_.CheckKeyPulse(KairoKey.KEY_DECIDE))
+			{
+				points_++;
+				// {kind, counter, lifetime, value, y, x (x1000), drift}
+				apdat_.effect_.AddElement(new int[] { EK_BONUSPT, 0, main.AppData.EFF_BONUSICON_TIME2, 1, CLERK_Y - 20, CLERK_X * 1000, points_ % 3 - 1 });
+			}
+			apdat_.UpdateEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
+			if (frame_ >= PLAY_TIME)
+			{
+				apdat_.RemoveeEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
+				apdat_.frmGame_.SetAllDraw();
+				return Pop();
+			}
+			return true;
+		}
+
+		public override void Draw(Graphics g)
+		{
+			g.SetOrigin(0, 0);
+			g.SetColor(Graphics.GetColorOfRGB(200, 230, 255));
+			g.FillRect(0, 0, FW, 240);
+			data.ClerkData clerk = null;
+			if (clerkData_index >= 0 && clerkData_index < apdat_.clerkData_.Length)
+			{
+				clerk = apdat_.clerkData_[clerkData_index];
+				game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, CLERK_X, CLERK_Y, clerk.id_, frame_, 0, clerk.jobInfo_, false, clerk.job_);
+			}
+			g.SetColor(SC_WINDOW_BLACK);
+			g.DrawString(LT("宣伝中!"), FW / 2, 30, Graphics.HCENTER);
+			g.DrawString(LT("配ったチラシ <0>枚", points_), FW / 2, 50, Graphics.HCENTER);
+			g.DrawString(LT("残り <0>", (PLAY_TIME - frame_ + 19) / 20), FW / 2, 70, Graphics.HCENTER);
+			apdat_.DrawEffect(g, (1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
+		}
+
+		/// <summary>The campaign balloon: {12, counter, lifetime, x, y}.</summary>
+		public void DrawEffect_fukidashi(Graphics g, int[] param)
+		{
+			string s = LT("よろしくお願いしまーす!");
+			apdat_.Draw_fukidashi(g, s, param[3], param[4]);
+		}
+
+		/// <summary>A rising bonus point: {13, counter, lifetime, value, y, x (x1000), drift}.</summary>
+		public void DrawEffect_bonusPt(Graphics g, int[] param)
+		{
+			int[][] path = main.AppData.EFPOS_DATA[EK_BONUSPT];
+			int dy = path == null || path.Length == 0 ? 0 : path[Math.Min(param[1], path.Length - 1)][1];
+			g.SetColor(SC_WINDOW_RED);
+			g.DrawString("+" + param[3], param[5] / 1000, param[4] + dy, Graphics.HCENTER);
+		}
 	}
 }

@@ -82,7 +82,7 @@ public partial class SubForm : MyFormBase
 					
 					if( j==0 )
 					{
-						g.SetColor( Graphics.GetColorOfRGB( 199,000,046 ) ) ;
+						g.SetColor( Graphics.GetColorOfRGB( 199,000,38 ) ) ;
 					}
 					else
 					{

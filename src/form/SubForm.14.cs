@@ -104,7 +104,7 @@ namespace form {
                 g.SetColor(Graphics.GetColorOfRGB(255, 154, 255));
                 g.FillRect(x + 1 + rate_a, y + 5 + 1, rate_b, 4);
                 x += 119;
-                apdat_.DrawNumImage(g, 6, data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1], x, y + 4, 0);
+                apdat_.DrawNumImage(g, 6, data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1], x, y + 4, 0, 4);
             }
 
             x = 21;

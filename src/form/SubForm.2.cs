@@ -27,8 +27,8 @@ namespace form {
 			this.frame_ = 0;
 
 			// Each type_ has a row of two soft-label indices into AppData.softLabels_.
-			int ss1 = this.softLabels_[this.type_][0];
-			int ss2 = this.softLabels_[this.type_][1];
+			int ss1 = softLabels_[this.type_][0];
+			int ss2 = softLabels_[this.type_][1];
 			base.SetSoftLabel(main.AppData.softLabels_[ss1], main.AppData.softLabels_[ss2]);
 
 			if (this.type_ == 3) {
@@ -144,7 +144,7 @@ namespace form {
 						// Bit 1 makes this scrolling hint show only once.
 						if(!BitUtil.Check(this.p_data.flg_androidAddEvent, 1)){
 							this.p_data.flg_androidAddEvent = BitUtil.On(this.p_data.flg_androidAddEvent, 1);
-							SubForm f = this.MakeTalkForm(-1, "スクロールバーを下に移動するとスキルや経験した職業を確認できますよ。", string.Empty);
+							SubForm f = MakeTalkForm(-1, "スクロールバーを下に移動するとスキルや経験した職業を確認できますよ。", string.Empty);
 							this.apdat_.Push(f);
 						}
 						

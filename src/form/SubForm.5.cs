@@ -481,14 +481,14 @@ public partial class SubForm : MyFormBase {
 					apdat_.DrawSeb(g, c - 9, d , apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 12);
 				} else {
 					if(frame_ < anime_develFinish[2]) {
-						apdat_.DrawMoney_en(g, 6, model.GetMenuPrice(), c - 9 + 8, d);
+						apdat_.DrawMoney_en(g, 6, model.GetMenuPrice(), c - 9 + 8, d, 0, 0, 4);
 					} else if(frame_ < anime_develFinish[3]) {
 						//インターポレートで表示される
 						int tar_disp_value = game.GameUtil.RateConvert(frame_, anime_develFinish[2], anime_develFinish[3] - 10, model.GetMenuPrice(), data.PlayerData.develFinsh_menu.GetMenuPrice());
 
-						apdat_.DrawMoney_en(g, 6, tar_disp_value, c - 9 + 8, d);
+						apdat_.DrawMoney_en(g, 6, tar_disp_value, c - 9 + 8, d, 0, 0, 4);
 					} else {
-						apdat_.DrawMoney_en(g, 6, data.PlayerData.develFinsh_menu.GetMenuPrice(), c - 9 + 8, d);
+						apdat_.DrawMoney_en(g, 6, data.PlayerData.develFinsh_menu.GetMenuPrice(), c - 9 + 8, d, 0, 0, 4);
 					}
 				}
 			} else if(page_ == 1) {
@@ -685,14 +685,14 @@ public partial class SubForm : MyFormBase {
 				apdat_.DrawNumImageComma(g, 14, d_value, 127, y + 1, 0, 0, 4);
 				apdat_.DrawSeb(g, 128, y + 1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 			} else {
-				apdat_.DrawMoney_en(g, 14, d_value, 135 + money_add, y + 1);
+				apdat_.DrawMoney_en(g, 14, d_value, 135 + money_add, y + 1, 0, 0, 4);
 			}
 			d_value = modelCn.GetMenuCost();
 			if(Jp()) {
 				apdat_.DrawNumImageComma(g, 14, d_value, 127, y + 1 + 18, 0, 0, 4);
 				apdat_.DrawSeb(g, 128, y + 1 + 18, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 			} else {
-				apdat_.DrawMoney_en(g, 14, d_value, 135 + money_add, y + 1 + 18);
+				apdat_.DrawMoney_en(g, 14, d_value, 135 + money_add, y + 1 + 18, 0, 0, 4);
 			}
 			d_value = 0;
 			if(Jp()) {

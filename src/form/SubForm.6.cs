@@ -1,7 +1,7 @@
 using kairo.unity;
 using kairo.unity.surface;
 using kairo.unity.ui;
-
+using surface;
 using data;
 using game;
 
@@ -768,7 +768,7 @@ namespace form
 						{
 							PushFontSize(g, 10);
 							g.DrawString(Generation.NAME[genAry[j]], x + 18, y + 3 + 1);
-							ResetFontSize(g);
+							BackFontSize(g);
 						}
 						Draw_heart(g, x + TYPE_MASKCLERK, y + 5, layout.popular_[genAry[j]]);
 

@@ -233,12 +233,12 @@ namespace form {
                  .IntValue()];
                 g.ClipRect(0, ((float)((y - 5))), 240, 20, true);
                 if (MyFormBase.Jp()) {
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_SELECT, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 198, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 198, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
                 }
                 else {
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
                 }
                 g.PopClip();
                 y = TYPE_STORE_POPULAR;
@@ -322,7 +322,7 @@ namespace form {
                 }
                 this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
             }
-            else if ((this.type_ != TYPE_GUEST_STOREEVA)) {
+            else if (this.type_ == TYPE_GUEST_STOREEVA) { this.Draw_guestStoreEva(g); } else if (this.type_ == TYPE_MENU_GRAPH) { this.Draw_menuGraph(g); } else {
                 if ((this.type_ == TYPE_CLERK_ALL)) {
                     this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("店員一覧 <0>/4", ((long)(((this.page_ + 1))))));
                     this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
@@ -336,110 +336,110 @@ namespace form {
                     g.SetColor(SC_WINDOW_BLACK);
                     if ((this.page_ == 0)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(60)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(60)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(127)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(127)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(178)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(178)), 
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             num12 = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(54)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(54)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(120)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(120)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(172)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(172)), 
                                 ((float)((y + num12))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[0][0], ((float)(54)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(54)), 
                                 ((float)(y)), 4);
-                            g.DrawString(this.CLERKALL_TOPNAME[0][1], ((float)(156)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(156)), 
                                 ((float)(y)), 4);
-                            g.DrawString(this.CLERKALL_TOPNAME[0][2], ((float)(210)), 
+                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(210)), 
                                 ((float)(y)), 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 1)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(52)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(52)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(96)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(96)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(161)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(161)), 
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             num12 = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(58)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(58)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(105)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(105)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(174)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(174)), 
                                 ((float)((y + num12))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[1][0], ((float)(88)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(88)), 
                                 ((float)(y)), 4);
-                            g.DrawString(this.CLERKALL_TOPNAME[1][1], ((float)(135)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(135)), 
                                 ((float)(y)), 4);
-                            g.DrawString(this.CLERKALL_TOPNAME[1][2], ((float)(209)), 
+                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(209)), 
                                 ((float)(y)), 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 2)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(this.CLERKALL_TOPNAME[2][0], ((float)(60)), 
+                            g.DrawString(CLERKALL_TOPNAME[2][0], ((float)(60)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[2][1], ((float)(143)), 
+                            g.DrawString(CLERKALL_TOPNAME[2][1], ((float)(143)), 
                                 ((float)(y)));
                         }
                         else {
                             num12 = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[2][0], ((float)(60)), 
+                            g.DrawString(CLERKALL_TOPNAME[2][0], ((float)(60)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[2][1], ((float)(143)), 
+                            g.DrawString(CLERKALL_TOPNAME[2][1], ((float)(143)), 
                                 ((float)((y + num12))));
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 3)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(57)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(57)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(91)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(91)), 
                                 ((float)(y)));
-                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(160)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(160)), 
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             num12 = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(55)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(88)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(88)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(145)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(145)), 
                                 ((float)((y + num12))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(this.CLERKALL_TOPNAME[3][0], ((float)(55)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
                                 ((float)((y + num12))));
-                            g.DrawString(this.CLERKALL_TOPNAME[3][1], ((float)(113)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(113)), 
                                 ((float)((y + num12))), 2);
-                            g.DrawString(this.CLERKALL_TOPNAME[3][2], ((float)(185)), 
+                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(185)), 
                                 ((float)((y + num12))), 4);
                             MyFormBase.BackFontSize(g);
                         }
@@ -459,7 +459,7 @@ namespace form {
                         surface.GameView.AddTouch(g, 11, x, num15, 190, 16, (131072 | i1));
                         data.ClerkData cdata3 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(i1))).IntValue()];
                         g.ClipRect((x + 3), ((float)(num15)), 16, 16, true);
-                        game.HumanManager.Draw_clerk(g, this.tempDisp_human, (x + 11), ((num15 + TYPE_CLERK_INFO_FROM_MAIN) + 2)
+                        game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((num15 + TYPE_CLERK_INFO_FROM_MAIN) + 2)
                                 , cdata3.id_, 13, 1, cdata3.jobInfo_, false, cdata3.job_);
                         g.PopClip();
                         int[] disp_v = cdata3.disp_v;
@@ -589,8 +589,8 @@ namespace form {
                         }
                     }
                     surface.GameView.AddTouch(g, 11, (117 
-                                    + this.DLGSEL_TRECT[0][0]), ((y - 2) 
-                                    + this.DLGSEL_TRECT[0][1]), (106 + this.DLGSEL_TRECT[0][2]), (17 + this.DLGSEL_TRECT[0][3]), 131072);
+                                    + DLGSEL_TRECT[0][0]), ((y - 2) 
+                                    + DLGSEL_TRECT[0][1]), (106 + DLGSEL_TRECT[0][2]), (17 + DLGSEL_TRECT[0][3]), 131072);
                     g.SetColor(SC_WINDOW_BLUE);
                     g.DrawString("お店の名前", ((float)(28)), ((float)(y)));
                     g.SetColor(SC_WINDOW_BLACK);
@@ -690,12 +690,12 @@ namespace form {
                     int y = TYPE_CLERK_LIST;
                     g.DrawImage(this.apdat_.resCom_.img[130], ((float)(30))
                         , ((float)(y)));
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 120, (y + TYPE_CLERK_LIST), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 120, (y + TYPE_CLERK_LIST), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
                     int num28 = (y + TYPE_CLERK_LIST);
-                    if ((this.frame_ >= this.anime_menuProvide_fuki[0])) {
+                    if ((this.frame_ >= anime_menuProvide_fuki[0])) {
                         int num29 = 60;
                         y = TYPE_STORE_POPULAR;
-                        if ((this.frame_ < this.anime_menuProvide_fuki[1])) {
+                        if ((this.frame_ < anime_menuProvide_fuki[1])) {
                             this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
                             this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
@@ -703,7 +703,7 @@ namespace form {
                             g.SetColor(SC_WINDOW_BLACK);
                             g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), ((float)(120)), ((float)((y + 3))), 2);
                         }
-                        else if ((this.frame_ >= this.anime_menuProvide_fuki[2])) {
+                        else if ((this.frame_ >= anime_menuProvide_fuki[2])) {
                             this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
                             this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
@@ -740,13 +740,13 @@ namespace form {
                     }
                     y = 170;
                     g.SetColor(SC_WINDOW_BLACK);
-                    if ((this.frame_ < this.anime_menuProvide[0])) {
+                    if ((this.frame_ < anime_menuProvide[0])) {
                         g.DrawString(MyFormBase.LT("<0>を", menu4.name_), ((float)(120)), ((float)((y + -8)))
                                 , 2);
                         g.DrawString("ごちそうしたところ…。", ((float)(120)), ((float)((y + 8))), 
                             2);
                     }
-                    else if ((this.frame_ >= this.anime_menuProvide[1])) {
+                    else if ((this.frame_ >= anime_menuProvide[1])) {
                         string[] strArray1 = new string[4];
                         strArray1[0] = "EXP";
                         strArray1[1] = "魅力";
@@ -780,7 +780,7 @@ namespace form {
                     }
                     y = 202;
                     bool flag2 = false;
-                    if ((this.frame_ >= this.anime_menuProvide[(this.anime_menuProvide.Length - 1)])) {
+                    if ((this.frame_ >= anime_menuProvide[(anime_menuProvide.Length - 1)])) {
                         flag2 = true;
                     }
                     this.Draw_btmMsg(g, "了解", (y - 2), flag2, flag2);
@@ -822,11 +822,11 @@ namespace form {
                     data.ClerkData cdata6 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
                      .IntValue()];
                     g.ClipRect(0, ((float)((y - 5))), 240, 23, true);
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
-                    game.HumanManager.Draw_clerk(g, this.tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
                     g.PopClip();
-                    num38 = this.ENEXPLAIN_POS[0];
-                    y = this.ENEXPLAIN_POS[1];
+                    num38 = ENEXPLAIN_POS[0];
+                    y = ENEXPLAIN_POS[1];
                     this.textLay_.Draw(g, ((float)((num38 + 2)))
                         , ((float)((y + 4))));
                     this.Draw_btmMsg(g, "確認", 185, true, true);

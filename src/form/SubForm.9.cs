@@ -1,4 +1,4 @@
- 
+using kairo.unity.form;
 
 
 using kairo.unity.util;

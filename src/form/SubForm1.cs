@@ -166,12 +166,12 @@ namespace form
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex)
 							{
 								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							}
 							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
 								g.ClipRect((float)c, (float)(d - -1), 20f, 16f, true);
-								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							}
 							g.PopClip();
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
@@ -197,7 +197,7 @@ namespace form
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
 							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
@@ -264,11 +264,11 @@ namespace form
 							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex)
 							{
-								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
 							else if ((this.page2_ != 2 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
-								game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
 							g.PopClip();
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
@@ -300,7 +300,7 @@ namespace form
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
 							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
@@ -371,11 +371,11 @@ namespace form
 								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
 								if (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex)
 								{
-									game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
 								else if ((this.page2_ != 5 || n != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 								{
-									game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
 								g.PopClip();
 								this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
@@ -400,7 +400,7 @@ namespace form
 							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
 							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, this.tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
@@ -439,7 +439,7 @@ namespace form
 						ClerkData clerkData = this.apdat_.clerkData_[this.p_data.s1_clerkId];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
@@ -477,7 +477,7 @@ namespace form
 						ClerkData clerkData = this.apdat_.clerkData_[num];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
@@ -566,7 +566,7 @@ namespace form
 						ClerkData clerkData = this.apdat_.clerkData_[num];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, this.tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
@@ -736,7 +736,7 @@ namespace form
 							else
 							{
 								int vFontOffsetY = 0;
-								SetFontSize(g, 11);
+								PushFontSize(g, 11);
 								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1 + vFontOffsetY), 2);
 								MyFormBase.BackFontSize(g);
 							}
@@ -801,12 +801,12 @@ namespace form
 				{
 					eg = 2;
 				}
-				game.HumanManager.Draw_clerk(g, this.tempDisp_human, 147, b, -1, 13, 1, eg, true, job, clerkData.sex_, clerkData.faceImgId_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 147, b, -1, 13, 1, eg, true, job, clerkData.sex_, clerkData.faceImgId_);
 				if (clerkData.job_lv_[job.id_] == 5)
 				{
 					this.apdat_.DrawSeb(g, 159, b - 9, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], this.apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
 				}
-				game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENUPROVIDE_MAIN, b, this.clerkData_index, 0, 1, clerkData.jobInfo_, true, clerkData.job_, clerkData.sex_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENUPROVIDE_MAIN, b, this.clerkData_index, 0, 1, clerkData.jobInfo_, true, clerkData.job_, clerkData.sex_);
 				int eh = this.frame_ % TYPE_MENU_SELECT / 14;
 				for (int i = 0; i < 3; i++)
 				{

@@ -390,7 +390,7 @@ namespace form
 					{
 						// レストラン名を変更する
 						panel.MainPanel mainPanel = new panel.MainPanel("ﾚｽﾄﾗﾝの名前", apdat_.frmTitle_.newGameName_, 14);
-						mainPanel.Show(canvas_, new kfw.panel.MainPanel.OnFinishMethod(OnFinishMethod_SetNewGameName));
+						mainPanel.Show(canvas_, new panel.MainPanel.OnFinishMethod(OnFinishMethod_SetNewGameName));
 					}
 					else
 					{

@@ -797,7 +797,7 @@ namespace main
 
         public bool IsTopForm(kairo.unity.form.FormBase formBase)
         {
-            FormManager instance = FormManager.GetInstance();
+            kairo.unity.form.FormManager instance = kairo.unity.form.FormManager.GetInstance();
             return formBase == instance.GetTopForm();
         }
 

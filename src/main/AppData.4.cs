@@ -390,7 +390,7 @@ namespace main
         // フォヌムをスタックに賌入
         public bool Push(FormBase form)
         {
-            global::form.FormManager fm = global::form.FormManager.GetInstance();
+            kairo.unity.form.FormManager fm = kairo.unity.form.FormManager.GetInstance();
             // The new form is pushed above whichever form is current, and FormManager's result is
             // returned.
             return fm.Push(fm.GetCurrentForm(), form);

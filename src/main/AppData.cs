@@ -88,7 +88,7 @@ public partial class AppData
 			if (RecordStore.Setup() == false) {
 				RecordStore.CreateRecordStore();
 				//初回起動時はtrueとする
-				Assets.Scripts.data.MonkeyForBanhao.IsCreateRecordStoreOK = true;
+				MonkeyForBanhao.IsCreateRecordStoreOK = true;
 			}
 		}
 		catch (System.Exception e)
@@ -174,7 +174,7 @@ public partial class AppData
 			kairo.unity.io.AssetReader.SetSecurity(securityCode, true);
 		}
 
-		SurfaceManager.Setup();
+		kairo.unity.surface.SurfaceManager.Setup();
 
 		//滲み専用テストに使用する事で、滲みが専用の1ビット矩形で出来てるか確認
 		Image _test = null;

@@ -1,7 +1,13 @@
-// Stand-in for the in-house framework's java.io.InputStream (Java emulation).
+// Stand-in for the in-house framework's java.io.InputStream (Java emulation): a source of bytes.
 namespace java.io
 {
-	public class InputStream
+	public abstract class InputStream
 	{
+		/// <summary>The next byte (0-255), or -1 at the end.</summary>
+		public abstract int Read();
+
+		public virtual void Close()
+		{
+		}
 	}
 }

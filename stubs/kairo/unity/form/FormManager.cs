@@ -1,7 +1,147 @@
 // Stand-in for the in-house framework's kairo.unity.form.FormManager.
+using System.Collections.Generic;
+using kairo.unity.ui;
+
 namespace kairo.unity.form
 {
+	/// <summary>
+	/// The stack of forms. The top form is updated each frame and every form is drawn bottom to
+	/// top. An empty stack ends the program (the Host stops).
+	/// </summary>
 	public class FormManager
 	{
+		private static FormManager instance_;
+
+		/// <summary>Forms from the bottom (index 0) to the top.</summary>
+		private readonly List<FormBase> forms_ = new List<FormBase>();
+		/// <summary>Set by DrawAllForms; every frame is drawn anyway.</summary>
+		private bool redraw_;
+
+		public static FormManager GetInstance()
+		{
+			if (instance_ == null)
+			{
+				instance_ = new FormManager();
+			}
+			return instance_;
+		}
+
+		/// <summary>Puts the form on top, then runs its Init (which may pop or push forms itself).</summary>
+		public bool Push(FormBase form)
+		{
+			if (form == null)
+			{
+				return false;
+			}
+			forms_.Remove(form);
+			forms_.Add(form);
+			bool result = form.Init();
+			ApplySoftLabels();
+			return result;
+		}
+
+		/// <summary>Pushes the form on top; the parent stays where it is.</summary>
+		public bool Push(FormBase parent, FormBase form)
+		{
+			return Push(form);
+		}
+
+		/// <summary>Removes the top form.</summary>
+		public bool Pop()
+		{
+			if (forms_.Count == 0)
+			{
+				return false;
+			}
+			forms_.RemoveAt(forms_.Count - 1);
+			ApplySoftLabels();
+			return true;
+		}
+
+		/// <summary>Removes the given form wherever it is in the stack.</summary>
+		public bool Remove(FormBase form)
+		{
+			bool removed = forms_.Remove(form);
+			ApplySoftLabels();
+			return removed;
+		}
+
+		public bool Contains(FormBase form)
+		{
+			return forms_.Contains(form);
+		}
+
+		/// <summary>The top form, or null when the stack is empty.</summary>
+		public FormBase GetTopForm()
+		{
+			return forms_.Count == 0 ? null : forms_[forms_.Count - 1];
+		}
+
+		/// <summary>The form at index i from the bottom (0 is the bottom form), or null.</summary>
+		public FormBase GetForm(int i)
+		{
+			return i >= 0 && i < forms_.Count ? forms_[i] : null;
+		}
+
+		public int GetFormCount()
+		{
+			return forms_.Count;
+		}
+
+		/// <summary>The bottom form, the one ChangeCurrentForm set.</summary>
+		public FormBase GetCurrentForm()
+		{
+			return GetForm(0);
+		}
+
+		/// <summary>Replaces the whole stack by the form (and runs its Init).</summary>
+		public bool ChangeCurrentForm(FormBase form, bool keep)
+		{
+			forms_.Clear();
+			return Push(form);
+		}
+
+		/// <summary>Empties the stack, which ends the program.</summary>
+		public bool RemoveAllForms()
+		{
+			forms_.Clear();
+			return true;
+		}
+
+		/// <summary>Asks for a redraw. The Host draws every frame, so this only notes it.</summary>
+		public void DrawAllForms()
+		{
+			redraw_ = true;
+		}
+
+		/// <summary>Host: updates the top form (one frame).</summary>
+		public void UpdateForms()
+		{
+			FormBase top = GetTopForm();
+			if (top != null)
+			{
+				top.Update();
+			}
+		}
+
+		/// <summary>Host: draws every form, bottom to top.</summary>
+		public void DrawForms(Graphics g)
+		{
+			redraw_ = false;
+			foreach (FormBase f in forms_.ToArray())
+			{
+				f.Draw(g);
+			}
+		}
+
+		/// <summary>The canvas shows the captions of the top form, when it has set some.</summary>
+		private void ApplySoftLabels()
+		{
+			FormBase top = GetTopForm();
+			if (top != null && top.softL_ != null)
+			{
+				Canvas.GetInstance().SetSoftLabel(top.softL_, top.softR_);
+			}
+		}
 	}
 }

@@ -1,7 +1,14 @@
-// Stand-in for the in-house framework's kairo.unity.surface.SurfaceManager.
+// Stand-in for the in-house framework's kairo.unity.surface.SurfaceManager: touch surface setup.
 namespace kairo.unity.surface
 {
+	/// <summary>Sets up the touch surface. The Host feeds touches itself, so there is nothing to prepare.</summary>
 	public class SurfaceManager
 	{
+		public static bool setup_;
+
+		public static void Setup()
+		{
+			setup_ = true;
+		}
 	}
 }
