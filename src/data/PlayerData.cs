@@ -542,7 +542,9 @@ namespace data
 				}
 				for (int j = 0; j < sets.Length; j++)
 				{
-					if (sets[j].haveNum_ > 0)
+					// Only a set of the spot's size fits (sizes 1, 2, 4 are size classes 0, 1, 2).
+					int sizeClass = sets[j].setSize_ == 4 ? 2 : sets[j].setSize_ - 1;
+					if (sets[j].haveNum_ > 0 && sizeClass == sm.data[5])
 					{
 						sm.BuildTable(sets[j].id_);
 						break;

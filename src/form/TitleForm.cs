@@ -22,7 +22,7 @@ namespace form
 		/// <summary>Record of a slot's manual save (plus the slot) and of its autosave.</summary>
 		private const int RECORD_SAVE = 1;
 		private const int RECORD_AUTOSAVE = 3;
-		public const string DEFAULT_NAME = "まんぷく亭";
+		public const string DEFAULT_NAME = "わたしの店";
 
 		/// <summary>The slot chosen for continue or a new game.</summary>
 		public int selectSave_;

@@ -8,7 +8,7 @@ namespace kairo.unity.io
 	/// <summary>Big-endian numbers and strings on streams; reading past the end throws EndOfStreamException.</summary>
 	public static class StreamUtil
 	{
-		public static int ReadByte(InputStream input)
+		internal static int ReadByte(InputStream input)
 		{
 			int b = input.Read();
 			if (b < 0)
@@ -62,7 +62,7 @@ namespace kairo.unity.io
 		}
 
 		/// <summary>Exactly len bytes.</summary>
-		public static byte[] ReadBytes(InputStream input, int len)
+		internal static byte[] ReadBytes(InputStream input, int len)
 		{
 			byte[] b = new byte[len];
 			for (int i = 0; i < len; i++)
@@ -70,17 +70,6 @@ namespace kairo.unity.io
 				b[i] = (byte)ReadByte(input);
 			}
 			return b;
-		}
-
-		public static void WriteByte(OutputStream output, int v)
-		{
-			output.Write(v);
-		}
-
-		public static void WriteShort(OutputStream output, int v)
-		{
-			output.Write(v >> 8);
-			output.Write(v);
 		}
 
 		public static void WriteInt(OutputStream output, int v)
@@ -116,7 +105,7 @@ namespace kairo.unity.io
 			WriteBytes(output, b);
 		}
 
-		public static void WriteBytes(OutputStream output, byte[] b)
+		internal static void WriteBytes(OutputStream output, byte[] b)
 		{
 			for (int i = 0; i < b.Length; i++)
 			{

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using kairo.unity.form;
+using kairo.unity.ui;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Drives the game as the Host does: boots main.Main, runs frames with keys, and reads what the
+	/// last frame drew. The game keeps singletons, so every test boots again on a fresh save folder.
+	/// </summary>
+	public class GameDriver
+	{
+		public const int LEFT = 1 << 16, UP = 1 << 17, RIGHT = 1 << 18, DOWN = 1 << 19, OK = 1 << 20, SOFT1 = 1 << 21, SOFT2 = 1 << 22;
+
+		public readonly Graphics screen = new Graphics();
+		public readonly string saveDir;
+
+		public GameDriver() : this(null) { }
+
+		/// <summary>Boots the game on the given save folder (a new empty one when null).</summary>
+		public GameDriver(string dir)
+		{
+			saveDir = dir ?? Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(saveDir);
+			Environment.SetEnvironmentVariable("GAME_SAVE_DIR", saveDir);
+			FormManager.GetInstance().RemoveAllForms();
+			new main.Main().Start();
+			Frame(0);
+		}
+
+		public void Frame(int keys)
+		{
+			Canvas.GetInstance().SetKeys(keys);
+			FormManager.GetInstance().UpdateForms();
+			surface.GameView.GetInstance().ClearTouchComponent();
+			screen.Clear();
+			FormManager.GetInstance().DrawForms(screen);
+		}
+
+		/// <summary>Presses the keys for one frame, then runs one idle frame; n times.</summary>
+		public GameDriver Press(int keys, int n = 1)
+		{
+			for (int i = 0; i < n; i++)
+			{
+				Frame(keys);
+				Frame(0);
+			}
+			return this;
+		}
+
+		public GameDriver Wait(int n)
+		{
+			for (int i = 0; i < n; i++)
+			{
+				Frame(0);
+			}
+			return this;
+		}
+
+		/// <summary>Answers the open text panel.</summary>
+		public GameDriver Text(string answer)
+		{
+			Assert.True(panel.MainPanel.Answer(answer), "no text panel open");
+			Frame(0);
+			return this;
+		}
+
+		/// <summary>Presses OK until no talk or message window (types 0, 11, 16, 21) is on top.</summary>
+		public GameDriver SkipTalks(int max = 60)
+		{
+			for (int i = 0; i < max && (TopType() == 0 || TopType() == 11 || TopType() == 16 || TopType() == 21); i++)
+			{
+				Press(OK);
+			}
+			return this;
+		}
+
+		public List<string> Texts()
+		{
+			List<string> list = new List<string>();
+			foreach (DrawRecord r in screen.records_)
+			{
+				if (r.kind_ == DrawRecord.TEXT)
+				{
+					list.Add(r.text_);
+				}
+			}
+			return list;
+		}
+
+		public bool Shows(string part)
+		{
+			return Texts().Exists(t => t.Contains(part));
+		}
+
+		public FormBase Top()
+		{
+			return FormManager.GetInstance().GetTopForm();
+		}
+
+		/// <summary>The top form's SubForm type, or -1 when the top is another form.</summary>
+		public int TopType()
+		{
+			form.SubForm sf = Top() as form.SubForm;
+			return sf != null ? sf.type_ : -1;
+		}
+
+		public main.AppData App()
+		{
+			return main.AppData.GetInstance();
+		}
+
+		/// <summary>From the title, starts a new game in the first slot with the given first-menu style.</summary>
+		public GameDriver NewGame(string name = "テスト亭", int style = 0)
+		{
+			Press(OK);                       // empty slot 1: new-game screen (88)
+			Assert.Equal(88, TopType());
+			Press(OK);                       // name row opens the text panel
+			Text(name);
+			Press(DOWN);
+			Press(RIGHT, style);
+			Press(DOWN);
+			Press(OK);                       // ゲーム開始
+			Wait(5);
+			return this;
+		}
+	}
+}
