@@ -187,6 +187,33 @@ namespace data
 		}
 
 		/// <summary>
+		/// Gives exp to the current job: the level rises while the exp reaches the level's need
+		/// (exp_lv_[lv], the rest carries over), up to Job.LV_MAX. True when the job is mastered now.
+		/// </summary>
+		public bool AddJobExp(int exp)
+		{
+			int id = this.job_.id_;
+			if (this.job_lv_[id] >= Job.LV_MAX)
+			{
+				return false;
+			}
+			this.job_exp_[id] += exp;
+			while (this.job_lv_[id] < Job.LV_MAX && this.job_exp_[id] >= this.job_.exp_lv_[this.job_lv_[id]])
+			{
+				this.job_exp_[id] -= this.job_.exp_lv_[this.job_lv_[id]];
+				this.job_lv_[id]++;
+			}
+			this.SetClerkJobData();
+			this.SetDispValue();
+			if (this.job_lv_[id] < Job.LV_MAX)
+			{
+				return false;
+			}
+			this.job_exp_[id] = 0;
+			return true;
+		}
+
+		/// <summary>
 		/// Values without skills for job: base x the job's rate, plus 10 per job level (研究: 1),
 		/// plus the meal bonuses.
 		/// </summary>

@@ -1029,7 +1029,10 @@ namespace data
 			}
 		}
 
-		/// <summary>Month hook: every clerk working in a store counts month (0-11) as worked.</summary>
+		/// <summary>
+		/// Month hook: every clerk working in a store counts month (0-11) as worked, and the EXP
+		/// stored from meals goes to the clerk's job; a job mastered by it opens the job-master window (68).
+		/// </summary>
 		public void AddClerkWorkMonth(int month)
 		{
 			AppData ap = App();
@@ -1039,6 +1042,14 @@ namespace data
 				if (cd.nowStoreIndex != -1)
 				{
 					cd.goWorkMonthNum_ = BitUtil.On(cd.goWorkMonthNum_, 1 << month);
+					int exp = cd.exp_storage_;
+					cd.exp_storage_ = 0;
+					if (exp > 0 && cd.AddJobExp(exp))
+					{
+						form.SubForm master = new form.SubForm(form.SubForm.TYPE_JOB_MASTER);
+						master.clerkData_index = cd.id_;
+						ap.Push(master);
+					}
 				}
 			}
 		}
@@ -1087,6 +1098,7 @@ namespace data
 		/// <summary>
 		/// One game frame of research: study_pt grows by 10 plus the chief's research power; at
 		/// STUDY_PT_MAX the result opens (the recipe's new dish: 69 then 70; otherwise 37).
+		/// The dish and foods stay chosen: 69/70 look the recipe up from them while open.
 		/// </summary>
 		public void Update_study()
 		{
@@ -1125,8 +1137,6 @@ namespace data
 			{
 				ap.Push(new form.SubForm(form.SubForm.TYPE_MENU_DEVELOP_FINISH));
 			}
-			menuDev_selectFood[0] = null;
-			menuDev_selectFood[1] = null;
 		}
 
 		/// <summary>The chief's forecast comment, and the radar before/after for the forecast page.</summary>

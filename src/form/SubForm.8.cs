@@ -290,9 +290,7 @@ namespace form {
                         MyFormBase.PushFontSize(g, 10);
                     }
                     g.DrawString("食材発見", ((float)(24)), ((float)((y + 1))), 1);
-                    if ((Language.GetLanguageCode() == "en-US")) {
-                        MyFormBase.BackFontSize(g);
-                    }
+                    MyFormBase.BackFontSize(g);
                     MyFormBase.PushFontSize(g, 10);
                     g.DrawString("計画実行", ((float)(156 + num11)), ((float)(y)), 1);
                     g.SetColor(SC_WINDOW_BLACK);

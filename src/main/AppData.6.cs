@@ -95,10 +95,10 @@ public partial class AppData
             break;
             case 3:
             {
-                // The dialog is pushed before the news form.
-                Push( SubForm.MakeDialog( "まんぷく新聞最新号<br>が発行されました" ) );
+                // The notice dialog is pushed after the news form, so it shows first (as in ShowNews).
                 sub = SubForm.MakeNews( scr[ 1 ], args );
                 Push( sub );
+                Push( SubForm.MakeDialog( "まんぷく新聞最新号<br>が発行されました" ) );
             }
             break;
             case 4:

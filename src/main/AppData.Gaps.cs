@@ -68,13 +68,13 @@ public partial class AppData
 	public const int MENU_RIGHT = 2;	// 戻る
 	public const int MENU_UNEQUIP = 8;	// 外す
 	public const int MENU_INFO = 9;		// 説明
-	public const int MENU_DELETE = 11;	// 撤去
+	public const int MENU_DELETE = 8;	// 外す (ﾒﾆｭｰｾｯﾄの左ラベル)
 	public const int MENU_BUY = 16;		// 購入
 
-	// 出金の種類 (4 はイベント)
-	public const int SUBMONEY_TYPE_SALARY = 0;
+	// 出金の種類 = 収支報告の行 (0 建設費, 1 店舗, 2 店員, 3 投資, 4 その他: イベント)
+	public const int SUBMONEY_TYPE_SALARY = 2;
 	public const int SUBMONEY_TYPE_SHOP_DECORATION = 1;
-	public const int SUBMONEY_TYPE_NEW_BRANCH = 2;
+	public const int SUBMONEY_TYPE_NEW_BRANCH = 0;
 	public const int SUBMONEY_TYPE_FOOD_SEARCH = 3;
 
 	// resCom_ の画像と、同じ値で使われる位置・番号
@@ -163,16 +163,27 @@ public partial class AppData
 		return true;
 	}
 
-	/// <summary>所持金を増やす (kind は出入りの種類)</summary>
+	/// <summary>所持金を増やす (kind は出入りの種類)。今月の収支報告の収入に記録する</summary>
 	public void AddMoney(long value, int kind)
 	{
 		save_.lngs[0] += value;
+		RecordMoney(kind, 0, value);
 	}
 
-	/// <summary>所持金を減らす (kind は SUBMONEY_TYPE_*、4 はイベント)</summary>
+	/// <summary>所持金を減らす (kind は SUBMONEY_TYPE_*、4 はイベント)。今月の収支報告の支出に記録する</summary>
 	public void SubMoney(long value, int kind)
 	{
 		save_.lngs[0] -= value;
+		RecordMoney(kind, 1, value);
+	}
+
+	/// <summary>今月 (save_.ints[2]) の収支: 店舗 (1) は表示中の店の player_income、ほかは player_report の kind 行。inOut は 0 収入、1 支出</summary>
+	private void RecordMoney(int kind, int inOut, long value)
+	{
+		PlayerData p = PlayerData.GetInstance();
+		int[][][][] table = kind == SUBMONEY_TYPE_SHOP_DECORATION ? p.player_income : p.player_report;
+		int row = kind == SUBMONEY_TYPE_SHOP_DECORATION ? GetNowStoreIndex() : kind;
+		table[row][0][save_.ints[2]][inOut] += (int)value;
 	}
 
 	/// <summary>デバッグ出力</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using kairo.unity.form;
 using kairo.unity.ui;
 using Xunit;
@@ -11,7 +12,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Drives the game as the Host does: boots main.Main, runs frames with keys, and reads what the
-	/// last frame drew. The game keeps singletons, so every test boots again on a fresh save folder.
+	/// last frame drew. Each driver boots as a new process would: the game's singletons are dropped
+	/// first, so the boot reads the save folder again (a new empty one unless a folder is given).
 	/// </summary>
 	public class GameDriver
 	{
@@ -28,6 +30,10 @@ namespace Game.Tests
 			saveDir = dir ?? Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(saveDir);
 			Environment.SetEnvironmentVariable("GAME_SAVE_DIR", saveDir);
+			foreach (Type t in new Type[] { typeof(main.AppData), typeof(data.PlayerData), typeof(game.HumanManager), typeof(game.Camera) })
+			{
+				t.GetField("instance_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			}
 			FormManager.GetInstance().RemoveAllForms();
 			new main.Main().Start();
 			Frame(0);

@@ -14,6 +14,8 @@ namespace kairo.unity.form
 
 		/// <summary>Forms from the bottom (index 0) to the top.</summary>
 		private readonly List<FormBase> forms_ = new List<FormBase>();
+		/// <summary>The form that pushed each form (null for none). A form's pushed forms sit directly above it.</summary>
+		private readonly Dictionary<FormBase, FormBase> parents_ = new Dictionary<FormBase, FormBase>();
 		/// <summary>Set by DrawAllForms; every frame is drawn anyway.</summary>
 		private bool redraw_;
 
@@ -29,21 +31,55 @@ namespace kairo.unity.form
 		/// <summary>Puts the form on top, then runs its Init (which may pop or push forms itself).</summary>
 		public bool Push(FormBase form)
 		{
+			return Push(GetTopForm(), form);
+		}
+
+		/// <summary>
+		/// Pushes the form as the parent's newest child: directly above the parent and the forms it
+		/// (and they) pushed before, so on top when the parent's forms are the top ones, and below a
+		/// window that was pushed by another form in the meantime (e.g. an event's talk). A parent
+		/// not in the stack puts it on top, as a child of the top form. Then runs its Init.
+		/// </summary>
+		public bool Push(FormBase parent, FormBase form)
+		{
 			if (form == null)
 			{
 				return false;
 			}
-			forms_.Remove(form);
-			forms_.Add(form);
+			Remove(form);
+			int at = forms_.Count;
+			if (parent == form || !forms_.Contains(parent))
+			{
+				parent = GetTopForm();
+			}
+			if (parent != null)
+			{
+				at = forms_.IndexOf(parent) + 1;
+				while (at < forms_.Count && IsPushedBy(forms_[at], parent))
+				{
+					at++;
+				}
+			}
+			forms_.Insert(at, form);
+			parents_[form] = parent;
 			bool result = form.Init();
 			ApplySoftLabels();
 			return result;
 		}
 
-		/// <summary>Pushes the form on top; the parent stays where it is.</summary>
-		public bool Push(FormBase parent, FormBase form)
+		/// <summary>Whether the form was pushed by the parent, directly or through forms it pushed.</summary>
+		private bool IsPushedBy(FormBase form, FormBase parent)
 		{
-			return Push(form);
+			FormBase p;
+			while (parents_.TryGetValue(form, out p) && p != null)
+			{
+				if (p == parent)
+				{
+					return true;
+				}
+				form = p;
+			}
+			return false;
 		}
 
 		/// <summary>Removes the top form.</summary>
@@ -53,15 +89,28 @@ namespace kairo.unity.form
 			{
 				return false;
 			}
-			forms_.RemoveAt(forms_.Count - 1);
-			ApplySoftLabels();
+			Remove(forms_[forms_.Count - 1]);
 			return true;
 		}
 
-		/// <summary>Removes the given form wherever it is in the stack.</summary>
+		/// <summary>Removes the given form wherever it is in the stack; the forms it pushed pass to its parent.</summary>
 		public bool Remove(FormBase form)
 		{
 			bool removed = forms_.Remove(form);
+			if (removed)
+			{
+				FormBase parent;
+				parents_.TryGetValue(form, out parent);
+				parents_.Remove(form);
+				foreach (FormBase f in forms_)
+				{
+					FormBase p;
+					if (parents_.TryGetValue(f, out p) && p == form)
+					{
+						parents_[f] = parent;
+					}
+				}
+			}
 			ApplySoftLabels();
 			return removed;
 		}
@@ -98,6 +147,7 @@ namespace kairo.unity.form
 		public bool ChangeCurrentForm(FormBase form, bool keep)
 		{
 			forms_.Clear();
+			parents_.Clear();
 			return Push(form);
 		}
 
@@ -105,6 +155,7 @@ namespace kairo.unity.form
 		public bool RemoveAllForms()
 		{
 			forms_.Clear();
+			parents_.Clear();
 			return true;
 		}
 
