@@ -10,7 +10,8 @@ namespace form
 	/// (its tables, clerks and dishes through AppData's z-sort list, the effects and the popup
 	/// messages). It runs the game clock. Soft keys: メニュー opens the main menu (SubForm 3),
 	/// 切替 the store switcher (SubForm 23) when there are several stores. Left/right pick a
-	/// table spot and decide opens its window (SubForm 47).
+	/// table spot and decide opens its window (SubForm 47); up opens the staff popup (SubForm 5:
+	/// 店員編成, 経営計画, 食材探し).
 	/// </summary>
 	public class GameForm : MyFormBase
 	{
@@ -109,6 +110,10 @@ namespace form
 			if (p.nowStoreNum > 1 && apdat_.IsPushSoftLabel(SOFT_CHANGE))
 			{
 				return Push(new SubForm(23));
+			}
+			if (canvas_.CheckKeyPulse(KairoKey.KEY_UP))
+			{
+				return Push(new SubForm(SubForm.TYPE_CLERK_MENU));
 			}
 			Map map = main.AppData.maps_[apdat_.GetNowStoreIndex()];
 			if (map != null && map.setmath_node.Length > 0)

@@ -46,6 +46,11 @@ namespace form {
 					this.AddMenu(6, 1);
 				this.AddMenu(7, 1);
 			}
+			else if (this.type_ == 5) {
+				this.AddMenu(3, 1);
+				this.AddMenu(1, 1);
+				this.AddMenu(18, 1);
+			}
 			else if (this.type_ == 9) {
 				this.AddMenu(8, 1);
 				this.AddMenu(9, 1);

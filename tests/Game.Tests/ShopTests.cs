@@ -240,13 +240,13 @@ namespace Game.Tests
 			Assert.Equal(61, d.TopType());
 		}
 
-		/// <summary>
-		/// No menu row of the first commit pushes the food search (only the clerk popup, type 5, which
-		/// nothing builds), so it is opened on the game screen as that popup would.
-		/// </summary>
+		/// <summary>The game screen's staff popup (up, type 5), its third row 食材探し.</summary>
 		private static void OpenFoodSearch(GameDriver d)
 		{
-			d.App().Push(new form.SubForm(form.SubForm.TYPE_FOODSEARCH_PLACE));
+			d.Press(UP);
+			Assert.Equal(5, d.TopType());
+			d.Press(DOWN, 2);
+			d.Press(OK);
 			d.Frame(0);
 			d.SkipTalks();
 			Assert.Equal(56, d.TopType());
