@@ -96,9 +96,9 @@ namespace data
 				c.flag_ = int.Parse(r[4]);
 				c.startState_ = int.Parse(r[5]);
 				c.startJob_ = int.Parse(r[6]);
-				c.startLv_ = Ints(r[7]);
+				c.startLv_ = main.AppData.ParseInts(r[7]);
 				c.startJobInfo_ = int.Parse(r[8]);
-				c.base_ = Ints(r[9]);
+				c.base_ = main.AppData.ParseInts(r[9]);
 				c.startSalary_ = int.Parse(r[10]);
 				c.startEnergy_ = int.Parse(r[11]);
 				c.job_lv_ = (int[])c.startLv_.Clone();
@@ -106,17 +106,6 @@ namespace data
 				clerks[i] = c;
 			}
 			return clerks;
-		}
-
-		private static int[] Ints(string s)
-		{
-			string[] ps = s.Split(',');
-			int[] v = new int[ps.Length];
-			for (int i = 0; i < ps.Length; i++)
-			{
-				v[i] = int.Parse(ps[i].Trim());
-			}
-			return v;
 		}
 
 		/// <summary>Back to the master start values (the job tables must be loaded).</summary>

@@ -61,13 +61,7 @@ namespace data
 				{
 					continue;
 				}
-				string[] nums = parts[i].Split(',');
-				int[] line = new int[nums.Length];
-				for (int j = 0; j < nums.Length; j++)
-				{
-					line[j] = int.Parse(nums[j].Trim());
-				}
-				lines.Add(line);
+				lines.Add(main.AppData.ParseInts(parts[i]));
 			}
 			return lines.ToArray();
 		}

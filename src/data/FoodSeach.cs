@@ -41,7 +41,7 @@ namespace data
 				f.conquestMeterMax_ = int.Parse(r[4]);
 				f.backImgId_ = int.Parse(r[5]);
 				f.start_state_ = int.Parse(r[6]);
-				int[] t = Ints(r[7]);
+				int[] t = main.AppData.ParseInts(r[7]);
 				f.conquest = new int[t.Length][];
 				for (int k = 0; k < t.Length; k++)
 				{
@@ -49,21 +49,6 @@ namespace data
 				}
 				f.NewGame();
 				ret[i] = f;
-			}
-			return ret;
-		}
-
-		private static int[] Ints(string s)
-		{
-			if (s == "-")
-			{
-				return new int[0];
-			}
-			string[] p = s.Split(',');
-			int[] ret = new int[p.Length];
-			for (int i = 0; i < p.Length; i++)
-			{
-				ret[i] = int.Parse(p[i].Trim());
 			}
 			return ret;
 		}

@@ -49,27 +49,16 @@ namespace data
 				f.setSize_ = int.Parse(r[2]);
 				f.cost_ = int.Parse(r[3]);
 				f.rank_ = int.Parse(r[4]);
-				f.popular_ = Ints(r[5]);
-				f.funiture_ = Ints(r[6]);
-				f.set_off_ = Ints(r[7]);
-				f.set_offSize4_ = Ints(r[8]);
+				f.popular_ = main.AppData.ParseInts(r[5]);
+				f.funiture_ = main.AppData.ParseInts(r[6]);
+				f.set_off_ = main.AppData.ParseInts(r[7]);
+				f.set_offSize4_ = main.AppData.ParseInts(r[8]);
 				f.flag_ = int.Parse(r[9]);
 				f.start_state_ = int.Parse(r[10]);
 				f.start_haveNum_ = int.Parse(r[11]);
 				f.explain_ = r[12];
 				f.NewGame();
 				ret[i] = f;
-			}
-			return ret;
-		}
-
-		private static int[] Ints(string s)
-		{
-			string[] p = s.Split(',');
-			int[] ret = new int[p.Length];
-			for (int i = 0; i < p.Length; i++)
-			{
-				ret[i] = int.Parse(p[i].Trim());
 			}
 			return ret;
 		}

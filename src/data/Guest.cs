@@ -38,12 +38,7 @@ namespace data
 				g.id_ = int.Parse(r[0]);
 				g.name_ = r[1];
 				g.generation_ = int.Parse(r[2]);
-				string[] ws = r[3].Split(',');
-				g.w_element_ = new int[ws.Length];
-				for (int j = 0; j < ws.Length; j++)
-				{
-					g.w_element_[j] = int.Parse(ws[j]);
-				}
+				g.w_element_ = main.AppData.ParseInts(r[3]);
 				g.appetite_ = int.Parse(r[4]);
 				g.friend_ = int.Parse(r[5]);
 				g.NewGame();

@@ -55,31 +55,20 @@ namespace data
 				j.name_ = r[1];
 				j.flag_ = int.Parse(r[2]);
 				j.startState_ = int.Parse(r[3]);
-				j.clerkParam_rate_ = Ints(r[4]);
-				j.learn_skillId = Ints(r[5]);
-				j.exp_lv_ = Ints(r[6]);
+				j.clerkParam_rate_ = main.AppData.ParseInts(r[4]);
+				j.learn_skillId = main.AppData.ParseInts(r[5]);
+				j.exp_lv_ = main.AppData.ParseInts(r[6]);
 				string terms = r.Length > 7 ? r[7].Trim() : "";
 				string[] ts = terms.Length == 0 ? new string[0] : terms.Split(';');
 				j.termJobChange_ = new int[ts.Length][];
 				for (int t = 0; t < ts.Length; t++)
 				{
-					j.termJobChange_[t] = Ints(ts[t].Replace(':', ','));
+					j.termJobChange_[t] = main.AppData.ParseInts(ts[t].Replace(':', ','));
 				}
 				j.NewGame();
 				jobs[i] = j;
 			}
 			return jobs;
-		}
-
-		private static int[] Ints(string s)
-		{
-			string[] ps = s.Split(',');
-			int[] v = new int[ps.Length];
-			for (int i = 0; i < ps.Length; i++)
-			{
-				v[i] = int.Parse(ps[i].Trim());
-			}
-			return v;
 		}
 
 		public void NewGame()

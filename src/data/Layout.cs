@@ -40,10 +40,10 @@ namespace data
 				l.category_ = int.Parse(r[3]);
 				l.root_index_ = int.Parse(r[4]);
 				l.cost_ = int.Parse(r[5]);
-				string[] p = r[6].Split(',');
+				int[] p = main.AppData.ParseInts(r[6]);
 				for (int g = 0; g < l.popular_.Length && g < p.Length; g++)
 				{
-					l.popular_[g] = int.Parse(p[g].Trim());
+					l.popular_[g] = p[g];
 				}
 				l.start_state_ = int.Parse(r[7]);
 				l.state_ = l.start_state_;

@@ -99,10 +99,10 @@ namespace data
 				m.basePrice_ = int.Parse(r[8]);
 				m.startTaste_ = int.Parse(r[9]) * 1000;
 				m.startCharm_ = int.Parse(r[10]) * 1000;
-				string[] ps = r[11].Split(',');
+				int[] ps = main.AppData.ParseInts(r[11]);
 				for (int j = 0; j < ELEMENT_NUM; j++)
 				{
-					m.startParam_[j] = int.Parse(ps[j]);
+					m.startParam_[j] = ps[j];
 				}
 				m.provide_ = int.Parse(r[12]);
 				string compat = r[13];

@@ -1741,7 +1741,8 @@ namespace data
 			return v;
 		}
 
-		private static void WriteInts(OutputStream os, int[] a)
+		/// <summary>An int array with its length first (the saves of the player and the stores).</summary>
+		internal static void WriteInts(OutputStream os, int[] a)
 		{
 			StreamUtil.WriteInt(os, a.Length);
 			for (int i = 0; i < a.Length; i++)
@@ -1750,7 +1751,7 @@ namespace data
 			}
 		}
 
-		private static int[] ReadInts(InputStream @is)
+		internal static int[] ReadInts(InputStream @is)
 		{
 			int[] a = new int[StreamUtil.ReadInt(@is)];
 			for (int i = 0; i < a.Length; i++)

@@ -54,24 +54,13 @@ namespace data
 				Store s = new Store();
 				s.id_ = int.Parse(r[0]);
 				s.name_ = r[1];
-				s.cost_ = Ints(r[2]);
-				s.capa_menuNum_ = Ints(r[3]);
-				s.capa_kitNum_ = Ints(r[4]);
-				s.capa_hallNum_ = Ints(r[5]);
+				s.cost_ = main.AppData.ParseInts(r[2]);
+				s.capa_menuNum_ = main.AppData.ParseInts(r[3]);
+				s.capa_kitNum_ = main.AppData.ParseInts(r[4]);
+				s.capa_hallNum_ = main.AppData.ParseInts(r[5]);
 				s.start_extend_num_ = int.Parse(r[6]);
 				s.NewGame();
 				ret[i] = s;
-			}
-			return ret;
-		}
-
-		private static int[] Ints(string s)
-		{
-			string[] p = s.Split(',');
-			int[] ret = new int[p.Length];
-			for (int i = 0; i < p.Length; i++)
-			{
-				ret[i] = int.Parse(p[i].Trim());
 			}
 			return ret;
 		}
@@ -107,10 +96,10 @@ namespace data
 		public void Serialize(OutputStream os)
 		{
 			StreamUtil.WriteInt(os, extend_num);
-			WriteInts(os, menu_set);
-			WriteInts(os, menu_stock);
-			WriteInts(os, clerk_kitchen);
-			WriteInts(os, clerk_hall);
+			PlayerData.WriteInts(os, menu_set);
+			PlayerData.WriteInts(os, menu_stock);
+			PlayerData.WriteInts(os, clerk_kitchen);
+			PlayerData.WriteInts(os, clerk_hall);
 			StreamUtil.WriteInt(os, root_floor_);
 			StreamUtil.WriteInt(os, root_regi_);
 			StreamUtil.WriteInt(os, root_wall_);
@@ -122,35 +111,16 @@ namespace data
 		public void Deserialize(InputStream @is)
 		{
 			extend_num = StreamUtil.ReadInt(@is);
-			menu_set = ReadInts(@is);
-			menu_stock = ReadInts(@is);
-			clerk_kitchen = ReadInts(@is);
-			clerk_hall = ReadInts(@is);
+			menu_set = PlayerData.ReadInts(@is);
+			menu_stock = PlayerData.ReadInts(@is);
+			clerk_kitchen = PlayerData.ReadInts(@is);
+			clerk_hall = PlayerData.ReadInts(@is);
 			root_floor_ = StreamUtil.ReadInt(@is);
 			root_regi_ = StreamUtil.ReadInt(@is);
 			root_wall_ = StreamUtil.ReadInt(@is);
 			acting_leaderInstructId_ = StreamUtil.ReadInt(@is);
 			eva_storeAttract_ = StreamUtil.ReadInt(@is);
 			storeNumGame_older_ = StreamUtil.ReadInt(@is);
-		}
-
-		private static void WriteInts(OutputStream os, int[] a)
-		{
-			StreamUtil.WriteInt(os, a.Length);
-			for (int i = 0; i < a.Length; i++)
-			{
-				StreamUtil.WriteInt(os, a[i]);
-			}
-		}
-
-		private static int[] ReadInts(InputStream @is)
-		{
-			int[] a = new int[StreamUtil.ReadInt(@is)];
-			for (int i = 0; i < a.Length; i++)
-			{
-				a[i] = StreamUtil.ReadInt(@is);
-			}
-			return a;
 		}
 
 		/// <summary>

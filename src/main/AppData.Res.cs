@@ -46,6 +46,24 @@ public partial class AppData
 	}
 
 	/// <summary>
+	///   表の欄の数字のリスト ("1,2,3"、"-" は空) を読む
+	/// </summary>
+	public static int[] ParseInts(string s)
+	{
+		if (s == "-")
+		{
+			return new int[0];
+		}
+		string[] p = s.Split(',');
+		int[] ret = new int[p.Length];
+		for (int i = 0; i < p.Length; i++)
+		{
+			ret[i] = int.Parse(p[i].Trim());
+		}
+		return ret;
+	}
+
+	/// <summary>
 	///   マスターデータと文章を読み込む
 	/// </summary>
 	public void LoadMasterData()
