@@ -116,6 +116,21 @@ namespace Game.Tests
 			return sf != null ? sf.type_ : -1;
 		}
 
+		/// <summary>Whether a SubForm of the type is anywhere on the form stack.</summary>
+		public static bool IsOpen(int type)
+		{
+			FormManager fm = FormManager.GetInstance();
+			for (int i = 0; i < fm.GetFormCount(); i++)
+			{
+				form.SubForm sf = fm.GetForm(i) as form.SubForm;
+				if (sf != null && sf.type_ == type)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		public main.AppData App()
 		{
 			return main.AppData.GetInstance();

@@ -38,20 +38,6 @@ namespace Game.Tests
 			return d.Wait(60);
 		}
 
-		private static bool Has(int type)
-		{
-			FormManager fm = FormManager.GetInstance();
-			for (int i = 0; i < fm.GetFormCount(); i++)
-			{
-				form.SubForm sf = fm.GetForm(i) as form.SubForm;
-				if (sf != null && sf.type_ == type)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
 		private static int Sprites(GameDriver d, string bank)
 		{
 			return d.screen.records_.FindAll(r => r.kind_ == DrawRecord.SPRITE && r.text_ == bank).Count;
@@ -153,8 +139,8 @@ namespace Game.Tests
 			Assert.Equal(form.SubForm.TYPE_INFO_MENU, d.TopType());
 			Assert.True(d.Shows("店舗情報") && d.Shows("周辺地域") && d.Shows("ﾚｼﾋﾟ辞典") && d.Shows("客層一覧") && d.Shows("店員一覧"));
 			d.Press(DOWN, INFO_CLERKS).Press(OK).SkipTalks();
-			Assert.False(Has(form.SubForm.TYPE_MAIN_MENU) || Has(form.SubForm.TYPE_INFO_MENU));
-			Assert.True(Has(form.SubForm.TYPE_CLERK_ALL));
+			Assert.False(GameDriver.IsOpen(form.SubForm.TYPE_MAIN_MENU) || GameDriver.IsOpen(form.SubForm.TYPE_INFO_MENU));
+			Assert.True(GameDriver.IsOpen(form.SubForm.TYPE_CLERK_ALL));
 		}
 
 		[Fact]
@@ -199,7 +185,7 @@ namespace Game.Tests
 			MainMenu(d, ROW_STAFF);
 			// Event 133 shows over the staff manager it was fired for, and runs event 125.
 			Assert.Equal(form.SubForm.TYPE_TALK, d.TopType());
-			Assert.True(Has(form.SubForm.TYPE_CLERK_MANAGER));
+			Assert.True(GameDriver.IsOpen(form.SubForm.TYPE_CLERK_MANAGER));
 			Assert.True(Typed(d).Shows("ここは店員編成です"));
 			d.Press(OK);
 			Assert.True(Typed(d).Shows("休憩室に配置できます"));
@@ -221,7 +207,7 @@ namespace Game.Tests
 			Assert.Equal(form.SubForm.TYPE_CLERK_MANAGER, d.TopType());
 			d.Press(SOFT2);
 			MainMenu(d, ROW_STAFF).SkipTalks();
-			Assert.True(Has(form.SubForm.TYPE_PUMPKIN));
+			Assert.True(GameDriver.IsOpen(form.SubForm.TYPE_PUMPKIN));
 		}
 
 		[Fact]
@@ -233,7 +219,7 @@ namespace Game.Tests
 			int have = table.haveNum_;
 			SubMenu(d, ROW_INFO, INFO_CLERKS);
 			Assert.Equal(form.SubForm.TYPE_TALK, d.TopType());
-			Assert.True(Has(form.SubForm.TYPE_GET_TABLE) && Has(form.SubForm.TYPE_CLERK_ALL));
+			Assert.True(GameDriver.IsOpen(form.SubForm.TYPE_GET_TABLE) && GameDriver.IsOpen(form.SubForm.TYPE_CLERK_ALL));
 			Assert.Equal(money + 10000, d.App().save_.lngs[0]);
 			Assert.Equal(have + 1, table.haveNum_);
 			d.SkipTalks();
@@ -261,7 +247,7 @@ namespace Game.Tests
 			MainMenu(d, ROW_MENU).Press(OK);
 			Assert.Equal(form.SubForm.TYPE_TALK, d.TopType());
 			Assert.True(Typed(d).Shows("お店に出す料理"));
-			Assert.False(Has(form.SubForm.TYPE_MAIN_MENU) || Has(form.SubForm.TYPE_MENU_MENU));
+			Assert.False(GameDriver.IsOpen(form.SubForm.TYPE_MAIN_MENU) || GameDriver.IsOpen(form.SubForm.TYPE_MENU_MENU));
 			for (int i = 0; i < 40 && d.TopType() != form.SubForm.TYPE_MENU_SET; i++)
 			{
 				d.Press(OK);

@@ -27,28 +27,14 @@ namespace Game.Tests
 			return d;
 		}
 
-		private static bool Open(int type)
-		{
-			FormManager fm = FormManager.GetInstance();
-			for (int i = 0; i < fm.GetFormCount(); i++)
-			{
-				form.SubForm sf = fm.GetForm(i) as form.SubForm;
-				if (sf != null && sf.type_ == type)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
 		/// <summary>Runs the game until a window of the type opens (a plan's end), then skips the talks over it.</summary>
 		private static GameDriver WaitFor(GameDriver d, int type)
 		{
-			for (int i = 0; i < 120 && !Open(type); i++)
+			for (int i = 0; i < 120 && !GameDriver.IsOpen(type); i++)
 			{
 				Skip(d).Wait(20);
 			}
-			Assert.True(Open(type), "window " + type + " did not open");
+			Assert.True(GameDriver.IsOpen(type), "window " + type + " did not open");
 			return Skip(d);
 		}
 
@@ -279,7 +265,7 @@ namespace Game.Tests
 			sets[1].state_ = 0;
 			d.Press(LEFT).Press(OK).Press(OK);
 			Assert.Equal(0, d.TopType());
-			Assert.False(Open(48));
+			Assert.False(GameDriver.IsOpen(48));
 			Skip(d);
 			Assert.Equal(47, d.TopType());
 		}
@@ -341,7 +327,7 @@ namespace Game.Tests
 				set.popular_[1] = 6;
 			}
 			d.Press(OK).Press(OK).Press(DOWN).Press(OK);
-			Assert.True(Open(87));
+			Assert.True(GameDriver.IsOpen(87));
 			Skip(d);
 			Assert.Equal(87, d.TopType());
 			Assert.True(d.Shows("店舗情報"));
@@ -349,7 +335,7 @@ namespace Game.Tests
 			Skip(d);
 			Assert.IsType<form.GameForm>(d.Top());
 			d.Press(RIGHT).Press(OK).Press(OK).Press(DOWN).Press(OK);
-			Assert.False(Open(87));
+			Assert.False(GameDriver.IsOpen(87));
 		}
 	}
 }
