@@ -27,18 +27,6 @@ namespace Game.Tests
 			}
 		}
 
-		/// <summary>
-		/// Boots on a fresh save folder. AppData and its boot form live as long as the process, so a
-		/// later boot skips the first run's system save: it is set up again here as the boot does
-		/// when no system save exists (for the current language).
-		/// </summary>
-		private static GameDriver FreshBoot()
-		{
-			GameDriver d = new GameDriver();
-			d.App().InitSystemSaveData();
-			return d;
-		}
-
 		/// <summary>From the game screen: メニュー, ｼｽﾃﾑを設定, 設定変更 (the main menu has five rows before 食材の購入 appears).</summary>
 		private static void OpenSettings(GameDriver d)
 		{
@@ -52,7 +40,7 @@ namespace Game.Tests
 		{
 			InLanguage("en-US", () =>
 			{
-				GameDriver d = FreshBoot();
+				GameDriver d = new GameDriver();
 				d.NewGame("Bistro");
 				Assert.True(d.Shows("$5,000"));
 				OpenSettings(d);
@@ -73,7 +61,7 @@ namespace Game.Tests
 		{
 			InLanguage("fr-FR", () =>
 			{
-				GameDriver d = FreshBoot();
+				GameDriver d = new GameDriver();
 				d.NewGame("Bistro");
 				Assert.True(d.Shows("$5,000"));
 				OpenSettings(d);
@@ -119,7 +107,7 @@ namespace Game.Tests
 		{
 			InLanguage("en-US", () =>
 			{
-				GameDriver d = FreshBoot();
+				GameDriver d = new GameDriver();
 				d.NewGame("Bistro");
 				// The first 店員編成 brings the pumpkin shop (食材の購入, the third main-menu row).
 				d.Press(GameDriver.SOFT1).Press(GameDriver.DOWN, 2).Press(GameDriver.OK).SkipTalks();
@@ -157,7 +145,7 @@ namespace Game.Tests
 			});
 
 			// In Japanese there is no 説明 note and the key does nothing.
-			GameDriver jp = FreshBoot();
+			GameDriver jp = new GameDriver();
 			jp.NewGame("洋食屋");
 			OpenRecipeDictionary(jp);
 			Assert.False(jp.Shows("説明"));
