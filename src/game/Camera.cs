@@ -13,8 +13,7 @@ namespace game
 	{
 		/// <summary>Fixed-point unit of Vector3D positions (AppData.EVA_MAX).</summary>
 		public const int POS_UNIT = 1000;
-		/// <summary>States: following the player's view, or held by a screen.</summary>
-		public const int ST_FREE = 0;
+		/// <summary>State: the view follows the player (it snaps back to the map origin).</summary>
 		public const int ST_PLAYER = 1;
 
 		private static Camera instance_;

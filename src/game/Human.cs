@@ -12,14 +12,9 @@ namespace game
 	/// </summary>
 	public class Human
 	{
-		public const int KIND_GUEST = 0;
 		public const int KIND_CLERK = 1;
 
-		/// <summary>States.</summary>
-		public const int ST_WAIT = 0;
-		public const int ST_ORDER = 1;
-		public const int ST_EAT = 2;
-		/// <summary>Rating the store before leaving.</summary>
+		/// <summary>States: rating the store before leaving.</summary>
 		public const int ST_EVA = 3;
 		public const int ST_WORK = 4;
 

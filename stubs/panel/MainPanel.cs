@@ -31,12 +31,6 @@ namespace panel
 			Console.WriteLine("[text panel " + title_ + ": " + text_ + "]");
 		}
 
-		/// <summary>True while a panel waits for its answer.</summary>
-		public static bool IsOpen
-		{
-			get { return open_ != null; }
-		}
-
 		/// <summary>Answers the open panel: the text, cut to the panel's maximum length, goes to its callback. False when no panel is open.</summary>
 		public static bool Answer(string text)
 		{

@@ -13,7 +13,5 @@ namespace kairo.unity.ui
 		public const int KEY_RIGHT = 1 << 18;
 		public const int KEY_DOWN = 1 << 19;
 		public const int KEY_DECIDE = 1 << 20;
-		public const int KEY_SOFT1 = 1 << 21;
-		public const int KEY_SOFT2 = 1 << 22;
 	}
 }
