@@ -12,7 +12,6 @@ namespace data
 	{
 		/// <summary>jobInfo_ values: working in the hall, or in the kitchen.</summary>
 		public const int TYPE_HALL = 1;
-		public const int TYPE_KITCHEN = 2;
 		/// <summary>Job.flag_ bits: the job still fits a hall clerk / a kitchen clerk after a job change.</summary>
 		public const int JFLAG_HALL_MIX = Job.FLAG_HALL;
 		public const int JFLAG_KITCHEN_MIX2 = Job.FLAG_KITCHEN;
@@ -42,7 +41,7 @@ namespace data
 		public int[] job_lv_;
 		/// <summary>Experience in each job.</summary>
 		public int[] job_exp_;
-		/// <summary>TYPE_HALL or TYPE_KITCHEN.</summary>
+		/// <summary>TYPE_HALL, or 2 in the kitchen.</summary>
 		public int jobInfo_;
 		/// <summary>Store slot the clerk works in, -1 = restroom.</summary>
 		public int nowStoreIndex;

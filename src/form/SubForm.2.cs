@@ -47,6 +47,7 @@ namespace form {
 				this.AddMenu(7, 1);
 			}
 			else if (this.type_ == 5) {
+				// The staff popup had no rows: the three kinds its Update handles.
 				this.AddMenu(3, 1);
 				this.AddMenu(1, 1);
 				this.AddMenu(18, 1);

@@ -10,10 +10,6 @@ namespace main
 	/// </summary>
 	public class Main : IApplication
 	{
-		/// <summary>The jingle playing now and the frames it holds the music back.</summary>
-		private static Sound jingle_;
-		private static int jingleWait_;
-
 		public Main()
 		{
 		}
@@ -24,11 +20,12 @@ namespace main
 			FormManager.GetInstance().Push(apdat.frmBoot_);
 		}
 
-		/// <summary>Notes a jingle that holds the music back for wait frames.</summary>
+		/// <summary>
+		/// A jingle that would hold the music back for wait frames: the sounds here are silent and
+		/// only printed, so there is no music to hold back.
+		/// </summary>
 		public static void SetJingle(Sound sound, int wait)
 		{
-			jingle_ = sound;
-			jingleWait_ = wait;
 		}
 	}
 }

@@ -12,7 +12,6 @@ namespace kairo.unity.io
 	/// server keeps the scores registered through regist_score.php (the best score per mode m and
 	/// name r) for the life of the program. Every reply is UTF-8 text whose first line is 1 (done)
 	/// or 0 (refused):
-	///   regist.php: "1".
 	///   regist_score.php?m=&amp;s=&amp;r=: "1\nRANK", the name's rank in mode m.
 	///   get_score.php?m=: "1\nSCORE", the best score of mode m (0 when there is none).
 	///   ranking.php?m=&amp;r=&amp;p=: "1\nRANK\tSCORE" for name r (0 and 0 when r is absent or has no
@@ -102,8 +101,6 @@ namespace kairo.unity.io
 			Dictionary<string, string> args = Query(url);
 			switch (script)
 			{
-			case "cgi/regist.php":
-				return "1";
 			case "cgi/regist_score.php":
 				return RegistScore(Arg(args, "m"), Arg(args, "s"), Arg(args, "r"));
 			case "cgi/get_score.php":

@@ -99,7 +99,7 @@ namespace kairo.unity.io
 
 		private void Read(InputStream s)
 		{
-			int n = Count(s);
+			int n = StreamUtil.ReadInt(s);
 			if (n > pros.Length)
 			{
 				Array.Resize(ref pros, n);
@@ -112,7 +112,7 @@ namespace kairo.unity.io
 				}
 				pros[i].Read(s);
 			}
-			n = Count(s);
+			n = StreamUtil.ReadInt(s);
 			if (n > ints.Length)
 			{
 				Array.Resize(ref ints, n);
@@ -121,7 +121,7 @@ namespace kairo.unity.io
 			{
 				ints[i] = StreamUtil.ReadInt(s);
 			}
-			n = Count(s);
+			n = StreamUtil.ReadInt(s);
 			if (n > lngs.Length)
 			{
 				Array.Resize(ref lngs, n);
@@ -130,7 +130,7 @@ namespace kairo.unity.io
 			{
 				lngs[i] = StreamUtil.ReadLong(s);
 			}
-			n = Count(s);
+			n = StreamUtil.ReadInt(s);
 			if (n > strs.Length)
 			{
 				Array.Resize(ref strs, n);
@@ -139,7 +139,7 @@ namespace kairo.unity.io
 			{
 				strs[i] = StreamUtil.ReadString(s);
 			}
-			n = Count(s);
+			n = StreamUtil.ReadInt(s);
 			if (n > bins.Length)
 			{
 				Array.Resize(ref bins, n);
@@ -149,16 +149,6 @@ namespace kairo.unity.io
 				int len = StreamUtil.ReadInt(s);
 				bins[i] = len < 0 ? null : StreamUtil.ReadBytes(s, len);
 			}
-		}
-
-		private static int Count(InputStream s)
-		{
-			int n = StreamUtil.ReadInt(s);
-			if (n < 0)
-			{
-				throw new System.IO.InvalidDataException("negative count " + n);
-			}
-			return n;
 		}
 	}
 }

@@ -15,12 +15,10 @@ namespace kairo.unity.io
 		private static string[] resourceFiles_ = new string[0];
 
 		private readonly int storeId_;
-		private bool open_;
 
 		private RecordStore(int storeId)
 		{
 			storeId_ = storeId;
-			open_ = true;
 		}
 
 		/// <summary>The folder that holds the stores.</summary>
@@ -94,7 +92,6 @@ namespace kairo.unity.io
 		/// <summary>The number of records the store holds.</summary>
 		public int GetNumRecords()
 		{
-			CheckOpen();
 			string dir = StoreDir(storeId_);
 			if (!Directory.Exists(dir))
 			{
@@ -106,18 +103,14 @@ namespace kairo.unity.io
 		/// <summary>Creates or replaces a record.</summary>
 		public void WriteRecord(int recordId, byte[] data)
 		{
-			CheckOpen();
 			string file = RecordFile(storeId_, recordId);
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			string tmp = file + ".tmp";
-			File.WriteAllBytes(tmp, data);
-			File.Move(tmp, file, true);
+			File.WriteAllBytes(file, data);
 		}
 
 		/// <summary>Deletes a record; a missing record throws.</summary>
 		public void DeleteRecord(int recordId)
 		{
-			CheckOpen();
 			string file = RecordFile(storeId_, recordId);
 			if (!File.Exists(file))
 			{
@@ -126,17 +119,9 @@ namespace kairo.unity.io
 			File.Delete(file);
 		}
 
+		/// <summary>Nothing is held open between calls.</summary>
 		public void CloseRecordStore()
 		{
-			open_ = false;
-		}
-
-		private void CheckOpen()
-		{
-			if (!open_)
-			{
-				throw new InvalidOperationException("record store " + storeId_ + " is closed");
-			}
 		}
 	}
 }

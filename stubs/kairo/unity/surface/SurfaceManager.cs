@@ -4,11 +4,8 @@ namespace kairo.unity.surface
 	/// <summary>Sets up the touch surface. The Host feeds touches itself, so there is nothing to prepare.</summary>
 	public class SurfaceManager
 	{
-		public static bool setup_;
-
 		public static void Setup()
 		{
-			setup_ = true;
 		}
 	}
 }

@@ -18,8 +18,6 @@ namespace kairo.unity.ui
 		private readonly int[] held_ = new int[32];
 		private string softL_ = "";
 		private string softR_ = "";
-		/// <summary>Smoothing of scaled images (nothing is rendered here, so it is only kept).</summary>
-		public bool linearFilter_;
 
 		public static Canvas GetInstance()
 		{
@@ -100,9 +98,9 @@ namespace kairo.unity.ui
 			return softR_;
 		}
 
+		/// <summary>Smoothing of scaled images: nothing is rendered here.</summary>
 		public void SetLinearFilterEnable(bool enable)
 		{
-			linearFilter_ = enable;
 		}
 
 		/// <summary>Opens a web page: the stand-in prints it.</summary>
