@@ -99,11 +99,7 @@ namespace kairo.unity.io
 
 		private void Read(InputStream s)
 		{
-			int n = StreamUtil.ReadInt(s);
-			if (n > pros.Length)
-			{
-				Array.Resize(ref pros, n);
-			}
+			int n = Grow(s, ref pros);
 			for (int i = 0; i < n; i++)
 			{
 				if (pros[i] == null)
@@ -112,43 +108,38 @@ namespace kairo.unity.io
 				}
 				pros[i].Read(s);
 			}
-			n = StreamUtil.ReadInt(s);
-			if (n > ints.Length)
-			{
-				Array.Resize(ref ints, n);
-			}
+			n = Grow(s, ref ints);
 			for (int i = 0; i < n; i++)
 			{
 				ints[i] = StreamUtil.ReadInt(s);
 			}
-			n = StreamUtil.ReadInt(s);
-			if (n > lngs.Length)
-			{
-				Array.Resize(ref lngs, n);
-			}
+			n = Grow(s, ref lngs);
 			for (int i = 0; i < n; i++)
 			{
 				lngs[i] = StreamUtil.ReadLong(s);
 			}
-			n = StreamUtil.ReadInt(s);
-			if (n > strs.Length)
-			{
-				Array.Resize(ref strs, n);
-			}
+			n = Grow(s, ref strs);
 			for (int i = 0; i < n; i++)
 			{
 				strs[i] = StreamUtil.ReadString(s);
 			}
-			n = StreamUtil.ReadInt(s);
-			if (n > bins.Length)
-			{
-				Array.Resize(ref bins, n);
-			}
+			n = Grow(s, ref bins);
 			for (int i = 0; i < n; i++)
 			{
 				int len = StreamUtil.ReadInt(s);
 				bins[i] = len < 0 ? null : StreamUtil.ReadBytes(s, len);
 			}
+		}
+
+		/// <summary>Reads an entry count and grows the array to hold that many.</summary>
+		private static int Grow<T>(InputStream s, ref T[] a)
+		{
+			int n = StreamUtil.ReadInt(s);
+			if (n > a.Length)
+			{
+				Array.Resize(ref a, n);
+			}
+			return n;
 		}
 	}
 }
