@@ -148,17 +148,13 @@ namespace data
 		}
 
 		/// <summary>
-		/// Changes to job jobId: a job never held starts at level 1, skill slot 0 gets the job's own
-		/// skill (or is emptied if it held the old job's own skill), and the values are refreshed.
+		/// Changes to job jobId: a job never held starts at level 1, the skill slots become
+		/// GetJobSkills(job), and the values are refreshed.
 		/// </summary>
 		public void SetJob(int jobId)
 		{
-			Job old = this.job_;
 			Job job = main.AppData.GetInstance().job_[jobId];
-			if (old != null && old.learn_skillId[0] != -1 && this.skill_equipId[0] == old.learn_skillId[0])
-			{
-				this.skill_equipId[0] = -1;
-			}
+			Array.Copy(this.GetJobSkills(job), this.skill_equipId, SKILL_SLOT_NUM);
 			this.job_id_ = jobId;
 			this.job_ = job;
 			job.state_ = 1;
@@ -166,12 +162,37 @@ namespace data
 			{
 				this.job_lv_[jobId] = 1;
 			}
-			if (job.learn_skillId[0] != -1)
-			{
-				this.skill_equipId[0] = job.learn_skillId[0];
-			}
 			this.SetClerkJobData();
 			this.SetDispValue();
+		}
+
+		/// <summary>
+		/// The skill slots with job: slot 0 loses the current job's own skill and gets job's own
+		/// skill, which takes a skill of its category out of the other slots (one skill a category,
+		/// as in the skill choice).
+		/// </summary>
+		private int[] GetJobSkills(Job job)
+		{
+			int[] ids = (int[])this.skill_equipId.Clone();
+			if (this.job_ != null && this.job_.learn_skillId[0] != -1 && ids[0] == this.job_.learn_skillId[0])
+			{
+				ids[0] = -1;
+			}
+			int own = job.learn_skillId[0];
+			if (own == -1)
+			{
+				return ids;
+			}
+			Skill[] skills = main.AppData.GetInstance().skill_;
+			ids[0] = own;
+			for (int s = 1; s < SKILL_SLOT_NUM; s++)
+			{
+				if (ids[s] != -1 && skills[ids[s]].category_ == skills[own].category_)
+				{
+					ids[s] = -1;
+				}
+			}
+			return ids;
 		}
 
 		/// <summary>
@@ -202,12 +223,12 @@ namespace data
 		}
 
 		/// <summary>
-		/// Values without skills for job: base x the job's rate, plus 10 per job level (研究: 1),
-		/// plus the meal bonuses.
+		/// Values without skills for job: base x the job's rate, plus 10 per job level (研究: 1;
+		/// job at level 0 counts as 1, as SetJob raises it), plus the meal bonuses.
 		/// </summary>
 		private int[] GetNonSkillValue(Job job)
 		{
-			int lvSum = 0;
+			int lvSum = this.job_lv_[job.id_] == 0 ? 1 : 0;
 			for (int i = 0; i < this.job_lv_.Length; i++)
 			{
 				lvSum += this.job_lv_[i];
@@ -227,20 +248,21 @@ namespace data
 			return v;
 		}
 
-		/// <summary>The shown values the clerk would have with job, equipped skills included.</summary>
+		/// <summary>The shown values the clerk has after SetJob(job), skills included.</summary>
 		public int[] GetDispValue(Job job)
 		{
 			int[] v = this.GetNonSkillValue(job);
+			int[] ids = this.GetJobSkills(job);
 			Skill[] skills = main.AppData.GetInstance().skill_;
 			for (int s = 0; s < SKILL_SLOT_NUM; s++)
 			{
-				if (this.skill_equipId[s] == -1)
+				if (ids[s] == -1)
 				{
 					continue;
 				}
 				for (int i = 0; i < PARAM_NUM; i++)
 				{
-					v[i] += skills[this.skill_equipId[s]].GetBonus(i);
+					v[i] += skills[ids[s]].GetBonus(i);
 				}
 			}
 			v[3] = main.AppData.Clamp(v[3], 3, 99);

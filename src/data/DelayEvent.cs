@@ -4,15 +4,15 @@ using kairo.unity.io;
 namespace data
 {
 	/// <summary>
-	///   後で実行するイベント。ゲームのセーブ (bins[18]) に入る。
+	///   An event run later; it is kept in the game's save (bins[18]).
 	/// </summary>
 	public class DelayEvent
 	{
-		/// <summary>実行する台本の番号 (AppData.GetDelayId / GetDelayScript)</summary>
+		/// <summary>The number of the script to run (AppData.GetDelayId / GetDelayScript).</summary>
 		public int delayId_ = -1;
-		/// <summary>実行までの残り時間</summary>
+		/// <summary>The time left until it runs.</summary>
 		public int wait_;
-		/// <summary>台本に渡す文字列引数 (タブ区切り)</summary>
+		/// <summary>The string arguments passed to the script (tab-separated).</summary>
 		public string args_;
 
 		public void Serialize(OutputStream output)

@@ -4,27 +4,27 @@ using System.Collections.Generic;
 namespace data
 {
 	/// <summary>
-	///   イベント1件: 発生条件 (terms_) と台本 (execsScript_)。
-	///   台本の1行は AppData.ExecuteScript が読む int 列 (先頭がコマンド)、
-	///   条件の1行は AppData.CheckTermScript が読む int 列 (否定フラグ, 種類, …)。
+	///   One event: its conditions (terms_) and its script (execsScript_).
+	///   A script line is a row of ints read by AppData.ExecuteScript (the command first);
+	///   a condition line is a row of ints read by AppData.CheckTermScript (negation flag, kind, …).
 	/// </summary>
 	public class EventData
 	{
-		/// <summary>イベントの最小件数 (旧セーブの移行で 352 件のイベント回数を読む)</summary>
+		/// <summary>The least number of events (moving an older save reads 352 event counts).</summary>
 		public const int EVENT_MAX = 352;
 
-		/// <summary>台本から番号で引く文字列 (ExecuteScript のコマンド 2 と 4)</summary>
+		/// <summary>Strings the scripts look up by number (ExecuteScript's commands 2 and 4).</summary>
 		public static string[] stringTable_ = new string[0];
 
 		public int id_;
-		/// <summary>すべて満たすと実行できる条件。空なら常に実行。</summary>
+		/// <summary>The conditions that must all hold for the event to run; empty runs it always.</summary>
 		public int[][] terms_;
-		/// <summary>上から順に実行する台本</summary>
+		/// <summary>The script, run from the top.</summary>
 		public int[][] execsScript_;
 
 		/// <summary>
-		///   eventdata.tsv: 列0 ID、列1 条件、列2 台本 (列3 以降はメモ)。
-		///   条件と台本は行を ';'、数値を ',' で区切る。欠番は空のイベント。
+		///   eventdata.tsv: column 0 id, column 1 conditions, column 2 script (columns 3 on are notes).
+		///   Conditions and scripts separate lines with ';' and numbers with ','. Missing ids are empty events.
 		/// </summary>
 		public static EventData[] Load(string[][] rows)
 		{

@@ -1,7 +1,7 @@
 namespace data
 {
 	/// <summary>
-	///   イベントID (AppData.eventData_ の添字、res/eventdata.tsv の列0)
+	///   Event ids (indexes into AppData.eventData_, column 0 of res/eventdata.tsv).
 	/// </summary>
 	public class EventItem
 	{

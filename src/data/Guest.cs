@@ -26,8 +26,10 @@ namespace data
 		public int state_;
 		/// <summary>Best rating the guest gave a store, 0 = none yet.</summary>
 		public int storeEva_highScore;
+		/// <summary>state_ at a new game: the guests who may visit from the start.</summary>
+		private int start_state_;
 
-		/// <summary>Columns: id, name, generation, element weights (8, comma separated), appetite, friend.</summary>
+		/// <summary>Columns: id, name, generation, element weights (8, comma separated), appetite, friend, state at a new game.</summary>
 		public static Guest[] Load(string[][] rows)
 		{
 			Guest[] guests = new Guest[rows.Length];
@@ -41,6 +43,7 @@ namespace data
 				g.w_element_ = main.AppData.ParseInts(r[3]);
 				g.appetite_ = int.Parse(r[4]);
 				g.friend_ = int.Parse(r[5]);
+				g.start_state_ = int.Parse(r[6]);
 				g.NewGame();
 				guests[i] = g;
 			}
@@ -49,7 +52,7 @@ namespace data
 
 		public void NewGame()
 		{
-			this.state_ = TYPE_NOT_MET;
+			this.state_ = this.start_state_;
 			this.storeEva_highScore = 0;
 		}
 

@@ -126,7 +126,10 @@ namespace data
 				}
 				if (cost_ > 0)
 				{
-					ap.SubMoney(cost_, AppData.SUBMONEY_TYPE_NEW_BRANCH);
+					// The report row: hiring under 店員, flyers under the store's 店舗, the rest under 建設費.
+					int kind = task_ == TaskInfo.TYPE_HIRE ? AppData.SUBMONEY_TYPE_SALARY
+						: task_ == TaskInfo.TYPE_ADVERTISE ? AppData.SUBMONEY_TYPE_SHOP_DECORATION : AppData.SUBMONEY_TYPE_NEW_BRANCH;
+					ap.SubMoney(cost_, kind, storeIndex);
 				}
 			}
 			if (task_ == TaskInfo.TYPE_HIRE || task_ == TaskInfo.TYPE_ADVERTISE || task_ == TaskInfo.TYPE_PURCHASE || task_ == TaskInfo.TYPE_OPEN)

@@ -31,6 +31,15 @@ namespace data
 		public const int TYPE_FINISH = 4;
 		/// <summary>study_pt when the research is complete.</summary>
 		public const int STUDY_PT_MAX = 10000;
+		/// <summary>Research effects from the chief, each STUDY_EFF_STEP of study_pt: the percentage rises
+		/// STUDY_EFF_DIS px in STUDY_EFF_TIME frames and stays STUDY_EFF_WAIT (sprite frames 0-2 carry the number), with a balloon.</summary>
+		private const int STUDY_EFF_STEP = 1000;
+		private const int STUDY_EFF_TIME = 20;
+		private const int STUDY_EFF_WAIT = 10;
+		private const int STUDY_EFF_DIS = -20;
+		private const int STUDY_EFF_ICON = 0;
+		/// <summary>Human.ef_fukiMessage row of the research balloons.</summary>
+		private const int STUDY_FUKI_CATEGORY = 0;
 
 		public const bool DEBUG_MENU_OPEN = false;
 
@@ -96,9 +105,11 @@ namespace data
 		private const int START_AREA = 0;
 		/// <summary>Clerks hired at the start (clerkData_ 0 and up).</summary>
 		private const int START_CLERK_NUM = 3;
-		/// <summary>Foods on sale at the pumpkin shop at the start, and their count.</summary>
+		/// <summary>Foods on sale at the pumpkin shop at the start, and the count of a food at the start and at each month's restock.</summary>
 		private const int PUMPKIN_START_ITEMS = 6;
 		private const int PUMPKIN_START_COUNT = 5;
+		/// <summary>Popup (AppData.PUP_STR) of the pumpkin shop's restock.</summary>
+		private const int PUP_PUMPKIN_RESTOCK = 11;
 		/// <summary>Frames of one step on the area map.</summary>
 		private const int AREA_MOVE_TIME = 2;
 		/// <summary>Food search: finds per search, frames between finds.</summary>
@@ -171,11 +182,9 @@ namespace data
 
 		#region area map, manual, mini figures, bottom bar
 		public int AREA_MOVE_CNT = 0;
-		private int area_pos_ = 0;
 		private int area_dir_ = 0;
 		private int manual_frame_ = 0;
 		private int[] miniChara_kind_ = new int[4];
-		public int btmBar_frame_ = 0;
 		#endregion
 
 		#region shop, flags, figures
@@ -201,6 +210,8 @@ namespace data
 		public int[][][][] player_report = NewReport(5);
 		/// <summary>Visitors per store and month.</summary>
 		public int[][] player_restComeNum = NewInts(3, 12);
+		/// <summary>Per store slot and generation: the popularity that draws guests (SetHumanAppearData).</summary>
+		public int[][] human_appear = NewInts(3, 6);
 		/// <summary>Profit per store and month, and the range of the graph.</summary>
 		public int[][] storeIncome = NewInts(3, 12);
 		public int storeIncome_min = 0;
@@ -290,8 +301,6 @@ namespace data
 			fs_ary = new java.util.Vector();
 
 			AREA_MOVE_CNT = 0;
-			area_pos_ = 0;
-			btmBar_frame_ = 0;
 
 			pumpkin_sellItem = new java.util.Vector();
 			pumpkin_releaseFlg = 0;
@@ -307,6 +316,7 @@ namespace data
 			player_income = NewReport(3);
 			player_report = NewReport(5);
 			player_restComeNum = NewInts(3, 12);
+			human_appear = NewInts(3, 6);
 			storeIncome = NewInts(3, 12);
 			storeIncome_min = 0;
 			storeIncome_max = 1;
@@ -363,6 +373,47 @@ namespace data
 			}
 			SetHumanAppearData(0);
 			RefreshStoreParam();
+		}
+
+		/// <summary>
+		/// The month's restock of the pumpkin shop: every food of a category released by script
+		/// command 22 (pumpkin_releaseFlg) is on sale again with PUMPKIN_START_COUNT, and popup 11
+		/// tells it. Foods of other categories keep what is left of them.
+		/// </summary>
+		public void RestockPumpkin()
+		{
+			AppData ap = App();
+			bool restocked = false;
+			for (int i = 0; i < ap.food_.Length; i++)
+			{
+				Food food = ap.food_[i];
+				if (!BitUtil.Check(pumpkin_releaseFlg, 1 << food.category_))
+				{
+					continue;
+				}
+				int[] item = null;
+				for (int j = 0; j < pumpkin_sellItem.Size() && item == null; j++)
+				{
+					int[] entry = (int[])pumpkin_sellItem.ElementAt(j);
+					if (entry[0] == food.id_)
+					{
+						item = entry;
+					}
+				}
+				if (item == null)
+				{
+					pumpkin_sellItem.AddElement(new int[] { food.id_, PUMPKIN_START_COUNT });
+				}
+				else
+				{
+					item[1] = PUMPKIN_START_COUNT;
+				}
+				restocked = true;
+			}
+			if (restocked)
+			{
+				ap.AddPopupMessage(PUP_PUMPKIN_RESTOCK, null);
+			}
 		}
 		#endregion
 
@@ -553,7 +604,10 @@ namespace data
 			}
 		}
 
-		/// <summary>The guests a store draws follow its popularity: recomputed from the tables and layout of slot.</summary>
+		/// <summary>
+		/// The guests a store draws follow its popularity: human_appear[slot] is recomputed per
+		/// generation from the tables and layout of slot (Store.generation_eva, both parts summed).
+		/// </summary>
 		public void SetHumanAppearData(int slot)
 		{
 			if (slot < 0 || slot >= now_store.Length || now_store[slot] == null)
@@ -561,6 +615,10 @@ namespace data
 				return;
 			}
 			Store.SetPopularEvaFromSubForm(slot);
+			for (int g = 0; g < Store.generation_eva.Length; g++)
+			{
+				human_appear[slot][g] = Store.generation_eva[g][0] + Store.generation_eva[g][1];
+			}
 		}
 
 		/// <summary>Recomputes the store figures after a change: store count, where each clerk works, the restroom list and the clerks' values.</summary>
@@ -653,6 +711,34 @@ namespace data
 			}
 			storeIncome_min = min;
 			storeIncome_max = max;
+		}
+
+		/// <summary>A month begins: its row of the report (store income, the other rows, visitors) is cleared.</summary>
+		public void ClearMonthReport(int month)
+		{
+			for (int s = 0; s < player_income.Length; s++)
+			{
+				player_income[s][0][month] = new int[2];
+				player_restComeNum[s][month] = 0;
+			}
+			for (int r = 0; r < player_report.Length; r++)
+			{
+				player_report[r][0][month] = new int[2];
+			}
+		}
+
+		/// <summary>The year ends: the year's sales of all stores are kept when they are the best yet.</summary>
+		public void KeepYearHighIncome()
+		{
+			long sales = 0;
+			for (int s = 0; s < player_income.Length; s++)
+			{
+				for (int m = 0; m < 12; m++)
+				{
+					sales += player_income[s][0][m][0];
+				}
+			}
+			player_yearhighIncome = System.Math.Max(player_yearhighIncome, sales);
 		}
 		#endregion
 
@@ -1097,7 +1183,8 @@ namespace data
 
 		/// <summary>
 		/// One game frame of research: study_pt grows by 10 plus the chief's research power; at
-		/// STUDY_PT_MAX the result opens (the recipe's new dish: 69 then 70; otherwise 37).
+		/// STUDY_PT_MAX the chief's count rises and the result opens (the recipe's new dish: 69 then 70; otherwise 37).
+		/// Meanwhile the chief's figure (kitchen_clerk) shows the research effects each STUDY_EFF_STEP.
 		/// The dish and foods stay chosen: 69/70 look the recipe up from them while open.
 		/// </summary>
 		public void Update_study()
@@ -1112,18 +1199,30 @@ namespace data
 				return;
 			}
 			int power = menuDev_selectClerk == null ? 0 : menuDev_selectClerk.disp_v[3];
+			int step = study_pt / STUDY_EFF_STEP;
 			study_pt = AppData.ClampMax(study_pt + 10 + power, STUDY_PT_MAX);
+			AppData ap = App();
 			if (study_pt < STUDY_PT_MAX)
 			{
+				if (kitchen_clerk != null && study_pt / STUDY_EFF_STEP != step)
+				{
+					string[] words = Human.ef_fukiMessage[STUDY_FUKI_CATEGORY];
+					int word = GameUtil.Random(words.Length);
+					ap.AddEffectStudyB2(kitchen_clerk.map_id, 0, STUDY_EFF_TIME, STUDY_EFF_WAIT, STUDY_EFF_ICON, STUDY_EFF_DIS, study_pt * 100 / STUDY_PT_MAX);
+					ap.AddEffectStudyFukidashi(kitchen_clerk.map_id, 0, STUDY_EFF_TIME + STUDY_EFF_WAIT, STUDY_FUKI_CATEGORY, word, new Font().StringWidth(words[word]));
+				}
 				return;
 			}
-			AppData ap = App();
 			Recipe recipe = Recipe.GetNewRecipe(menuDev_selectMenu, menuDev_selectFood[0], menuDev_selectFood[1]);
 			ChangeStudyState(TYPE_FINISH);
+			menuDev_selectClerk.study_num_++;
 			if (recipe != null)
 			{
+				// The new dish takes the research's taste and charm, which 70 shows beside its price.
 				Menu newMenu = ap.menu_[recipe.new_menu_];
 				Menu.FindMenu(newMenu);
+				newMenu.menu_taste_ = study_pt_taste;
+				newMenu.menu_charm_ = study_pt_charm;
 				if (recipe.state_ == 0)
 				{
 					recipe.ChangeState(1);
@@ -1207,7 +1306,10 @@ namespace data
 		#endregion
 
 		#region guests
-		/// <summary>The guest rates the store by the dish ordered last: the mean of its elements (0-100) raises the guest's best rating.</summary>
+		/// <summary>
+		/// The guest rates the store by the dish ordered last: the mean of its elements (0-100)
+		/// weighted by the guest's element weights raises the guest's best rating, shown over the guest.
+		/// </summary>
 		public static void CustomerGetStoreEva(int kind, Human h)
 		{
 			if (h == null || h.older_menu == null || h.older_menu.Size() == 0)
@@ -1221,17 +1323,21 @@ namespace data
 				return;
 			}
 			Menu menu = ap.menu_[order[0]];
+			Guest guest = ap.guest_[h.data_index];
 			int sum = 0;
+			int weights = 0;
 			for (int i = 0; i < Menu.ELEMENT_NUM; i++)
 			{
-				sum += menu.v_param_[i];
+				sum += menu.v_param_[i] * guest.w_element_[i];
+				weights += guest.w_element_[i];
 			}
-			int eva = AppData.Clamp(sum / Menu.ELEMENT_NUM, 0, 100);
-			Guest guest = ap.guest_[h.data_index];
+			int eva = AppData.Clamp(sum / System.Math.Max(weights, 1), 0, 100);
+			int before = guest.storeEva_highScore;
 			if (guest.storeEva_highScore < eva)
 			{
 				guest.storeEva_highScore = eva;
 			}
+			ap.AddEffectStoreEvaFukidashi(h.map_id, 0, h.id, before, guest.storeEva_highScore);
 		}
 		#endregion
 
@@ -1449,10 +1555,9 @@ namespace data
 		#endregion
 
 		#region area map
-		/// <summary>The area map starts on area storeId.</summary>
+		/// <summary>The area map opens on area storeId (the window's page_) with no move running.</summary>
 		public void Area_setPos(int storeId)
 		{
-			area_pos_ = storeId;
 			area_dir_ = 0;
 			AREA_MOVE_CNT = 0;
 		}
@@ -1483,7 +1588,6 @@ namespace data
 			if (step != 0)
 			{
 				f.page_ = (f.page_ + step + n) % n;
-				area_pos_ = f.page_;
 				area_dir_ = step;
 				AREA_MOVE_CNT = AREA_MOVE_TIME;
 			}
@@ -1533,7 +1637,13 @@ namespace data
 			}
 			else
 			{
-				g.DrawString(form.MyFormBase.LT("出店費用 <0>", form.MyFormBase.YEN("円", store.cost_[store.extend_num])), 120, 168, 2);
+				// A move (TaskInfo.TYPE_EXTEND) pays half, as its decide in SubForm.10.cs does.
+				int cost = store.cost_[store.extend_num];
+				if (f.type_ == form.SubForm.TYPE_AREA_INFO && ap.mplan_[f.mplan_index].task_ == TaskInfo.TYPE_EXTEND)
+				{
+					cost /= 2;
+				}
+				g.DrawString(form.MyFormBase.LT("出店費用 <0>", form.MyFormBase.YEN("円", cost)), 120, 168, 2);
 			}
 			g.DrawString("決定で選択", 120, 186, 2);
 		}
@@ -1597,10 +1707,9 @@ namespace data
 			ap.DrawSeb(g, x, y + dy, ap.resCom_.seb[61], ap.resCom_.img[134], look + pose);
 		}
 
-		/// <summary>The bottom bar's animation counter while the store switcher is open.</summary>
+		/// <summary>The bottom bar's animation while the store switcher is open; the bar is drawn still.</summary>
 		public void Update_btmBar()
 		{
-			btmBar_frame_ = (btmBar_frame_ + 1) % 1000;
 		}
 		#endregion
 

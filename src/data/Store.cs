@@ -14,6 +14,8 @@ namespace data
 	{
 		/// <summary>Marks an empty menu slot (SubForm.MENUSET_TOPINDEX).</summary>
 		private const int MENU_EMPTY = 99;
+		/// <summary>Plan time units that the flyer campaign's attraction lasts: two day-night cycles (10800 each, one 週 step of the clock).</summary>
+		public const int ATTRACT_TIME = 2 * 10800;
 
 		/// <summary>Per generation: [0] popularity from the tables, [1] from the layout (0..50 each).</summary>
 		public static int[][] generation_eva = new int[][] { new int[2], new int[2], new int[2], new int[2], new int[2], new int[2] };
@@ -40,6 +42,8 @@ namespace data
 		/// <summary>The running management plan (mplan_ index), -1 = none.</summary>
 		public int acting_leaderInstructId_ = -1;
 		public int eva_storeAttract_;
+		/// <summary>Plan time units (10800 a day) left before a raised eva_storeAttract_ falls back to 0.</summary>
+		public int attract_cnt_;
 		public int storeNumGame_older_;
 
 		private int start_extend_num_;
@@ -90,6 +94,7 @@ namespace data
 			root_wall_ = 0;
 			acting_leaderInstructId_ = -1;
 			eva_storeAttract_ = 0;
+			attract_cnt_ = 0;
 			storeNumGame_older_ = 0;
 		}
 
@@ -105,6 +110,7 @@ namespace data
 			StreamUtil.WriteInt(os, root_wall_);
 			StreamUtil.WriteInt(os, acting_leaderInstructId_);
 			StreamUtil.WriteInt(os, eva_storeAttract_);
+			StreamUtil.WriteInt(os, attract_cnt_);
 			StreamUtil.WriteInt(os, storeNumGame_older_);
 		}
 
@@ -120,7 +126,27 @@ namespace data
 			root_wall_ = StreamUtil.ReadInt(@is);
 			acting_leaderInstructId_ = StreamUtil.ReadInt(@is);
 			eva_storeAttract_ = StreamUtil.ReadInt(@is);
+			attract_cnt_ = StreamUtil.ReadInt(@is);
 			storeNumGame_older_ = StreamUtil.ReadInt(@is);
+		}
+
+		/// <summary>Counts down the raised attraction of every owned store by time (plan units); at 0 it falls back to 0.</summary>
+		public static void UpdateAttract(int time)
+		{
+			PlayerData p = PlayerData.GetInstance();
+			for (int i = 0; i < p.now_store.Length; i++)
+			{
+				Store store = p.now_store[i];
+				if (store == null || store.attract_cnt_ <= 0)
+				{
+					continue;
+				}
+				store.attract_cnt_ -= time;
+				if (store.attract_cnt_ <= 0)
+				{
+					store.eva_storeAttract_ = 0;
+				}
+			}
 		}
 
 		/// <summary>

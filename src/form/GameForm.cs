@@ -38,18 +38,28 @@ namespace form
 		private const int SYSSAVEI_CLEARED = 9;
 		/// <summary>System-save int of the ｽﾋﾟｰﾄﾞ setting (1 = 高速).</summary>
 		private const int SYSSAVEI_SPEED = 5;
+		/// <summary>System-save int of the 収支報告 setting (0 = ON).</summary>
+		private const int SYSSAVEI_REPORT = 1;
+		/// <summary>Week time (save_.ints[4]) of 20時, when night falls (GetWeatherAlpha): the 収支報告 opens.</summary>
+		public const int REPORT_TIME = main.AppData.WEEK_SECOND * 20 / 24;
+		/// <summary>Popup of the month's purchase cost (AppData.PUP_STR: 仕入れ費).</summary>
+		private const int PUP_MENU_COST = 6;
 
 		/// <summary>Effect kinds of the store view: all but the campaign's (MiniGameForm) balloon and bonus points.</summary>
 		private const int EFFECT_FLAGS = ~((1 << MiniGameForm.EK_FUKIDASHI) | (1 << MiniGameForm.EK_BONUSPT));
 		/// <summary>Game time units of a day-night cycle in the plans' count (ManagePlan.acting_cnt).</summary>
 		private const int PLAN_DAY_TIME = 10800;
+		/// <summary>Touch groups (GameView) of the guest and clerk figures: a tap opens the guest's card (24) or the clerk's (27).</summary>
+		private const int TOUCH_GUEST = 40;
+		private const int TOUCH_CLERK = 41;
 
 		/// <summary>Time of day in ten-minute steps (0-143).</summary>
 		public int game_sec;
 
-		private bool allDraw_;
 		/// <summary>The table spot under the cursor.</summary>
 		private int spot_;
+		/// <summary>The game's last salary is being paid: the clear-point tally (17) opens after it.</summary>
+		private bool tallyPending_;
 
 		public GameForm() : base(FORM_ID)
 		{
@@ -59,14 +69,12 @@ namespace form
 		{
 			SetLabels();
 			apdat_.PlayBgm(1);
-			SetAllDraw();
 			return true;
 		}
 
-		/// <summary>The next draw redraws everything.</summary>
+		/// <summary>The next draw redraws everything; every draw does, so nothing is marked.</summary>
 		public void SetAllDraw()
 		{
-			allDraw_ = true;
 		}
 
 		/// <summary>The darkening of the view for the time of day (255 day, lower at night).</summary>
@@ -103,6 +111,11 @@ namespace form
 			}
 			SetLabels();
 			PlayerData p = PlayerData.GetInstance();
+			if (tallyPending_)
+			{
+				tallyPending_ = false;
+				return Push(new SubForm(SubForm.TYPE_CLEARPOINT));
+			}
 			if (apdat_.IsPushSoftLabel(SOFT_MENU))
 			{
 				return Push(new SubForm(3));
@@ -135,7 +148,29 @@ namespace form
 					return Push(table);
 				}
 			}
-			apdat_.hm.Update(apdat_.GetNowStoreIndex());
+			int v;
+			if (surface.GameView.TakeTouchValue(TOUCH_GUEST, out v))
+			{
+				SubForm card = new SubForm(SubForm.TYPE_GUEST_INFO);
+				card.human_index = v;
+				card.human_job = 0;
+				return Push(card);
+			}
+			if (surface.GameView.TakeTouchValue(TOUCH_CLERK, out v))
+			{
+				SubForm card = new SubForm(SubForm.TYPE_CLERK_INFO_FROM_MAIN);
+				card.clerkData_index = v;
+				return Push(card);
+			}
+			for (int s = 0; s < HumanManager.STORE_NUM; s++)
+			{
+				apdat_.hm.Update(s);
+				Human guest = apdat_.hm.GetOrderGuest(s);
+				if (guest != null)
+				{
+					return Push(NewOrderForm(s, guest));
+				}
+			}
 			apdat_.UpdateEffect(EFFECT_FLAGS);
 			apdat_.UpdatePopupMessage();
 			p.Update_study();
@@ -144,9 +179,31 @@ namespace form
 		}
 
 		/// <summary>
+		/// Window 79 for a guest who has not rated a store: the player chooses the dish. Its Init
+		/// takes the store from the plan p_data.guest_task, so that is a plan of the guest's store.
+		/// </summary>
+		private SubForm NewOrderForm(int store, Human guest)
+		{
+			guest.flag |= Human.FLAG_ASK;
+			SubForm f = new SubForm(SubForm.TYPE_GUESTOLDER_MENUSELECT);
+			f.nowStore_index = store;
+			f.human_index = guest.id;
+			for (int i = 0; i < apdat_.mplan_.Length; i++)
+			{
+				if (apdat_.mplan_[i].taskOpt_storeNumber_ == store)
+				{
+					PlayerData.GetInstance().guest_task = i;
+					break;
+				}
+			}
+			return f;
+		}
+
+		/// <summary>
 		/// One frame of the game clock (save_ ints: [1] year, [2] month, [3] week, [4] time in the
-		/// week). Running plans advance with it. Each month counts as worked for the clerks in a store; at the year's end the
-		/// salary window (54) opens, and after GAME_END_YEAR years the clear-point tally (17).
+		/// week). Running plans advance with it. With 収支報告 ON the report (83) opens at night. Each month counts as worked
+		/// for the clerks in a store, its purchase cost is paid, and the next month's row of the report is cleared; at the
+		/// year's end the salary window (54) opens, and after GAME_END_YEAR years, once it is paid, the clear-point tally (17).
 		/// </summary>
 		private void UpdateClock()
 		{
@@ -155,6 +212,11 @@ namespace form
 			int add = fast ? main.AppData.FRAME_TIME3 : main.AppData.FRAME_TIME1;
 			d[4] += add;
 			ManagePlan.UpdateActing(add * PLAN_DAY_TIME / main.AppData.WEEK_SECOND);
+			Store.UpdateAttract(add * PLAN_DAY_TIME / main.AppData.WEEK_SECOND);
+			if (d[4] - add < REPORT_TIME && d[4] >= REPORT_TIME && apdat_.sysSave_.ints[SYSSAVEI_REPORT] == 0)
+			{
+				Push(new SubForm(SubForm.TYPE_STORE_REPORT));
+			}
 			if (d[4] >= main.AppData.WEEK_SECOND)
 			{
 				d[4] -= main.AppData.WEEK_SECOND;
@@ -163,6 +225,7 @@ namespace form
 				{
 					d[3] = 0;
 					PlayerData.GetInstance().AddClerkWorkMonth(d[2]);
+					PayMenuCost();
 					d[2]++;
 					if (d[2] >= MONTH_NUM)
 					{
@@ -170,18 +233,50 @@ namespace form
 						d[1]++;
 						EndOfYear(d[1]);
 					}
+					PlayerData.GetInstance().ClearMonthReport(d[2]);
+					PlayerData.GetInstance().RestockPumpkin();
 				}
-				SetAllDraw();
 			}
 			game_sec = GameUtil.RateConvert(d[4], 0, main.AppData.WEEK_SECOND, 0, DAY_STEP, true) % DAY_STEP;
 		}
 
+		/// <summary>
+		/// Each store pays the purchase cost (仕入れ費) of its set dishes, booked under its 店舗 row
+		/// of the month's report and shown by a popup.
+		/// </summary>
+		private void PayMenuCost()
+		{
+			PlayerData p = PlayerData.GetInstance();
+			for (int s = 0; s < p.now_store.Length; s++)
+			{
+				if (p.now_store[s] == null)
+				{
+					continue;
+				}
+				int[] set = p.now_store[s].menu_set;
+				long cost = 0;
+				for (int i = 0; i < set.Length; i++)
+				{
+					if (set[i] != SubForm.MENUSET_TOPINDEX)
+					{
+						cost += apdat_.menu_[set[i]].GetMenuCost();
+					}
+				}
+				if (cost > 0)
+				{
+					apdat_.SubMoney(cost, main.AppData.SUBMONEY_TYPE_SHOP_DECORATION, s);
+					apdat_.AddPopupMessage(PUP_MENU_COST, YEN("円", cost));
+				}
+			}
+		}
+
 		private void EndOfYear(int years)
 		{
+			PlayerData.GetInstance().KeepYearHighIncome();
 			if (years == GAME_END_YEAR)
 			{
 				apdat_.sysSave_.ints[SYSSAVEI_CLEARED] = 1;
-				Push(new SubForm(SubForm.TYPE_CLEARPOINT));
+				tallyPending_ = true;
 			}
 			SubForm salary = new SubForm(SubForm.TYPE_PAYSALARY);
 			// The window shows the period's total; GetSalaryPay also fills each clerk's totalSalary_.
@@ -191,7 +286,6 @@ namespace form
 
 		public override void Draw(Graphics g)
 		{
-			allDraw_ = false;
 			g.SetOrigin(0, 0);
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
 			g.FillRect(0, 0, FW, 240);
@@ -201,6 +295,15 @@ namespace form
 			}
 			DrawStore(g);
 			DrawStatus(g);
+		}
+
+		/// <summary>A touch area on a figure drawn at view, while the game screen is on top.</summary>
+		private void AddFigureTouch(Graphics g, int[] view, int seb, int frame, int value)
+		{
+			if (formMan_.GetTopForm() == this)
+			{
+				surface.GameView.AddTouch(g, 1, view[0], view[1], apdat_.resCom_.seb[seb], frame, value);
+			}
 		}
 
 		private void DrawStatus(Graphics g)
@@ -263,6 +366,7 @@ namespace form
 				Human h = (Human)clerks.ElementAt(i);
 				Camera.ConvertScreenToCamera(h.screen_pos, view);
 				apdat_.InsertGameObject(2, i, view[1], -1, -1, 0, view[0], view[1], true, 0);
+				AddFigureTouch(g, view, Human.SEB_CLERK, h.data_index, (TOUCH_CLERK << 16) | h.data_index);
 			}
 			java.util.Vector guests = apdat_.hm.GetHumans_s(store);
 			for (int i = 0; i < guests.Size(); i++)
@@ -270,6 +374,7 @@ namespace form
 				Human h = (Human)guests.ElementAt(i);
 				Camera.ConvertScreenToCamera(h.screen_pos, view);
 				apdat_.InsertGameObject(1, i, view[1], -1, -1, 0, view[0], view[1], true, 0);
+				AddFigureTouch(g, view, Human.SEB_GUEST, h.data_index, (TOUCH_GUEST << 16) | i);
 			}
 			apdat_.zsort(0);
 			apdat_.DrawZSortObjects(g, false);

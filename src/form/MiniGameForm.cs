@@ -5,7 +5,8 @@ namespace form
 {
 	/// <summary>
 	/// The advertising plan's street campaign: the chosen clerk hands out flyers for a while
-	/// (decide hands one out, shown by a rising bonus point), then the game screen returns.
+	/// (decide hands one out, shown by a rising flyer icon), then the flyers handed out become the
+	/// store's attraction for Store.ATTRACT_TIME and the game screen returns.
 	/// </summary>
 	public class MiniGameForm : MyFormBase
 	{
@@ -18,6 +19,11 @@ namespace form
 		private const int CLERK_X = 120;
 		private const int CLERK_Y = 150;
 		private const int BALLOON_TIME = 60;
+		/// <summary>The balloon's line: AppData.fukiMessage category 25 (before opening), "よろしくね".</summary>
+		private const int FUKI_CATEGORY = 25;
+		private const int FUKI_ID = 1;
+		/// <summary>resCom_ image of the plan icons (20 px cells, 6 a row), as the plan list draws them.</summary>
+		private const int IMG_PLAN_ICON = 79;
 
 		/// <summary>The clerk handing out flyers and the plan that started the campaign.</summary>
 		public int clerkData_index;
@@ -35,8 +41,7 @@ namespace form
 			frame_ = 0;
 			points_ = 0;
 			SetSoftLabel("", "");
-			// {kind, counter, lifetime, x, y}
-			apdat_.effect_.AddElement(new int[] { EK_FUKIDASHI, 0, BALLOON_TIME, CLERK_X, CLERK_Y - 30 });
+			apdat_.AddEffectHumanFukidashi(0, BALLOON_TIME, FUKI_CATEGORY, FUKI_ID, 0, clerkData_index);
 			return true;
 		}
 
@@ -46,13 +51,15 @@ namespace form
 			if (canvas_.CheckKeyPulse(KairoKey.KEY_DECIDE))
 			{
 				points_++;
-				// {kind, counter, lifetime, value, y, x (x1000), drift}
-				apdat_.effect_.AddElement(new int[] { EK_BONUSPT, 0, main.AppData.EFF_BONUSICON_TIME2, 1, CLERK_Y - 20, CLERK_X * 1000, points_ % 3 - 1 });
+				apdat_.AddEffectBonusIcon(0, main.AppData.EFF_BONUSICON_TIME2, apdat_.mplan_[mplan_index].icon_, clerkData_index, CLERK_X * 1000, points_ % 3 - 1);
 			}
 			apdat_.UpdateEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
 			if (frame_ >= PLAY_TIME)
 			{
 				apdat_.RemoveeEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
+				data.Store store = data.PlayerData.GetInstance().now_store[apdat_.mplan_[mplan_index].taskOpt_storeNumber_];
+				store.eva_storeAttract_ = points_;
+				store.attract_cnt_ = data.Store.ATTRACT_TIME;
 				apdat_.frmGame_.SetAllDraw();
 				return Pop();
 			}
@@ -77,20 +84,26 @@ namespace form
 			apdat_.DrawEffect(g, (1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
 		}
 
-		/// <summary>The campaign balloon: {12, counter, lifetime, x, y}.</summary>
+		/// <summary>The clerk's balloon (AppData.AddEffectHumanFukidashi): {12, counter, lifetime, category, id, w, clerk}.</summary>
 		public void DrawEffect_fukidashi(Graphics g, int[] param)
 		{
-			string s = LT("よろしくお願いしまーす!");
-			apdat_.Draw_fukidashi(g, s, param[3], param[4]);
+			if (param[1] < 0)
+			{
+				return;
+			}
+			apdat_.Draw_fukidashi(g, LT(main.AppData.fukiMessage[param[3]][param[4]]), CLERK_X, CLERK_Y - 30);
 		}
 
-		/// <summary>A rising bonus point: {13, counter, lifetime, value, y, x (x1000), drift}.</summary>
+		/// <summary>A flyer rising from the clerk (AppData.AddEffectBonusIcon): {13, counter, lifetime, plan icon, clerk, x (x1000), drift}.</summary>
 		public void DrawEffect_bonusPt(Graphics g, int[] param)
 		{
+			if (param[1] < 0)
+			{
+				return;
+			}
 			int[][] path = main.AppData.EFPOS_DATA[EK_BONUSPT];
 			int dy = path == null || path.Length == 0 ? 0 : path[Math.Min(param[1], path.Length - 1)][1];
-			g.SetColor(SC_WINDOW_RED);
-			g.DrawString("+" + param[3], param[5] / 1000, param[4] + dy, Graphics.HCENTER);
+			g.DrawImage(apdat_.resCom_.img[IMG_PLAN_ICON], param[5] / 1000 - 10, CLERK_Y - 40 + dy, param[3] % 6 * 20, param[3] / 6 * 20, 20, 20);
 		}
 	}
 }

@@ -320,13 +320,6 @@ namespace form {
                 }
                 this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
             }
-            // Screens 85 and 35 had no draw in this chain.
-            else if ((this.type_ == TYPE_GUEST_STOREEVA)) {
-                this.Draw_guestStoreEva(g);
-            }
-            else if ((this.type_ == TYPE_MENU_GRAPH)) {
-                this.Draw_menuGraph(g);
-            }
             else if ((this.type_ != TYPE_GUEST_STOREEVA)) {
                 if ((this.type_ == TYPE_CLERK_ALL)) {
                     this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("店員一覧 <0>/4", ((long)(((this.page_ + 1))))));

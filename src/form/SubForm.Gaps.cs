@@ -9,27 +9,27 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		// システムメッセージ (systemMsgs_ の添字)
-		/// <summary>同じテーブルはもう置いてある (&lt;0&gt; = セット名)</summary>
+		// System messages (indexes into systemMsgs_)
+		/// <summary>The same table is already placed (&lt;0&gt; = the set's name).</summary>
 		public const int SYSTEMDIALOG_TYPE_SAME_TABLE = 0;
-		/// <summary>テーブルを置いた (&lt;0&gt; = セット名)</summary>
+		/// <summary>A table was placed (&lt;0&gt; = the set's name).</summary>
 		public const int SYSTEMDIALOG_TYPE_BUILD_TABLE = 1;
 
-		// 職種を選ぶダイアログのボタン (JOBSELECT の value1_: 0 キッチン、1 ホール)
+		// Buttons of the job-choice dialog (JOBSELECT's value1_: 0 kitchen, 1 hall)
 		public const int SEL_SHEF = 0;
 		public const int SEL_HALL = 1;
 
-		/// <summary>説明を開くキー (説明のある料理・食材を選んでいる時、日本語以外)</summary>
+		/// <summary>The key that opens the 説明 window (outside Japanese, while a dish or food with an explanation is chosen).</summary>
 		const int ENEXPLAIN_KEY = kairo.unity.ui.KairoKey.KEY_0;
-		/// <summary>「説明」の札の位置と大きさ</summary>
+		/// <summary>Position and size of the 説明 note.</summary>
 		static readonly int[] ENEXPLAIN_NOTE_RECT = new int[] { 184, 2, 52, 16 };
-		/// <summary>英語の設定画面の行の高さ (7行が説明文の上に収まる)</summary>
+		/// <summary>Row height of the English settings window (seven rows fit above the help text).</summary>
 		const int CONFIG_EN_ROW_H = 20;
-		/// <summary>決定キーのキー番号 (タッチの値)</summary>
+		/// <summary>The decide key's bit number (the touch value).</summary>
 		const int TOUCH_KEY_DECIDE = 20;
 
 		/// <summary>
-		/// 説明の札の演出を進める: 前の描画で札が出ていれば数え、出ていなければ止める。
+		/// Advances the 説明 note's blink: counts while the last draw showed the note, else stops.
 		/// </summary>
 		public void UpdateEnExplainEf()
 		{
@@ -44,7 +44,7 @@ namespace form
 			enExplainState_ = ENEXPLAINSTATE_NONE;
 		}
 
-		/// <summary>説明の札を点滅させる (札を描いたフォームだけ)</summary>
+		/// <summary>Blinks the 説明 note (only on the form that drew it).</summary>
 		public void DrawEnExplainEf(Graphics g)
 		{
 			if (enExplainDispCnt == 0)
@@ -60,7 +60,7 @@ namespace form
 		}
 
 		/// <summary>
-		/// 日本語以外: 選んでいる料理か食材に説明があれば「説明」の札を描き、説明キーのタッチを置く。
+		/// Outside Japanese: when the chosen dish or food has an explanation, draws the 説明 note and its key's touch area.
 		/// </summary>
 		public void DrawEnExplainNotes(Graphics g, data.Menu menu, data.Food food)
 		{
@@ -83,7 +83,7 @@ namespace form
 		}
 
 		/// <summary>
-		/// 日本語以外で説明のある料理か食材を選んでいて、説明キーが押されたら説明の窓 (92/93) を開いて true。
+		/// Outside Japanese, with a dish or food with an explanation chosen: when the 説明 key is pressed, opens the explanation window (92/93) and returns true.
 		/// </summary>
 		public bool DispEnExplain(data.Menu menu, data.Food food)
 		{
@@ -102,7 +102,7 @@ namespace form
 			return true;
 		}
 
-		/// <summary>料理 (無ければ食材) の説明文、無ければ空</summary>
+		/// <summary>The explanation of the dish (else of the food), or empty.</summary>
 		static string GetEnExplain(data.Menu menu, data.Food food)
 		{
 			string explain = null;
@@ -117,7 +117,7 @@ namespace form
 			return explain == null ? string.Empty : explain;
 		}
 
-		/// <summary>名前入力の結果: 空でなければレストランの名前にする</summary>
+		/// <summary>The name entry's result: a non-empty text becomes the restaurant's name.</summary>
 		public void OnFinishMethod_SetNewGameName(string text)
 		{
 			if (text != null && text.Length > 0)
@@ -126,19 +126,19 @@ namespace form
 			}
 		}
 
-		/// <summary>下のボタン (x 120 中央、押せてタッチで決定)</summary>
+		/// <summary>The bottom button, centred on x 120, active, a touch decides.</summary>
 		public void Draw_btmMsg(Graphics g, string text, int y)
 		{
 			Draw_btmMsg(g, text, 120, y, true, true);
 		}
 
-		/// <summary>下のボタン (cx 中央)</summary>
+		/// <summary>The bottom button, centred on cx.</summary>
 		public void Draw_btmMsg(Graphics g, string text, int cx, int y)
 		{
 			Draw_btmMsg(g, text, cx, y, true, true);
 		}
 
-		/// <summary>下のボタン: active で押せる色、touch で決定キーのタッチを置く</summary>
+		/// <summary>The bottom button: active draws it pressable, touch adds the decide key's touch area.</summary>
 		public void Draw_btmMsg(Graphics g, string text, int y, bool active, bool touch)
 		{
 			Draw_btmMsg(g, text, 120, y, active, touch);
@@ -161,7 +161,7 @@ namespace form
 		}
 
 		/// <summary>
-		/// 選択肢の1行 (x 中央): active で選んでいる色、cursor でカーソル、タッチで行 touchValue を選ぶ。
+		/// One choice row centred on x: active draws it chosen, cursor adds the cursor, a touch picks row touchValue.
 		/// </summary>
 		public void Draw_btmMsg_touch(Graphics g, string text, int x, int y, bool active, bool cursor, int touchValue)
 		{
@@ -182,13 +182,13 @@ namespace form
 			surface.GameView.AddTouch(g, 11, left, y, w, 16, 0x20000 | touchValue);
 		}
 
-		/// <summary>設定 (英語): 通貨単位の行を含む CONFIG_EN_* の表</summary>
+		/// <summary>Settings (English): the CONFIG_EN_* rows, with the currency row.</summary>
 		public void DrawConfig_en(Graphics g)
 		{
 			DrawConfig_enRows(g, true);
 		}
 
-		/// <summary>設定 (その他の言語): 通貨単位の行は出さない</summary>
+		/// <summary>Settings (other languages): without the currency row.</summary>
 		public void DrawConfig_lang(Graphics g)
 		{
 			DrawConfig_enRows(g, false);
@@ -223,7 +223,7 @@ namespace form
 				}
 				if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE)
 				{
-					// 音量 0-5: 数字と5つの目盛り (目盛り v をタッチで音量 v+1)
+					// Volume 0-5: the number and five marks (touching mark v sets volume v+1)
 					g.DrawString(JString.ValueOf(w), x_min - 12, y, Graphics.RIGHT);
 					for (int v = 0; v < CONFIG_EN_VALUE_MAX[i] - 1; v++)
 					{
@@ -270,7 +270,7 @@ namespace form
 				y += CONFIG_EN_ROW_H;
 			}
 
-			// 選んでいる行の説明
+			// Help text of the chosen row
 			int k = ary[WNDRET_BOX_LEFT] + 15;
 			y = GetBoxFooterY(ary[WNDRET_BOX_BOTTOM]);
 			string line1;
@@ -314,57 +314,6 @@ namespace form
 				g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
 			}
 			g.DrawString(LT(line2), k, y + 18, 1 | 16);
-		}
-
-		/// <summary>完成予想 (35): 開発画面の2ページ目と同じグラフと8つの予想値</summary>
-		void Draw_menuGraph(Graphics g)
-		{
-			apdat_.DrawWindow(g, 222, 170, 0, "完成予想");
-			apdat_.DrawBox(g, 14, 60, 134, 175);
-			DrawGraph_menuElement(g, -2, 0, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, frame_);
-			apdat_.DrawBox(g, 136, 60, 227, 175);
-			int x = 144;
-			int[] exps = p_data.mdev_expect.v_param_;
-			for (int k_ = 0; k_ < 8; k_++)
-			{
-				int k = 75 + 14 * k_;
-				apdat_.DrawSeb(g, x - 2, k, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k_);
-				int font = 12;
-				if (data.PlayerData.mdev_graphParam2[k_] > data.PlayerData.mdev_graphParam1[k_])
-				{
-					font = 6;
-				}
-				else if (data.PlayerData.mdev_graphParam2[k_] == data.PlayerData.mdev_graphParam1[k_])
-				{
-					font = 14;
-				}
-				apdat_.DrawNumImage(g, font, exps[k_], x + 77, k + 1, 0, 4);
-				g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
-				g.DrawRect(x - 6, k - 1, 85, 13);
-			}
-			Draw_btmMsg(g, "了解", 182);
-		}
-
-		/// <summary>お客さまの声 (85): 店内のお客さんの店への評価</summary>
-		void Draw_guestStoreEva(Graphics g)
-		{
-			apdat_.DrawWindow(g, 222, 140, 0, "お客さまの声");
-			apdat_.DrawBox(g, 12, 70, 228, 172);
-			Vector humans = apdat_.hm.GetHumans_s(apdat_.GetNowStoreIndex());
-			game.Human hm = (game.Human)humans.ElementAt(human_index);
-			if (hm == null || hm.data_index == -1)
-			{
-				return;
-			}
-			data.Guest guest = apdat_.guest_[hm.data_index];
-			int y = 80;
-			g.SetColor(SC_WINDOW_BLACK);
-			g.DrawString(guest.name_, 120, y, Graphics.HCENTER);
-			g.SetColor(SC_WINDOW_BLUE);
-			g.DrawString(LT("お店に点をつけるなら <0>点…。", (long)guest.storeEva_highScore), 120, y + 24, Graphics.HCENTER);
-			g.SetColor(SC_WINDOW_BLACK);
-			g.DrawString(GetGuestMessage(guest), 120, y + 48, Graphics.HCENTER);
-			Draw_btmMsg(g, "了解", 182);
 		}
 	}
 }

@@ -14,7 +14,10 @@ namespace game
 	{
 		public const int KIND_CLERK = 1;
 
-		/// <summary>States: rating the store before leaving.</summary>
+		/// <summary>States of a guest: seated before ordering, waiting for the dish, eating, rating the store before leaving; of a clerk: working.</summary>
+		public const int ST_ORDER = 0;
+		public const int ST_COOK = 1;
+		public const int ST_EAT = 2;
 		public const int ST_EVA = 3;
 		public const int ST_WORK = 4;
 
@@ -43,7 +46,11 @@ namespace game
 		/// <summary>Clerk: 1 hall, otherwise kitchen.</summary>
 		public int jobInfo;
 		public int state;
+		/// <summary>FLAG_ASK: the player chooses the guest's dish (window 79); cleared when the guest declines.</summary>
 		public int flag;
+		public const int FLAG_ASK = 4;
+		/// <summary>Frames in the current state.</summary>
+		public int cnt;
 		public int sebType = Bitmap.TYPE_NORMAL;
 		public int frame;
 		public int direct;
@@ -91,6 +98,18 @@ namespace game
 			script_.AddElement(new int[] { CMD_CHANGE_STATE, st });
 		}
 
+		/// <summary>Commands are still queued.</summary>
+		public bool IsBusy()
+		{
+			return script_.Size() > 0;
+		}
+
+		/// <summary>The person still holds the chair of its table.</summary>
+		public bool IsSeated()
+		{
+			return use_tableSetMath != null && use_tableSetMath.using_customer == this;
+		}
+
 		/// <summary>h leaves its chair: its table is free again.</summary>
 		public void Proc_registPartChair(Human h)
 		{
@@ -120,6 +139,7 @@ namespace game
 				break;
 			case CMD_CHANGE_STATE:
 				state = cmd[1];
+				cnt = 0;
 				break;
 			}
 		}

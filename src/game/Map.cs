@@ -104,10 +104,11 @@ namespace game
 			}
 		}
 
-		/// <summary>Second pass after the stores are final: the map belongs to slot.</summary>
+		/// <summary>Second pass after the stores are final: the map belongs to slot, whose guests follow its tables again.</summary>
 		public void Deserialize2(int slot)
 		{
 			nowStoreIndex = slot;
+			data.PlayerData.GetInstance().SetHumanAppearData(slot);
 		}
 	}
 }

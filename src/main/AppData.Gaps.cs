@@ -14,16 +14,16 @@ namespace main
 {
 public partial class AppData
 {
-	/// <summary>システムセーブ (設定、スロットの概要、引き継ぎデータ)</summary>
+	/// <summary>The system save (settings, slot summaries, carried-over data).</summary>
 	public Property sysSave_;
-	/// <summary>プレイ中のゲームのセーブ</summary>
+	/// <summary>The save of the game being played.</summary>
 	public Property save_;
-	/// <summary>Config.GetPlatform() のプラットフォーム名 ("ap…" は iPhone)</summary>
+	/// <summary>The platform name from Config.GetPlatform() ("ap…" is the iPhone).</summary>
 	public string platform_;
-	/// <summary>滲みの矩形描画が使えるか (Init の試験の結果、常に false)</summary>
+	/// <summary>Whether blurred rectangles can be drawn (Init's test; always false).</summary>
 	public bool alphaRectPossible_;
 
-	// 各モードで使うフォーム
+	// The forms of each mode
 	public BootForm frmBoot_;
 	public TitleForm frmTitle_;
 	public GameForm frmGame_;
@@ -33,20 +33,20 @@ public partial class AppData
 	public HumanManager hm;
 	public Test test_;
 
-	/// <summary>表示中の店舗スロット (0-2)</summary>
+	/// <summary>The store slot shown (0-2).</summary>
 	public int NOWSTORE_INDEX;
-	/// <summary>プレイ中のセーブスロット</summary>
+	/// <summary>The save slot being played.</summary>
 	public static int currentSaveSlot_;
-	/// <summary>イベントごとの実行回数 (eventData_ と同じ長さ)</summary>
+	/// <summary>How often each event has run (as long as eventData_).</summary>
 	public int[] eventNum_ = new int[0];
-	/// <summary>待ちのイベント (DelayEvent)</summary>
+	/// <summary>The waiting events (DelayEvent).</summary>
 	public Vector delayEvents_ = new Vector();
-	/// <summary>SaveGame がどこまで進んだか (失敗時に表示)</summary>
+	/// <summary>How far SaveGame got (shown when it fails).</summary>
 	public int saveLine_;
-	/// <summary>ポップアップに付いたスクリプト {int[], JInteger, string}</summary>
+	/// <summary>The scripts attached to popups {int[], JInteger, string}.</summary>
 	public Vector popupScriptBuffer_ = new Vector();
 
-	// リソース (起動時に BootForm が用意する)
+	// Resources (BootForm prepares them at the start)
 	public ResourceManager resCom_;
 	public ResourceManager resSound_;
 	public ResourceManager resMinigame_;
@@ -55,57 +55,57 @@ public partial class AppData
 	public ResourceManager resFurniture_;
 	public ResourceManager resArticle_;
 
-	/// <summary>1週の長さ (save_.ints[4] の単位、1日 144 コマ × 10)</summary>
+	/// <summary>The length of a week (in save_.ints[4]'s units; a day is 144 steps × 10).</summary>
 	public const int WEEK_SECOND = 1440;
-	/// <summary>sysSave_.ints のスロット1の手動セーブ日付</summary>
+	/// <summary>The sysSave_.ints entry of slot 1's manual save date.</summary>
 	public const int SYSSAVEI_SAVE1_DATE = 6;
-	/// <summary>固定小数の 1 (1000 = 100%)</summary>
+	/// <summary>Fixed-point 1 (1000 = 100%).</summary>
 	public const int EVA_MAX = 1000;
-	/// <summary>DrawEffect の旗: 表示中の店舗の演出だけ (種類のビット 0-19 と重ならない)</summary>
+	/// <summary>DrawEffect's flag: only the shown store's effects (clear of the kind bits 0-19).</summary>
 	public const int EFF_FLG_GAME = 1 << 30;
 
-	// ソフトラベル (softLabels_ の添字)
+	// Soft labels (indexes into softLabels_)
 	public const int MENU_RIGHT = 2;	// 戻る
 	public const int MENU_UNEQUIP = 8;	// 外す
 	public const int MENU_INFO = 9;		// 説明
 	public const int MENU_DELETE = 8;	// 外す (ﾒﾆｭｰｾｯﾄの左ラベル)
 	public const int MENU_BUY = 16;		// 購入
 
-	// 出金の種類 = 収支報告の行 (0 建設費, 1 店舗, 2 店員, 3 投資, 4 その他: イベント)
+	// Kinds of spending = rows of the monthly report (0 building, 1 store, 2 clerks, 3 investment, 4 other: events)
 	public const int SUBMONEY_TYPE_SALARY = 2;
 	public const int SUBMONEY_TYPE_SHOP_DECORATION = 1;
 	public const int SUBMONEY_TYPE_NEW_BRANCH = 0;
 	public const int SUBMONEY_TYPE_FOOD_SEARCH = 3;
 
-	// resCom_ の画像と、同じ値で使われる位置・番号
-	/// <summary>開店の幕のイベント (2号店の開店)</summary>
+	// resCom_ images, and positions and numbers used with the same values
+	/// <summary>The opening curtain's event (the second store's opening).</summary>
 	public const int RESCOM_IMG_CURTAIN = 94;
-	/// <summary>開発室の画面中央からのずれ (px)</summary>
+	/// <summary>The development room's offset from the screen centre (px).</summary>
 	public const int RESCOM_IMG_DEVEL_PAN = 50;
-	/// <summary>ドロンの煙 (描画モードの値にも使う: 0-255)</summary>
+	/// <summary>The puff of smoke (also used as a render mode value: 0-255).</summary>
 	public const int RESCOM_IMG_EF_DORON = 80;
-	/// <summary>食材・料理のアイコン (16×16、1行15個。料理は 64px 下に点灯版)</summary>
+	/// <summary>Food and dish icons (16×16, 15 a row; the dishes' lit versions 64 px below).</summary>
 	public const int RESCOM_IMG_MENUDEV_FOODICON = 111;
 	public const int RESCOM_IMG_MENUDEV_DISHICON = 112;
-	/// <summary>ランプの光</summary>
+	/// <summary>The lamp's light.</summary>
 	public const int RESCOM_IMG_ICON_EF_RUMP00 = 123;
-	/// <summary>ポップアップの帯の幅 (img[201] の x 32-160)</summary>
+	/// <summary>The width of the popup band (x 32-160 of img[201]).</summary>
 	public const int RESCOM_IMG_CINFO_STR = 128;
-	// fukiMessageDebug の赤字 (料理失敗: 94-97、95 は直書き)
+	// fukiMessageDebug's red texts (failed dishes: 94-97, 95 written inline)
 	public const int RESCOM_IMG_GUEST_COMMENT = 94;
 	public const int RESCOM_IMG_CONTEST_TABLE = 96;
 	public const int RESCOM_IMG_CHANGE = 97;
 
-	/// <summary>お金の記号の幅 (DrawMoney_en)</summary>
+	/// <summary>The width of the money mark (DrawMoney_en).</summary>
 	private const int MONEY_MARK_W = 8;
-	// 数字スプライトのコマ: 11 ￥, 16 ＄, 17 K
+	// Frames of the number sprites: 11 ￥, 16 ＄, 17 K
 	private const int MONEY_FRAME_YEN = 11;
 	private const int MONEY_FRAME_DOLLAR = 16;
 	private const int MONEY_FRAME_K = 17;
 
 	/// <summary>
-	/// イベントを実行する: 条件 (terms_) を満たせば、そのスクリプトの各行を ExecuteScript で実行し、実行回数を数え、
-	/// 最後に積んだフォームを返す (無ければ null)。
+	/// Runs an event: when its conditions (terms_) hold, runs each line of its script with ExecuteScript,
+	/// counts the run and returns the last form pushed (null for none).
 	/// </summary>
 	public SubForm ExecEvent(int eventId)
 	{
@@ -119,7 +119,7 @@ public partial class AppData
 
 	public SubForm ExecEvent(int eventId, string args, int[] argi)
 	{
-		// 条件を満たさないイベントは実行も数えもしない
+		// An event whose conditions fail is neither run nor counted
 		if (!CheckTermScript(eventData_[eventId].terms_))
 		{
 			return null;
@@ -142,13 +142,13 @@ public partial class AppData
 		return last;
 	}
 
-	/// <summary>そのイベントを既に実行したか</summary>
+	/// <summary>Whether the event has run before.</summary>
 	public bool CheckAlreadyEvent(int eventId)
 	{
 		return eventNum_[eventId] > 0;
 	}
 
-	/// <summary>メニュー (IsMenu のサブフォーム) を全て閉じる</summary>
+	/// <summary>Closes every menu (the sub-forms whose IsMenu is true).</summary>
 	public bool RemoveAllMenuForms()
 	{
 		FormManager fm = FormManager.GetInstance();
@@ -163,30 +163,36 @@ public partial class AppData
 		return true;
 	}
 
-	/// <summary>所持金を増やす (kind は出入りの種類)。今月の収支報告の収入に記録する</summary>
+	/// <summary>Adds money (kind is the kind of movement) and books it as this month's income in the report.</summary>
 	public void AddMoney(long value, int kind)
 	{
 		save_.lngs[0] += value;
-		RecordMoney(kind, 0, value);
+		RecordMoney(kind, 0, value, GetNowStoreIndex());
 	}
 
-	/// <summary>所持金を減らす (kind は SUBMONEY_TYPE_*、4 はイベント)。今月の収支報告の支出に記録する</summary>
+	/// <summary>Takes money (kind is a SUBMONEY_TYPE_*, 4 events) and books it as this month's spending in the report.</summary>
 	public void SubMoney(long value, int kind)
 	{
-		save_.lngs[0] -= value;
-		RecordMoney(kind, 1, value);
+		SubMoney(value, kind, GetNowStoreIndex());
 	}
 
-	/// <summary>今月 (save_.ints[2]) の収支: 店舗 (1) は表示中の店の player_income、ほかは player_report の kind 行。inOut は 0 収入、1 支出</summary>
-	private void RecordMoney(int kind, int inOut, long value)
+	/// <summary>Takes money; the store row (SUBMONEY_TYPE_SHOP_DECORATION) is booked under store slot store.</summary>
+	public void SubMoney(long value, int kind, int store)
+	{
+		save_.lngs[0] -= value;
+		RecordMoney(kind, 1, value, store);
+	}
+
+	/// <summary>Books this month's (save_.ints[2]) money: the store row (1) in store's player_income, the others in player_report's kind row; inOut 0 income, 1 spending.</summary>
+	private void RecordMoney(int kind, int inOut, long value, int store)
 	{
 		PlayerData p = PlayerData.GetInstance();
 		int[][][][] table = kind == SUBMONEY_TYPE_SHOP_DECORATION ? p.player_income : p.player_report;
-		int row = kind == SUBMONEY_TYPE_SHOP_DECORATION ? GetNowStoreIndex() : kind;
+		int row = kind == SUBMONEY_TYPE_SHOP_DECORATION ? store : kind;
 		table[row][0][save_.ints[2]][inOut] += (int)value;
 	}
 
-	/// <summary>デバッグ出力</summary>
+	/// <summary>Debug output.</summary>
 	public void LogOut(string msg)
 	{
 		if (Config.PRINT)
@@ -196,7 +202,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	/// min..max を num 個に等分し (間に space)、index 番目の {左端, 右端} を返す。
+	/// Divides min..max into num equal parts (space between them) and returns part index's {left, right}.
 	/// </summary>
 	public int[] GetEvenlyDivisionArea(int min, int max, int num, int index, int space)
 	{
@@ -206,23 +212,23 @@ public partial class AppData
 	}
 
 	/// <summary>
-	/// 仮想ソフトラベルの帯がゲーム画面に食い込むか。この画面はソフトラベルを画面の外に出す
-	/// (横の帯の幅 0、ゲーム画面の高さは全部 240 の配置) ので、ゲーム画面の高さが配置より低い時だけ。
+	/// Whether the virtual soft-label band cuts into the game screen. This screen puts the soft labels
+	/// outside it (side band width 0, the game screen the layout's full 240), so only when the game screen is lower than the layout.
 	/// </summary>
 	public bool isSoftLabelSpaceShort()
 	{
 		return surface.GameView.GetInstance().GetGameHeight() < surface.GameView.GAME_HEIGHT;
 	}
 
-	/// <summary>ソフトラベルの帯が食い込む時の縮尺 (配置の高さ / ゲーム画面の高さ)</summary>
+	/// <summary>The scale when the soft-label band cuts in (layout height / game screen height).</summary>
 	public float getSoftLabelSpaceScaleRate()
 	{
 		return (float)surface.GameView.GAME_HEIGHT / surface.GameView.GetInstance().GetGameHeight();
 	}
 
 	/// <summary>
-	/// 日本語以外の金額: 通貨単位 (sysSave_.ints[14]) が 1 ならドル (100円 = 1ドル)、0 なら円。
-	/// drawMark で前に通貨記号を付ける。桁は DrawNumImageComma と同じ 8px。
+	/// A sum outside Japanese: in dollars (100 yen = 1 dollar) when the currency (sysSave_.ints[14]) is 1, else in yen.
+	/// drawMark puts the currency mark in front. Digits are 8 px, as in DrawNumImageComma.
 	/// </summary>
 	public void DrawMoney_en(Graphics g, int seb, long in_value, int x, int y, int padding, int comma_padding, int anchor, bool drawMark)
 	{
@@ -232,7 +238,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	/// 日本語以外の万円単位の金額を千単位 (K) で: 円なら value×10 K、ドルなら value/10 K。
+	/// A sum in units of 10,000 yen outside Japanese, in thousands (K): value×10 K in yen, value/10 K in dollars.
 	/// </summary>
 	public void DrawMoneyK_en(Graphics g, int seb, long value_man, int x, int y, int padding, int comma_padding, int anchor, bool drawMark)
 	{
@@ -241,7 +247,7 @@ public partial class AppData
 		DrawMoneyMark(g, seb, value, x, y, padding, comma_padding, anchor, drawMark ? (dollar ? MONEY_FRAME_DOLLAR : MONEY_FRAME_YEN) : -1, MONEY_FRAME_K);
 	}
 
-	/// <summary>記号 (コマ markFrame、-1 で無し)、カンマ付きの数字、後ろの記号 (tailFrame) を並べる</summary>
+	/// <summary>Draws a mark (frame markFrame, -1 for none), the number with commas and a trailing mark (tailFrame).</summary>
 	private void DrawMoneyMark(Graphics g, int seb, long value, int x, int y, int padding, int comma_padding, int anchor, int markFrame, int tailFrame)
 	{
 		int len = StringEx.Length(JString.ValueOf(value));
@@ -275,8 +281,8 @@ public partial class AppData
 	}
 
 	/// <summary>
-	/// コマンド (文字のボタン) を描く: anchor 2 中央 / 4 右 (その他は左)、active で選べる色、
-	/// cursor でそのフォームが一番上の時に点滅するカーソル。
+	/// Draws a command (a text button): anchor 2 centred, 4 right (else left); active draws it choosable,
+	/// cursor adds a blinking cursor while the form is the top one.
 	/// </summary>
 	public void DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, int margin, bool cursor, FormBase form, int loopCounter)
 	{
@@ -304,7 +310,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	/// セーブデータ (文字列) を送る: この版には送り先が無いので、ログに残すだけ。
+	/// Sends the save data (a string): this edition has nowhere to send it, so it is only logged.
 	/// </summary>
 	public void SendSaveData(string text, int scratchpad)
 	{

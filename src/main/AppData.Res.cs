@@ -9,25 +9,25 @@ namespace main
 {
 public partial class AppData
 {
-	// イベントID (eventData_ の添字)
+	// Event ids (indexes into eventData_)
 	public const int EVENT_INIT_LVUP = 107;		// 店員のレベルアップ初回
 	public const int EVENT_ONESEAT_NONE = 205;	// 一人席が足りない
 	public const int EVENT_INIT_END_FS = 220;	// 食材探し初回終了
 
-	/// <summary>会話 (キャラ \t 次の会話ID \t 1ページ目 \t 2ページ目 …)</summary>
+	/// <summary>Talks (character \t next talk id \t page 1 \t page 2 …).</summary>
 	public static string[] talks_ = new string[0];
-	/// <summary>システムメッセージ</summary>
+	/// <summary>System messages.</summary>
 	public string[] systemMsgs_ = new string[0];
-	/// <summary>まんぷく新聞の本文と見出し</summary>
+	/// <summary>The texts and headlines of the まんぷく新聞 newspaper.</summary>
 	public string[] newsTexts_ = new string[0];
 	public string[] newsTitles_ = new string[0];
-	/// <summary>遊び方 (最後のページはこのゲームについて)</summary>
+	/// <summary>How to play (the last page is about this game).</summary>
 	public string[] manualTexts_ = new string[0];
-	/// <summary>イベント演出 ("種類&amp;本文")</summary>
+	/// <summary>Event effects ("kind&amp;text").</summary>
 	public string[] eventMsgs_ = new string[0];
 
 	/// <summary>
-	///   res/&lt;name&gt;.tsv を読む (UTF-8、1行目の見出しは捨てる、空行は飛ばす、各行はタブで分割)
+	///   Reads res/&lt;name&gt;.tsv (UTF-8; the header line is dropped, empty lines skipped, each line split at tabs).
 	/// </summary>
 	public static string[][] ReadTable(string name)
 	{
@@ -46,7 +46,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	///   表の欄の数字のリスト ("1,2,3"、"-" は空) を読む
+	///   Reads a table cell's list of numbers ("1,2,3"; "-" is empty).
 	/// </summary>
 	public static int[] ParseInts(string s)
 	{
@@ -64,7 +64,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	///   マスターデータと文章を読み込む
+	///   Loads the master data and the texts.
 	/// </summary>
 	public void LoadMasterData()
 	{
@@ -98,8 +98,8 @@ public partial class AppData
 	}
 
 	/// <summary>
-	///   列0 のIDを添字にした表。列 column から最大 count 列をタブでつなぐ (会話は複数ページ)。
-	///   欠番は null。
+	///   A table indexed by the id in column 0: up to count columns from column, joined by tabs (talks have several pages).
+	///   Missing ids are null.
 	/// </summary>
 	private static string[] ToTextTable(string[][] rows, int column, int count)
 	{
@@ -113,7 +113,7 @@ public partial class AppData
 	}
 
 	/// <summary>
-	///   イベント演出の表: 列0 ID、列1 種類 (0 喜び / 1 悲しみ)、列2 本文 → "種類&amp;本文"
+	///   The event effects table: column 0 id, column 1 kind (0 joy / 1 sorrow), column 2 text → "kind&amp;text".
 	/// </summary>
 	private static string[] ToEventMsgs(string[][] rows)
 	{

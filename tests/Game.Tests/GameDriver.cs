@@ -76,10 +76,16 @@ namespace Game.Tests
 			return this;
 		}
 
-		/// <summary>Presses OK until no talk or message window (types 0, 11, 16, 21) is on top.</summary>
-		public GameDriver SkipTalks(int max = 60)
+		/// <summary>The talk and message windows: 0, 11, 16, 21.</summary>
+		public static readonly int[] TALKS = { 0, 11, 16, 21 };
+		/// <summary>Those, the dialogs (OK answers their default) and the banners and news (1, 15).</summary>
+		public static readonly int[] MESSAGES = { 0, 1, 11, 15, 16, 21 };
+
+		/// <summary>Presses OK while a window of the types (TALKS by default) is on top, at most max times.</summary>
+		public GameDriver SkipTalks(int[] types = null, int max = 80)
 		{
-			for (int i = 0; i < max && (TopType() == 0 || TopType() == 11 || TopType() == 16 || TopType() == 21); i++)
+			types = types ?? TALKS;
+			for (int i = 0; i < max && Array.IndexOf(types, TopType()) >= 0; i++)
 			{
 				Press(OK);
 			}
@@ -136,8 +142,21 @@ namespace Game.Tests
 			return main.AppData.GetInstance();
 		}
 
-		/// <summary>From the title, starts a new game in the first slot with the given first-menu style.</summary>
-		public GameDriver NewGame(string name = "テスト亭", int style = 0)
+		/// <summary>No guest may visit (as before any is met).</summary>
+		public void NoGuests()
+		{
+			foreach (data.Guest g in main.AppData.GetInstance().guest_)
+			{
+				g.state_ = 0;
+			}
+		}
+
+		/// <summary>
+		/// From the title, starts a new game in the first slot with the given first-menu style.
+		/// Unless guests is true, no guest may visit, so that window 79 does not cut into the tests
+		/// of other jobs.
+		/// </summary>
+		public GameDriver NewGame(string name = "テスト亭", int style = 0, bool guests = false)
 		{
 			Press(OK);                       // empty slot 1: new-game screen (88)
 			Assert.Equal(88, TopType());
@@ -147,6 +166,11 @@ namespace Game.Tests
 			Press(RIGHT, style);
 			Press(DOWN);
 			Press(OK);                       // ゲーム開始
+			App().sysSave_.ints[1] = 1;      // 収支報告 OFF: the nightly report (83) does not cut in either
+			if (!guests)
+			{
+				NoGuests();
+			}
 			Wait(5);
 			return this;
 		}

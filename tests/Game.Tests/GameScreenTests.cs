@@ -71,6 +71,72 @@ namespace Game.Tests
 			Assert.IsType<form.GameForm>(d.Top());
 		}
 
+		/// <summary>Runs the clock to the end of the month (the game screen on top).</summary>
+		private static void EndMonth(GameDriver d)
+		{
+			d.App().save_.ints[3] = form.GameForm.WEEK_NUM - 1;
+			d.App().save_.ints[4] = main.AppData.WEEK_SECOND - 1;
+			d.Wait(1);
+		}
+
+		[Fact]
+		public void MonthEndPaysThePurchaseCostIntoItsReportAndClearsTheNextMonth()
+		{
+			GameDriver d = new GameDriver().NewGame("洋食屋", 2);
+			data.PlayerData p = data.PlayerData.GetInstance();
+			int month = d.App().save_.ints[2];
+			long cost = 0;
+			foreach (int id in p.now_store[0].menu_set)
+			{
+				if (id != form.SubForm.MENUSET_TOPINDEX)
+				{
+					cost += d.App().menu_[id].GetMenuCost();
+				}
+			}
+			Assert.True(cost > 0);
+			p.player_income[0][0][month + 1][0] = 10000;    // last year's figures of the next month
+			p.player_report[2][0][month + 1][1] = 20000;
+			p.player_restComeNum[0][month + 1] = 3;
+			long money = d.App().save_.lngs[0];
+
+			EndMonth(d);
+			Assert.Equal(money - cost, d.App().save_.lngs[0]);
+			Assert.Equal(cost, p.player_income[0][0][month][1]);
+			d.Wait(3);
+			Assert.True(d.Shows("仕入れ費" + form.MyFormBase.YEN("円", cost)));
+			Assert.Equal(month + 1, d.App().save_.ints[2]);
+			Assert.Equal(new int[2], p.player_income[0][0][month + 1]);
+			Assert.Equal(new int[2], p.player_report[2][0][month + 1]);
+			Assert.Equal(0, p.player_restComeNum[0][month + 1]);
+		}
+
+		[Fact]
+		public void TheGameEndPaysTheLastSalaryBeforeTheTallyAndKeepsTheYearsBestSales()
+		{
+			GameDriver d = new GameDriver().NewGame("洋食屋", 2);
+			data.PlayerData p = data.PlayerData.GetInstance();
+			p.player_income[0][0][0][0] = 300000;           // the last year's sales, in its first month
+			d.App().save_.ints[1] = form.GameForm.GAME_END_YEAR - 1;
+			d.App().save_.ints[2] = form.GameForm.MONTH_NUM - 1;
+			EndMonth(d);
+			Assert.Equal(form.SubForm.TYPE_PAYSALARY, d.TopType());
+			Assert.False(GameDriver.IsOpen(form.SubForm.TYPE_CLEARPOINT));
+			Assert.Equal(300000, p.player_yearhighIncome);
+			Assert.Equal(0, p.player_income[0][0][0][0]);     // the new year's first month is cleared after
+
+			long salary = p.GetSalaryPay();
+			Assert.True(salary > 0);
+			long money = d.App().save_.lngs[0];
+			d.Press(OK);                                      // 支払う: its talk, then the news
+			for (int i = 0; i < 20 && d.TopType() != form.SubForm.TYPE_CLEARPOINT; i++)
+			{
+				d.Press(OK);
+			}
+			Assert.Equal(form.SubForm.TYPE_CLEARPOINT, d.TopType());
+			Assert.Equal(money - salary, d.App().save_.lngs[0]);
+			Assert.Equal(d.App().save_.lngs[0], p.clear_point[0][0]);
+		}
+
 		[Fact]
 		public void WithASecondStoreTheSwitcherChangesTheStoreDrawn()
 		{

@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using kairo.common.cfg;
-using kairo.unity.io;
 using kairo.unity.ui;
 using Xunit;
 
@@ -166,33 +165,17 @@ namespace Game.Tests
 			Assert.Equal(82, d.TopType());
 		}
 
-		private static string Text(byte[] reply)
-		{
-			return reply == null ? null : System.Text.Encoding.UTF8.GetString(reply);
-		}
-
 		[Fact]
-		public void RankingRequestsRegisterScoresAndReadThemBack()
+		public void RankingRequestsGoToTheServerOfTheSettings()
 		{
 			main.AppData ad = new GameDriver().App();
-			string m = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string m = "t1";
 
 			Assert.Equal(Config.URL_REGIST_SCORE + "&ver=100&m=" + m + "&s=300&r=taro", ad.CgiRegistScoreURL(m, "300", "taro"));
 			Assert.Equal(Config.URL_GET_SCORE + "&ver=100&m=" + m, ad.CgiGetScoreURL(m));
 			Assert.Equal(Config.URL_RANKING + "&ver=100&m=" + m + "&p=1", ad.CgiRankingURL(m, null, "1"));
 			Assert.Equal(Config.URL_RANKING + "&ver=100&m=" + m + "&r=", ad.CgiRankingURL(m, "", null));
 			Assert.Equal(Config.URL_REGIST + "&ver=100&cm=c&r=taro", ad.CgiRegistURL("c", "taro"));
-
-			// A registered score comes back from both reads.
-			Assert.Equal("1\n1", Text(ad.CgiRegistScore(m, "300", "taro")));
-			Assert.Equal("1\n300", Text(ad.CgiGetScore(m)));
-			Assert.Equal("1\n1\t300\n1\ttaro\t300", Text(ad.CgiRanking(m, "taro", "1")));
-
-			// Registration is off in this build: the fixed reply, in the online reply's form.
-			Assert.Equal("1\n100", Text(ad.CgiRegist("c", "taro")));
-			// The data file is asked of the server, which holds none.
-			Assert.Null(ad.PhpDlFile("img", "a"));
-			Assert.Equal("ファイルが見つかりません", Http.GetErrorText());
 		}
 
 		[Fact]

@@ -44,7 +44,10 @@ namespace Game.Tests
 			d.Press(OK).Press(OK).Text("テスト亭");
 			d.Press(DOWN).Press(LEFT, PlayerData.GetInstance().initMenuSelect_);
 			Assert.True(d.Shows("和食メイン"));
-			d.Press(DOWN).Press(OK).Wait(5);
+			d.Press(DOWN).Press(OK);
+			d.NoGuests();
+			d.App().sysSave_.ints[1] = 1;          // 収支報告 OFF: no nightly report (83)
+			d.Wait(5);
 			return d;
 		}
 
@@ -260,9 +263,12 @@ namespace Game.Tests
 			Assert.True(told);
 			Assert.Equal(70, d.TopType());
 			Assert.True(d.Shows("新メニューの完成") && d.Shows("天ぷら"));
+			Menu tenpura = d.App().menu_[TENPURA];         // 70 draws the research's taste and charm: the dish holds them
+			Assert.Equal(PlayerData.GetInstance().study_pt_taste, tenpura.menu_taste_);
+			Assert.Equal(PlayerData.GetInstance().study_pt_charm, tenpura.menu_charm_);
+			Assert.Equal(1, PlayerData.menuDev_selectClerk.study_num_);   // the chef's 回数 (40)
 			d.Press(RIGHT).Press(LEFT).Press(OK);
 			Assert.IsType<form.GameForm>(d.Top());
-			Menu tenpura = d.App().menu_[TENPURA];
 			Assert.Equal(1, tenpura.haveNum_);
 			Assert.NotEqual(0, tenpura.state_);
 			Assert.NotEqual(0, d.App().recipe_[1].state_);

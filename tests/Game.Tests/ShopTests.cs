@@ -148,7 +148,7 @@ namespace Game.Tests
 			{
 				Item(i)[1] = i == 0 ? 1 : 0;
 			}
-			d.Press(OK).SkipTalks(1);           // buys the last one; the shop sees nothing left
+			d.Press(OK).SkipTalks(max: 1);           // buys the last one; the shop sees nothing left
 			d.Press(OK);
 			Assert.Equal(0, d.TopType());
 			Assert.True(d.Shows("全部売り切れ"));

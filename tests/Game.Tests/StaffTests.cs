@@ -220,14 +220,25 @@ namespace Game.Tests
 			Assert.Equal(2, cd.job_.id_);
 
 			// シェフ needs コック Lv3: the job changes (66), then its skill window (67).
-			int cook = cd.disp_v[2];
+			cd.skill_equipId[1] = 4;                     // 包丁さばき: 調理, the category of シェフ's own 匠の技
+			cd.SetDispValue();
+			int[] before = (int[])cd.disp_v_nonSkill.Clone();
 			d.Press(LEFT).Press(OK);
 			Assert.Equal(66, d.TopType());
-			d.Wait(200);
+			d.Wait(30);                                  // the four plates of the rises are up
+			int[][] plates = new int[4][];
+			for (int i = 0; i < 4; i++)
+			{
+				plates[i] = (int[])d.App().effect_subWin_.ElementAt(i);
+			}
+			d.Wait(170);
 			Assert.Equal(4, cd.job_.id_);
 			Assert.Equal(1, cd.job_lv_[4]);
-			Assert.Equal(5, cd.skill_equipId[0]);        // シェフ's own skill 匠の技
-			Assert.True(cd.disp_v[2] > cook);
+			Assert.Equal(new[] { 5, -1, -1 }, cd.skill_equipId);    // one skill a category
+			for (int i = 0; i < 4; i++)
+			{
+				Assert.Equal(cd.disp_v[i] - before[i], plates[i][9]);
+			}
 			d.Press(OK).SkipTalks();
 			Assert.Equal(67, d.TopType());
 			d.Press(OK).SkipTalks();                     // its own skill cannot be taken off

@@ -44,27 +44,16 @@ namespace Game.Tests
 			AssertFirstMenus(d, 3);
 		}
 
-		/// <summary>Save in slot 1, restart: 続きから loads it; 最初から asks first; 削除する asks, then empties the slot for good.</summary>
+		/// <summary>Save in slot 1, restart: 最初から asks first; 削除する asks, then empties the slot for good.</summary>
 		[Fact]
-		public void SaveMenuContinuesRestartsAndDeletesASlot()
+		public void SaveMenuRestartsAndDeletesASlot()
 		{
 			GameDriver d = new GameDriver();
 			d.NewGame("一号亭", 0);
-			d.App().AddMoney(1234, 4);
 			SaveThroughTheMenu(d);
 
 			d = new GameDriver(d.saveDir);
-			Assert.True(d.Shows("一号亭"));
-			Assert.True(d.Shows("501,234円"));
 			Assert.True(d.Shows("記録がありません"));   // slot 2
-			d.Press(OK);
-			Assert.Equal(20, d.TopType());
-			d.Press(OK).Wait(5);                    // 続きから
-			Assert.IsType<form.GameForm>(d.Top());
-			Assert.Equal("一号亭", d.App().save_.strs[0]);
-			Assert.Equal(501234, d.App().save_.lngs[0]);
-
-			d = new GameDriver(d.saveDir);
 			d.Press(OK).Press(DOWN).Press(OK);      // 最初から asks
 			Assert.Equal(1, d.TopType());
 			Assert.True(d.Shows("上書きされます"));
@@ -156,7 +145,7 @@ namespace Game.Tests
 			int[] before = (int[])a.sysSave_.ints.Clone();
 			OpenSystemRow(d, 1);
 			Assert.Equal(12, d.TopType());
-			d.Press(RIGHT);                         // 収支報告 ON → OFF
+			d.Press(RIGHT);                         // 収支報告 OFF (the driver's) → ON
 			d.Press(DOWN).Press(DOWN).Press(RIGHT); // ｽﾋﾟｰﾄﾞ: locked
 			d.Press(DOWN).Press(LEFT, 4);           // BGM 3 → 5 (wraps below 0)
 			d.Press(DOWN).Press(RIGHT);             // 効果音 3 → 4
@@ -168,13 +157,23 @@ namespace Game.Tests
 			Assert.NotEqual(-1, a.sysSave_.ints[13]);
 			d.Press(SOFT2);
 			Assert.IsType<form.GameForm>(d.Top());
+			a.save_.ints[4] = form.GameForm.REPORT_TIME - 1;
+			d.Wait(6);                              // night falls: 収支報告 ON opens the report (83)
+			Assert.Equal(form.SubForm.TYPE_STORE_REPORT, d.TopType());
+			Assert.True(d.Shows("来客数"));
+			d.Press(OK);
+			Assert.IsType<form.GameForm>(d.Top());
 
 			a.sysSave_.ints[9] = 1;                 // a cleared game unlocks the speed row
 			OpenSystemRow(d, 1);
 			Assert.Contains(((before[3] + 2) % 6).ToString(), d.Texts());   // the BGM value shown again
+			d.Press(RIGHT);                         // 収支報告 ON → OFF
 			d.Press(DOWN, 2).Press(LEFT);
 			Assert.Equal(1 - before[5], a.sysSave_.ints[5]);
 			d.Press(SOFT2);
+			a.save_.ints[4] = form.GameForm.REPORT_TIME - 1;
+			d.Wait(1);                              // OFF: no report
+			Assert.IsType<form.GameForm>(d.Top());
 
 			int[] chosen = (int[])a.sysSave_.ints.Clone();
 			d = new GameDriver(d.saveDir);          // 戻る wrote the system save

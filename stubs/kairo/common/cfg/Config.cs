@@ -29,11 +29,14 @@ namespace kairo.common.cfg
 		public static string URL_GET_SCORE;
 		public static string URL_RANKING;
 
-		private static string jarUrl_;
-
 		static Config()
 		{
-			SetServer(ServerSetting());
+			string baseUrl = ServerSetting();
+			URL_DATA = baseUrl + "data/";
+			URL_REGIST = baseUrl + "cgi/regist.php?pid=43";
+			URL_REGIST_SCORE = baseUrl + "cgi/regist_score.php?pid=43";
+			URL_GET_SCORE = baseUrl + "cgi/get_score.php?pid=43";
+			URL_RANKING = baseUrl + "cgi/ranking.php?pid=43";
 		}
 
 		/// <summary>The server base URL from the settings, ending in '/'.</summary>
@@ -47,26 +50,15 @@ namespace kairo.common.cfg
 			return url.EndsWith("/") ? url : url + "/";
 		}
 
-		private static void SetServer(string baseUrl)
-		{
-			URL_DATA = baseUrl + "data/";
-			URL_REGIST = baseUrl + "cgi/regist.php?pid=43";
-			URL_REGIST_SCORE = baseUrl + "cgi/regist_score.php?pid=43";
-			URL_GET_SCORE = baseUrl + "cgi/get_score.php?pid=43";
-			URL_RANKING = baseUrl + "cgi/ranking.php?pid=43";
-		}
-
 		/// <summary>The platform name.</summary>
 		public static string GetPlatform()
 		{
 			return "pc";
 		}
 
-		/// <summary>Takes the address the program was started from (null here) and reads the server setting again.</summary>
+		/// <summary>Takes the address the program was started from (null here); the addresses are already set.</summary>
 		public static void Init(string jarUrl)
 		{
-			jarUrl_ = jarUrl;
-			SetServer(ServerSetting());
 		}
 	}
 }

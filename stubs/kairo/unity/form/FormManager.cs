@@ -16,8 +16,6 @@ namespace kairo.unity.form
 		private readonly List<FormBase> forms_ = new List<FormBase>();
 		/// <summary>The form that pushed each form (null for none). A form's pushed forms sit directly above it.</summary>
 		private readonly Dictionary<FormBase, FormBase> parents_ = new Dictionary<FormBase, FormBase>();
-		/// <summary>Set by DrawAllForms; every frame is drawn anyway.</summary>
-		private bool redraw_;
 
 		public static FormManager GetInstance()
 		{
@@ -159,10 +157,9 @@ namespace kairo.unity.form
 			return true;
 		}
 
-		/// <summary>Asks for a redraw. The Host draws every frame, so this only notes it.</summary>
+		/// <summary>Asks for a redraw. The Host draws every frame, so this does nothing.</summary>
 		public void DrawAllForms()
 		{
-			redraw_ = true;
 		}
 
 		/// <summary>Host: updates the top form (one frame).</summary>
@@ -178,7 +175,6 @@ namespace kairo.unity.form
 		/// <summary>Host: draws every form, bottom to top.</summary>
 		public void DrawForms(Graphics g)
 		{
-			redraw_ = false;
 			foreach (FormBase f in forms_.ToArray())
 			{
 				f.Draw(g);

@@ -11,9 +11,6 @@ namespace kairo.unity.io
 	/// </summary>
 	public class RecordStore
 	{
-		private static bool preferenceMode_;
-		private static string[] resourceFiles_ = new string[0];
-
 		private readonly int storeId_;
 
 		private RecordStore(int storeId)
@@ -45,7 +42,6 @@ namespace kairo.unity.io
 		/// <summary>Records are kept as preferences (true) or files; here both end in the same files.</summary>
 		public static void SetPreferenceMode(bool mode)
 		{
-			preferenceMode_ = mode;
 		}
 
 		/// <summary>True when the record stores already exist, false on a first start.</summary>
@@ -59,16 +55,14 @@ namespace kairo.unity.io
 			Directory.CreateDirectory(GetDirectory());
 		}
 
-		/// <summary>Registers the names of the resource files; kept only.</summary>
+		/// <summary>Registers the names of the resource files; ignored.</summary>
 		public static void SetResourceFiles(string[] files)
 		{
-			resourceFiles_ = files == null ? new string[0] : (string[])files.Clone();
 		}
 
 		/// <summary>Moves preference records to files; records are always files here, so nothing moves.</summary>
 		public static void PreferencesToFile()
 		{
-			preferenceMode_ = false;
 		}
 
 		/// <summary>Opens store storeId, creating it when it does not exist.</summary>

@@ -24,9 +24,6 @@ namespace kairo.unity.ui
 		private Font font_ = new Font();
 		private int originX_;
 		private int originY_;
-		private int flipMode_ = FLIP_NONE;
-		private int renderMode_;
-		private int renderAlpha_ = 255;
 		/// <summary>Clip rectangles in screen coordinates {x, y, w, h}; the last one is in force.</summary>
 		private readonly List<float[]> clips_ = new List<float[]>();
 		private MeshManager mesh_;
@@ -42,9 +39,6 @@ namespace kairo.unity.ui
 			clips_.Clear();
 			originX_ = 0;
 			originY_ = 0;
-			flipMode_ = FLIP_NONE;
-			renderMode_ = 0;
-			renderAlpha_ = 255;
 		}
 
 		public void Dispose(bool all)
@@ -108,16 +102,14 @@ namespace kairo.unity.ui
 			return originY_;
 		}
 
+		/// <summary>Nothing is rendered, so the flip is not kept.</summary>
 		public void SetFlipMode(int mode)
 		{
-			flipMode_ = mode;
 		}
 
-		/// <summary>Blend mode: (0, a, x) alpha a, 1 additive; (0, 255, 0) is normal.</summary>
+		/// <summary>Blend mode: (0, a, x) alpha a, 1 additive; nothing is rendered, so it is not kept.</summary>
 		public void SetRenderMode(int mode, int alpha, int param)
 		{
-			renderMode_ = mode;
-			renderAlpha_ = alpha;
 		}
 
 		public MeshManager GetMeshManager()

@@ -14,7 +14,6 @@ namespace kairo.unity.ui
 		private float width_;
 		private float height_;
 		private int speed_;
-		private int color_ = Graphics.GetColorOfRGB(0, 0, 0);
 		private int lineSpace_;
 		private int fontSize_ = Font.DEFAULT_SIZE;
 		private int anchor_;
@@ -40,7 +39,6 @@ namespace kairo.unity.ui
 			width_ = 0f;
 			height_ = 0f;
 			speed_ = 0;
-			color_ = Graphics.GetColorOfRGB(0, 0, 0);
 			lineSpace_ = 0;
 			fontSize_ = Font.DEFAULT_SIZE;
 			anchor_ = 0;
@@ -59,9 +57,9 @@ namespace kairo.unity.ui
 			speed_ = speed;
 		}
 
+		/// <summary>The Host prints no colours, so the colour is not kept.</summary>
 		public void SetColor(int color)
 		{
-			color_ = color;
 		}
 
 		public void SetLineSpace(int space)
@@ -257,7 +255,6 @@ namespace kairo.unity.ui
 		{
 			TextLayout t = new TextLayout();
 			t.SetSize(w, h);
-			t.SetColor(color);
 			t.SetLineSpace(lineSpace);
 			t.SetAnchor(flags);
 			t.SetText(text);

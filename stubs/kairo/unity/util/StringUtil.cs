@@ -1,7 +1,4 @@
 // Stand-in for the in-house framework's kairo.unity.util.StringUtil: template filling, replacing and splitting.
-using System;
-using System.Collections.Generic;
-
 namespace kairo.unity.util
 {
 	public static class StringUtil
@@ -37,42 +34,13 @@ namespace kairo.unity.util
 		/// <summary>Splits s at every sep; empty parts are kept ("a\t\tb" gives three parts).</summary>
 		public static string[] Split(string s, string sep)
 		{
-			return Split(s, sep, false, false, false);
+			return s == null ? new string[0] : s.Split(sep);
 		}
 
-		/// <summary>Splits s at every sep; trim trims each part, removeEmpty drops empty parts, ignoreCase matches sep in any case.</summary>
+		/// <summary>As Split(s, sep); its one caller passes every option false.</summary>
 		public static string[] Split(string s, string sep, bool trim, bool removeEmpty, bool ignoreCase)
 		{
-			if (s == null)
-			{
-				return new string[0];
-			}
-			if (string.IsNullOrEmpty(sep))
-			{
-				return new string[] { trim ? s.Trim() : s };
-			}
-			StringComparison cmp = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-			List<string> parts = new List<string>();
-			int start = 0;
-			while (true)
-			{
-				int at = s.IndexOf(sep, start, cmp);
-				string part = at < 0 ? s.Substring(start) : s.Substring(start, at - start);
-				if (trim)
-				{
-					part = part.Trim();
-				}
-				if (!removeEmpty || part.Length > 0)
-				{
-					parts.Add(part);
-				}
-				if (at < 0)
-				{
-					break;
-				}
-				start = at + sep.Length;
-			}
-			return parts.ToArray();
+			return Split(s, sep);
 		}
 	}
 }
