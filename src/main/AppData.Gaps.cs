@@ -80,8 +80,11 @@ public partial class AppData
 	// resCom_ images, and positions and numbers used with the same values
 	/// <summary>The opening curtain's event (the second store's opening).</summary>
 	public const int RESCOM_IMG_CURTAIN = 94;
-	/// <summary>The development room's offset from the screen centre (px).</summary>
-	public const int RESCOM_IMG_DEVEL_PAN = 50;
+	/// <summary>
+	/// The development effects' shift left of the view's centre (px): the whole half view, so they
+	/// stand over the chef's figure at its map x.
+	/// </summary>
+	public const int RESCOM_IMG_DEVEL_PAN = 120;
 	/// <summary>The puff of smoke (also used as a render mode value: 0-255).</summary>
 	public const int RESCOM_IMG_EF_DORON = 80;
 	/// <summary>Food and dish icons (16×16, 15 a row; the dishes' lit versions 64 px below).</summary>

@@ -13,18 +13,7 @@ namespace Game.Tests
 		{
 			GameDriver d = new GameDriver();
 			d.NewGame("洋食屋", 1);
-			return Skip(d);
-		}
-
-		/// <summary>Presses OK while a talk, message, news, banner, wait or system window (0, 1, 11, 15, 16, 21) is on top.</summary>
-		private static GameDriver Skip(GameDriver d)
-		{
-			int[] windows = { 0, 1, 11, 15, 16, 21 };
-			for (int i = 0; i < 80 && windows.Contains(d.TopType()); i++)
-			{
-				d.Press(OK);
-			}
-			return d;
+			return d.SkipTalks(GameDriver.MESSAGES);
 		}
 
 		/// <summary>Runs the game until a window of the type opens (a plan's end), then skips the talks over it.</summary>
@@ -32,17 +21,17 @@ namespace Game.Tests
 		{
 			for (int i = 0; i < 120 && !GameDriver.IsOpen(type); i++)
 			{
-				Skip(d).Wait(20);
+				d.SkipTalks(GameDriver.MESSAGES).Wait(20);
 			}
 			Assert.True(GameDriver.IsOpen(type), "window " + type + " did not open");
-			return Skip(d);
+			return d.SkipTalks(GameDriver.MESSAGES);
 		}
 
 		/// <summary>Main menu → 経営計画 (45 pushes 46 for the only store).</summary>
 		private static GameDriver OpenPlans(GameDriver d)
 		{
 			d.Press(SOFT1).Press(DOWN).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(46, d.TopType());
 			return d;
 		}
@@ -58,16 +47,13 @@ namespace Game.Tests
 			return d;
 		}
 
-		/// <summary>The plan 新しい店を出店 on 商店街 (300,000円), run to its end: store slot 1.</summary>
-		private static GameDriver OpenSecondStore(GameDriver d)
+		/// <summary>A second store, 商店街 in slot 1, made as the open plan's end makes it (the open plan's test runs the plan).</summary>
+		private static GameDriver AddSecondStore(GameDriver d)
 		{
-			OpenPlans(d).Press(DOWN, 2).Press(OK);
-			Skip(d);
-			Assert.Equal(52, d.TopType());
-			d.Press(RIGHT).Wait(20);
-			Assert.True(d.Shows("出店費用 300,000円"));
-			d.Press(OK);
-			return CloseAll(WaitFor(d, form.SubForm.TYPE_CLERK_MANAGER));
+			P().AddNewStore(1, 1, d.App().store_[1].extend_num);
+			P().SetTable(main.AppData.maps_[1]);
+			P().RefreshStoreParam();
+			return d.Wait(1);
 		}
 
 		private static long Money(GameDriver d)
@@ -87,7 +73,7 @@ namespace Game.Tests
 			OpenPlans(d);
 			Assert.True(d.Shows("店員を求人") && d.Shows("30,000円"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(470000, Money(d));
 			Assert.NotEqual(-1, P().now_store[0].acting_leaderInstructId_);
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
@@ -97,7 +83,7 @@ namespace Game.Tests
 			d.Press(OK);
 			Assert.True(d.Shows(clerk.name_ + "さんを"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(1, clerk.state_);
 			data.Store store = P().now_store[0];
@@ -117,13 +103,13 @@ namespace Game.Tests
 
 			d.App().save_.lngs[0] = 500000;
 			d.Press(OK).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			int hired = d.App().clerkData_.Count(c => c.state_ != 0);
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
 			d.Press(SOFT2);
 			Assert.True(d.Shows("今回の採用は見送りますか"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(hired, d.App().clerkData_.Count(c => c.state_ != 0));
 			Assert.Equal(d.App().mplan_[0].nextState_fail_, d.App().mplan_[0].state_);
@@ -134,14 +120,14 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			OpenPlans(d).Press(DOWN, 2).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			d.Press(RIGHT).Wait(20).Press(RIGHT).Wait(20);
 			Assert.True(d.Shows("住宅街") && d.Shows("出店費用 1,800,000円"));
 			d.Press(OK);
 			Assert.True(d.Shows("資金が足りません"));
 			Assert.Equal(500000, Money(d));
 			d.Press(OK).Press(LEFT).Wait(20).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(200000, Money(d));
 			Assert.Null(P().now_store[1]);
 			WaitFor(d, form.SubForm.TYPE_STORE_NEWOPEN);
@@ -156,16 +142,16 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			OpenPlans(d).Press(DOWN).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(62, d.TopType());
 			d.Press(DOWN, 3).Press(OK).Wait(40);
 			Assert.True(d.Shows("今と同じ内装です"));
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(500000, Money(d));
 			d.Press(UP, 3).Press(RIGHT);
 			Assert.True(d.Shows("タイルの床") && d.Shows("90,000円"));
 			d.Press(DOWN, 3).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(410000, Money(d));
 			Assert.Equal(0, P().now_store[0].root_floor_);
 			WaitFor(d, form.SubForm.TYPE_REFORM).Wait(110);
@@ -180,19 +166,66 @@ namespace Game.Tests
 			OpenPlans(d).Press(DOWN, 4);
 			Assert.True(d.Shows("ﾁﾗｼで宣伝"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(450000, Money(d));
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.IsType<form.MiniGameForm>(d.Top());
 			d.Press(OK, 2);
 			Assert.True(d.Shows("配ったチラシ 2枚"));
 			d.Wait(form.MiniGameForm.PLAY_TIME);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(1, d.App().mplan_[5].state_);
 			Assert.Equal(-1, P().now_store[0].acting_leaderInstructId_);
+
+			// The 2 flyers are the store's attraction for two day-night cycles (about 980 frames).
+			Assert.Equal(2, P().now_store[0].eva_storeAttract_);
+			d.Wait(500);
+			Assert.Equal(2, P().now_store[0].eva_storeAttract_);
+			d.Wait(500);
+			Assert.Equal(0, P().now_store[0].eva_storeAttract_);
+		}
+
+		[Fact]
+		public void MovePlanDrawsAndTakesHalfTheSitePrice()
+		{
+			GameDriver d = Start();
+			OpenPlans(d).Press(DOWN, 3).Press(OK).SkipTalks();   // 1号店を移転: the area map (52)
+			d.Press(RIGHT).Wait(20);
+			Assert.True(d.Shows("商店街") && d.Shows("出店費用 150,000円"));
+			d.Press(OK).SkipTalks();
+			Assert.Equal(350000, Money(d));
+		}
+
+		[Fact]
+		public void LeavingAHigherSiteGivesTheExtensionPlanWhichExtendsTheStore()
+		{
+			GameDriver d = Start();
+			d.App().save_.lngs[0] = 1500000;
+			OpenPlans(d).Press(DOWN, 3).Press(OK).SkipTalks();   // 1号店を移転 to 住宅街 (level 1)
+			d.Press(RIGHT).Wait(20).Press(RIGHT).Wait(20).Press(OK).SkipTalks();
+			CloseAll(WaitFor(d, form.SubForm.TYPE_CLERK_MANAGER));
+			Assert.Equal(1, P().now_store[0].extend_num);
+			Assert.Equal(0, P().extendable_num_);
+
+			// Back to 駅前 (level 0): event 140 gives one extension.
+			OpenPlans(d).Press(DOWN, 3).Press(OK).SkipTalks();
+			d.Press(RIGHT).Wait(20).Press(OK);
+			Assert.True(d.SkipTalks(GameDriver.MESSAGES).Shows("増築可能回数が1ｱｯﾌﾟしました"));
+			CloseAll(WaitFor(d, form.SubForm.TYPE_CLERK_MANAGER));
+			Assert.Equal(0, P().now_store[0].extend_num);
+
+			OpenPlans(d).Press(DOWN, 4);
+			Assert.True(d.Shows("店舗を拡張 1回") && d.Shows("400,000円"));
+			long money = Money(d);
+			d.Press(OK).SkipTalks().Press(OK).SkipTalks();       // 駅前, the own site
+			Assert.Equal(money - 400000, Money(d));
+			WaitFor(d, form.SubForm.TYPE_STORE_EXTEND);
+			Assert.Equal(0, P().extendable_num_);
+			d.Wait(200);
+			Assert.Equal(1, P().now_store[0].extend_num);
 		}
 
 		[Fact]
@@ -209,7 +242,7 @@ namespace Game.Tests
 			d.Press(DOWN);
 			Assert.True(d.Shows("80,000円"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(420000, Money(d));
 			Assert.Same(sets[3], spots[0].furniture_set);
 			Assert.Equal(1, sets[2].haveNum_);
@@ -219,7 +252,7 @@ namespace Game.Tests
 			Assert.Null(spots[2].furniture_set);
 			d.Press(RIGHT, 2).Press(OK).Press(OK).Press(OK).Wait(10);
 			Assert.True(d.Shows("置きました"));
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Same(sets[2], spots[2].furniture_set);
 			Assert.Equal(0, sets[2].haveNum_);
 			Assert.Equal(420000, Money(d));
@@ -244,7 +277,7 @@ namespace Game.Tests
 			d.Press(SOFT1);
 			Assert.True(d.Shows("購入費：80,000円"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(420000, Money(d));
 			Assert.Equal(1, sets[3].haveNum_);
 			Assert.Same(sets[2], spots[0].furniture_set);
@@ -266,7 +299,7 @@ namespace Game.Tests
 			d.Press(LEFT).Press(OK).Press(OK);
 			Assert.Equal(0, d.TopType());
 			Assert.False(GameDriver.IsOpen(48));
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(47, d.TopType());
 		}
 
@@ -275,9 +308,9 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			d.Press(OK).Press(OK).Press(DOWN).Press(OK);   // a ペアソファ席 for 80,000円 (店舗)
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			d.Press(SOFT1).Press(UP, 2).Press(OK).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(84, d.TopType());
 			Assert.True(d.Shows("店舗情報 1/2") && d.Shows("洋食屋 全店舗") && d.Shows("創業 1年"));
 			Assert.True(d.Shows("11種") && d.Shows("3人"));
@@ -294,28 +327,29 @@ namespace Game.Tests
 		[Fact]
 		public void StoreInfoAndTheSwitcherChangeTheShownStore()
 		{
-			GameDriver d = OpenSecondStore(Start());
-			Assert.Equal(1, d.App().GetNowStoreIndex());
+			GameDriver d = AddSecondStore(Start());
+			Assert.Equal(0, d.App().GetNowStoreIndex());
 			d.Press(SOFT1).Press(UP, 2).Press(OK).Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			d.Press(LEFT);
 			Assert.True(d.Shows("店舗情報 3/3") && d.Shows("2号店 商店街"));
-			d.Press(LEFT).Press(DOWN);
-			Assert.True(d.Shows("タッチで1号店へ移動"));
+			d.Press(DOWN);
+			Assert.True(d.Shows("タッチで2号店へ移動"));
 			d.Press(OK);
 			Assert.IsType<form.GameForm>(d.Top());
-			Assert.Equal(0, d.App().GetNowStoreIndex());
-			Assert.True(d.Shows("1号店 駅前"));
+			Assert.Equal(1, d.App().GetNowStoreIndex());
+			Assert.True(d.Shows("2号店 商店街"));
+			Assert.Equal("切替", kairo.unity.ui.Canvas.GetInstance().GetSoftLabelR());
 
 			d.Press(SOFT2);
 			Assert.Equal(23, d.TopType());
 			d.Press(RIGHT);
-			Assert.Equal(1, d.App().GetNowStoreIndex());
-			d.Press(RIGHT);
 			Assert.Equal(0, d.App().GetNowStoreIndex());
+			d.Press(RIGHT);
+			Assert.Equal(1, d.App().GetNowStoreIndex());
 			d.Press(LEFT).Press(OK);
 			Assert.IsType<form.GameForm>(d.Top());
-			Assert.True(d.Shows("2号店 商店街"));
+			Assert.True(d.Shows("1号店 駅前"));
 		}
 
 		[Fact]
@@ -328,11 +362,11 @@ namespace Game.Tests
 			}
 			d.Press(OK).Press(OK).Press(DOWN).Press(OK);
 			Assert.True(GameDriver.IsOpen(87));
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.Equal(87, d.TopType());
 			Assert.True(d.Shows("店舗情報"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks(GameDriver.MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			d.Press(RIGHT).Press(OK).Press(OK).Press(DOWN).Press(OK);
 			Assert.False(GameDriver.IsOpen(87));

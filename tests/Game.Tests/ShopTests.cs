@@ -57,15 +57,6 @@ namespace Game.Tests
 			t[3] = 3;
 			t[4] = main.AppData.WEEK_SECOND - main.AppData.FRAME_TIME1 * frames;
 		}
-		/// <summary>Presses OK through talks, dialogs, banners, the newspaper and system messages.</summary>
-		private static void SkipMessages(GameDriver d)
-		{
-			for (int i = 0; i < 80 && Array.IndexOf(new int[] { 0, 1, 11, 15, 16, 21 }, d.TopType()) >= 0; i++)
-			{
-				d.Press(OK);
-			}
-		}
-
 		#endregion
 
 		[Fact]
@@ -169,6 +160,32 @@ namespace Game.Tests
 			Assert.Equal(80, d.TopType());
 			Assert.Equal(size, PlayerData.GetInstance().pumpkin_sellItem.Size());
 			Assert.Equal(new int[] { id, 2 }, Item(1));
+		}
+
+		[Fact]
+		public void ShopGetsNewStockOfTheReleasedCategoriesAtAMonthsStart()
+		{
+			GameDriver d = Start();
+			OpenShop(d);                         // event 125 released 野菜 (category 1)
+			d.Press(SOFT2).SkipTalks();
+			main.AppData ap = d.App();
+			PlayerData p = PlayerData.GetInstance();
+			int size = p.pumpkin_sellItem.Size();
+			for (int i = 0; i < size; i++)
+			{
+				Item(i)[1] = 0;
+			}
+			p.pumpkin_releaseFlg |= 1 << 6;      // 果物 too, none of them on sale yet
+			ap.save_.ints[3] = form.GameForm.WEEK_NUM - 1;
+			ap.save_.ints[4] = main.AppData.WEEK_SECOND - 1;
+			d.Wait(3);
+			Assert.True(d.Shows("ﾊﾟﾝﾌﾟｷﾝ商会が食材を入荷しました"));
+			Assert.Equal(size + Array.FindAll(ap.food_, f => f.category_ == 6).Length, p.pumpkin_sellItem.Size());
+			for (int i = 0; i < p.pumpkin_sellItem.Size(); i++)
+			{
+				int category = ap.food_[Item(i)[0]].category_;
+				Assert.Equal(category == 1 || category == 6 ? 5 : 0, Item(i)[1]);
+			}
 		}
 
 		[Fact]
@@ -358,11 +375,11 @@ namespace Game.Tests
 			Assert.Equal(54, d.TopType());
 
 			d.Press(DOWN).Press(OK);             // 詳細
-			SkipMessages(d);
+			d.SkipTalks(MESSAGES);
 			while (d.TopType() == 63)
 			{
 				d.Press(OK);
-				SkipMessages(d);
+				d.SkipTalks(MESSAGES);
 			}
 			Assert.Equal(33, d.TopType());
 			Assert.True(d.Shows("店員一覧 3/4") && d.Shows("今期支払額"));
@@ -373,7 +390,7 @@ namespace Game.Tests
 			d.Press(UP).Press(OK);               // 了解
 			Assert.Equal(money - total, ap.save_.lngs[0]);
 			Assert.Equal(0, p.GetSalaryPay());
-			SkipMessages(d);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 		}
 
@@ -395,63 +412,50 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			main.AppData ap = d.App();
-			// AppData (and its system save) outlives a test: keep what this test changes.
-			int[] ints = (int[])ap.sysSave_.ints.Clone();
-			long[] lngs = (long[])ap.sysSave_.lngs.Clone();
-			string[] strs = (string[])ap.sysSave_.strs.Clone();
-			try
+			ap.sysSave_.lngs[0] = 0;
+			PlayerData p = PlayerData.GetInstance();
+			NearYearEnd(d, form.GameForm.GAME_END_YEAR - 1, 3);
+			d.Wait(5);
+			Assert.Equal(54, d.TopType());   // the salary first, the tally under it
+			d.Press(OK);
+			d.SkipTalks(MESSAGES);
+			form.SubForm tally = (form.SubForm)d.Top();
+			Assert.Equal(17, tally.type_);
+			long expect = 0;
+			for (int i = 0; i < 6; i++)
 			{
-				ap.sysSave_.lngs[0] = 0;
-				PlayerData p = PlayerData.GetInstance();
-				NearYearEnd(d, form.GameForm.GAME_END_YEAR - 1, 3);
-				d.Wait(5);
-				Assert.Equal(54, d.TopType());   // the salary first, the tally under it
-				d.Press(OK);
-				SkipMessages(d);
-				form.SubForm tally = (form.SubForm)d.Top();
-				Assert.Equal(17, tally.type_);
-				long expect = 0;
-				for (int i = 0; i < 6; i++)
-				{
-					expect += p.clear_point[i][1];
-				}
-				Assert.True(expect > 0);
-
-				System.Collections.Generic.HashSet<string> seen = RunTally(d, tally);
-				Assert.Contains("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。", seen);
-				for (int i = 0; i < 6; i++)
-				{
-					Assert.Contains(PlayerData.CPOINT_STR[i][0], seen);
-				}
-				Assert.Equal(expect, tally.clearPoint_score);
-				d.Press(OK);
-				Assert.True(d.Shows("ハイスコア更新"));
-				SkipMessages(d);
-				Assert.IsType<form.GameForm>(d.Top());
-				ap.sysSave_.lngs[0] = 0;
-				Assert.True(ap.LoadSystem());    // as written to the system save
-				Assert.Equal(expect, ap.sysSave_.lngs[0]);
-				Assert.Equal("テスト亭", ap.sysSave_.strs[0]);
-				Assert.Equal(expect >= 100000 ? 4 : expect >= 75000 ? 3 : expect >= 50000 ? 2 : 1, ap.sysSave_.ints[10]);
-
-				// A lower score leaves the high score and its holder as they are.
-				ap.sysSave_.lngs[0] = expect + 1;
-				ap.sysSave_.strs[0] = "前の店";
-				tally = new form.SubForm(17);
-				ap.Push(tally);
-				RunTally(d, tally);
-				d.Press(OK);
-				Assert.True(d.Shows("クリアポイントは"));
-				Assert.True(ap.LoadSystem());
-				Assert.Equal(expect + 1, ap.sysSave_.lngs[0]);
-				Assert.Equal("前の店", ap.sysSave_.strs[0]);
+				expect += p.clear_point[i][1];
 			}
-			finally
+			Assert.True(expect > 0);
+
+			System.Collections.Generic.HashSet<string> seen = RunTally(d, tally);
+			Assert.Contains("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。", seen);
+			for (int i = 0; i < 6; i++)
 			{
-				Array.Copy(ints, ap.sysSave_.ints, ints.Length);
-				Array.Copy(lngs, ap.sysSave_.lngs, lngs.Length);
-				Array.Copy(strs, ap.sysSave_.strs, strs.Length);
+				Assert.Contains(PlayerData.CPOINT_STR[i][0], seen);
 			}
+			Assert.Equal(expect, tally.clearPoint_score);
+			d.Press(OK);
+			Assert.True(d.Shows("ハイスコア更新"));
+			d.SkipTalks(MESSAGES);
+			Assert.IsType<form.GameForm>(d.Top());
+			ap.sysSave_.lngs[0] = 0;
+			Assert.True(ap.LoadSystem());    // as written to the system save
+			Assert.Equal(expect, ap.sysSave_.lngs[0]);
+			Assert.Equal("テスト亭", ap.sysSave_.strs[0]);
+			Assert.Equal(expect >= 100000 ? 4 : expect >= 75000 ? 3 : expect >= 50000 ? 2 : 1, ap.sysSave_.ints[10]);
+
+			// A lower score leaves the high score and its holder as they are.
+			ap.sysSave_.lngs[0] = expect + 1;
+			ap.sysSave_.strs[0] = "前の店";
+			tally = new form.SubForm(17);
+			ap.Push(tally);
+			RunTally(d, tally);
+			d.Press(OK);
+			Assert.True(d.Shows("クリアポイントは"));
+			Assert.True(ap.LoadSystem());
+			Assert.Equal(expect + 1, ap.sysSave_.lngs[0]);
+			Assert.Equal("前の店", ap.sysSave_.strs[0]);
 		}
 	}
 }
