@@ -432,7 +432,11 @@ namespace data
 			AppData.maps_[slot] = new Map(slot);
 		}
 
-		/// <summary>Moves the store in slot to area areaId: clerks, menus and the running plan go along; its tables go back to stock.</summary>
+		/// <summary>
+		/// Moves the store in slot to area areaId at the area's extension level, the one the move's
+		/// price is for (leaving a higher level fires event 140 when the move is decided). Clerks,
+		/// menus and the running plan go along, what does not fit to stock; its tables go back to stock.
+		/// </summary>
 		public void MoveStore(int slot, int areaId)
 		{
 			Store oldStore = now_store[slot];
@@ -441,7 +445,6 @@ namespace data
 			store.NewGame();
 			if (oldStore != null)
 			{
-				ResizeStore(store, oldStore.extend_num);
 				for (int i = 0; i < oldStore.menu_set.Length; i++)
 				{
 					if (i < store.menu_set.Length)
