@@ -76,20 +76,32 @@ namespace Game.Tests
 			return this;
 		}
 
-		/// <summary>The talk and message windows: 0, 11, 16, 21.</summary>
+		/// <summary>The talk, event, wait and system-message windows: 0, 11, 16, 21.</summary>
 		public static readonly int[] TALKS = { 0, 11, 16, 21 };
-		/// <summary>Those, the dialogs (OK answers their default) and the banners and news (1, 15).</summary>
+		/// <summary>Those, the dialogs (OK answers their default) and the newspaper (1, 15).</summary>
 		public static readonly int[] MESSAGES = { 0, 1, 11, 15, 16, 21 };
+
+		/// <summary>The texts of the frames SkipTalks last went through.</summary>
+		private readonly List<string> skipped_ = new List<string>();
 
 		/// <summary>Presses OK while a window of the types (TALKS by default) is on top, at most max times.</summary>
 		public GameDriver SkipTalks(int[] types = null, int max = 80)
 		{
 			types = types ?? TALKS;
+			skipped_.Clear();
+			skipped_.AddRange(Texts());
 			for (int i = 0; i < max && Array.IndexOf(types, TopType()) >= 0; i++)
 			{
 				Press(OK);
+				skipped_.AddRange(Texts());
 			}
 			return this;
+		}
+
+		/// <summary>Whether a window SkipTalks last went through showed part.</summary>
+		public bool Skipped(string part)
+		{
+			return skipped_.Exists(t => t.Contains(part));
 		}
 
 		public List<string> Texts()

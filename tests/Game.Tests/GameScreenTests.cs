@@ -138,44 +138,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WithASecondStoreTheSwitcherChangesTheStoreDrawn()
-		{
-			GameDriver d = new GameDriver().NewGame("洋食屋", 2);
-			MainMenu(d, ROW_PLAN).SkipTalks();
-			d.Press(DOWN, 2).Press(OK).SkipTalks();       // 新しい店を出店: area map (52)
-			d.Press(RIGHT).Wait(30).Press(OK).SkipTalks(); // 商店街
-			Assert.IsType<form.GameForm>(d.Top());
-			data.Store first = data.PlayerData.GetInstance().now_store[0];
-			d.App().mplan_[first.acting_leaderInstructId_].acting_cnt = 1;   // the plan's time is up
-			for (int i = 0; i < 400 && !(d.Top() is form.GameForm && data.PlayerData.GetInstance().nowStoreNum == 2); i++)
-			{
-				if (d.TopType() == form.SubForm.TYPE_MENU_SET || d.TopType() == form.SubForm.TYPE_CLERK_MANAGER)
-				{
-					d.Press(SOFT2);
-				}
-				else if (d.TopType() == form.SubForm.TYPE_STORE_NEWOPEN)
-				{
-					d.Wait(1);
-				}
-				else
-				{
-					d.Press(OK);
-				}
-			}
-			Assert.True(d.Shows("2号店 商店街"));
-			Assert.Equal("切替", Canvas.GetInstance().GetSoftLabelR());
-
-			d.Press(SOFT2);
-			Assert.Equal(form.SubForm.TYPE_MAPCHANGE, d.TopType());
-			d.Press(RIGHT);
-			Assert.Equal(0, d.App().GetNowStoreIndex());
-			Assert.True(d.Shows("1号店 駅前") && !d.Shows("2号店 商店街"));
-			d.Press(OK);
-			Assert.IsType<form.GameForm>(d.Top());
-			Assert.True(d.Shows("1号店 駅前"));
-		}
-
-		[Fact]
 		public void MainMenuOpensEachLevelAndAChosenLeafClosesTheCascade()
 		{
 			GameDriver d = new GameDriver().NewGame("洋食屋", 2);

@@ -13,19 +13,6 @@ namespace Game.Tests
 		private const int ONIGIRI = 0, YAKIZAKANA = 2, TENPURA = 3, PARFAIT = 19;
 		private const int CABBAGE = 0, TOMATO = 1, PORK = 2, SHRIMP = 6, FLOUR = 8;
 
-		/// <summary>Presses OK while the top form is one of the given message types (talks by default).</summary>
-		private static void Skip(GameDriver d, params int[] types)
-		{
-			if (types.Length == 0)
-			{
-				types = new int[] { 0, 11, 16, 21 };
-			}
-			for (int i = 0; i < 80 && Array.IndexOf(types, d.TopType()) >= 0; i++)
-			{
-				d.Press(OK);
-			}
-		}
-
 		/// <summary>Waits until the top talk has typed its page, and tells whether it shows part.</summary>
 		private static bool TalkShows(GameDriver d, string part)
 		{
@@ -34,21 +21,10 @@ namespace Game.Tests
 			return d.Shows(part);
 		}
 
-		/// <summary>
-		/// A new game with the first menus 和食 (おにぎり, みそ汁, 焼き魚定食 in slots 0-2). The new-game
-		/// screen keeps the style chosen last in this process, so it is walked back to 和食 with left.
-		/// </summary>
+		/// <summary>A new game with the first style, 和食 (おにぎり, みそ汁, 焼き魚定食 in slots 0-2).</summary>
 		private static GameDriver NewWashokuGame()
 		{
-			GameDriver d = new GameDriver();
-			d.Press(OK).Press(OK).Text("テスト亭");
-			d.Press(DOWN).Press(LEFT, PlayerData.GetInstance().initMenuSelect_);
-			Assert.True(d.Shows("和食メイン"));
-			d.Press(DOWN).Press(OK);
-			d.NoGuests();
-			d.App().sysSave_.ints[1] = 1;          // 収支報告 OFF: no nightly report (83)
-			d.Wait(5);
-			return d;
+			return new GameDriver().NewGame("テスト亭", 0);
 		}
 
 		/// <summary>A new 和食 game and its menu set (41).</summary>
@@ -57,7 +33,7 @@ namespace Game.Tests
 			GameDriver d = NewWashokuGame();
 			d.Press(GameDriver.SOFT1).Press(OK);     // main menu, 料理ﾒﾆｭｰ
 			d.Press(OK);                             // ﾒﾆｭｰｾｯﾄ (the only row before event 198)
-			Skip(d, 0, 65);                          // its first-visit talks and the new dish of event 198
+			d.SkipTalks(new[] { 0, 65 });            // its first-visit talks and the new dish of event 198
 			Assert.Equal(41, d.TopType());
 			return d;
 		}
@@ -68,7 +44,7 @@ namespace Game.Tests
 			GameDriver d = OpenMenuSet();
 			d.Press(GameDriver.SOFT2);
 			d.Press(GameDriver.SOFT1).Press(OK).Press(OK);
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(36, d.TopType());
 			return d;
 		}
@@ -107,7 +83,7 @@ namespace Game.Tests
 			Assert.Equal(1, d.TopType());
 			Assert.True(d.Shows("開発をスタートします"));
 			d.Press(OK);
-			Skip(d);
+			d.SkipTalks();
 			Assert.IsType<form.GameForm>(d.Top());
 			for (int i = 0; i < 2000 && d.Top() is form.GameForm; i++)
 			{
@@ -169,7 +145,7 @@ namespace Game.Tests
 
 			d.Press(UP).Press(OK).Press(DOWN).Press(OK);  // slot 0: 入れ替え with nothing in stock
 			Assert.True(TalkShows(d, "セットできる料理がありません"));
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(41, d.TopType());
 			Assert.Equal(ONIGIRI, store.menu_set[0]);
 			Assert.Equal(0, menus[ONIGIRI].haveNum_);
@@ -184,7 +160,7 @@ namespace Game.Tests
 			int taste = onigiri.menu_taste_, charm = onigiri.menu_charm_;
 
 			d.Press(OK).Press(OK).Press(OK);          // slot 0, 強化する
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(43, d.TopType());
 			Assert.True(d.Shows("おにぎりとの相性"));
 			d.Press(DOWN, 2).Press(OK);               // キャベツ, トマト, 豚肉
@@ -219,11 +195,11 @@ namespace Game.Tests
 
 			Row(d, 4, 5);
 			d.Press(OK).Press(OK);
-			Skip(d);
+			d.SkipTalks();
 			d.Wait(30);
 			d.Press(GameDriver.SOFT1).Press(OK).Press(OK);  // ﾒﾆｭｰ開発 while it runs: event 7
 			Assert.True(TalkShows(d, "おにぎりを開発中"));
-			Skip(d);
+			d.SkipTalks();
 			for (int i = 0; i < 2000 && d.Top() is form.GameForm; i++)
 			{
 				d.Frame(0);
@@ -239,7 +215,7 @@ namespace Game.Tests
 			Assert.Equal(taste, onigiri.menu_taste_);
 			Assert.Equal(1, onigiri.devel_num_);
 			Assert.Equal(PlayerData.TYPE_IDLE, PlayerData.study_state);
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(36, d.TopType());
 			d.Press(GameDriver.SOFT2);                    // 戻る gives back only what the screen took again
 			Assert.Equal(4, foods[CABBAGE].haveNum_);
@@ -285,12 +261,12 @@ namespace Game.Tests
 			Row(d, 4, 5);
 			d.Press(OK);
 			Assert.True(TalkShows(d, "研究ポイントが足りません"));
-			Skip(d);
+			d.SkipTalks();
 			Assert.True(d.App().CheckAlreadyEvent(171));
 			Assert.Equal(36, d.TopType());
 			d.Press(OK);                                   // again: now event 55
 			Assert.True(TalkShows(d, "研究ポイントが足りません"));
-			Skip(d);
+			d.SkipTalks();
 			Assert.True(d.App().CheckAlreadyEvent(55));
 			Assert.Equal(PlayerData.TYPE_IDLE, PlayerData.study_state);
 
@@ -311,12 +287,12 @@ namespace Game.Tests
 			Recipe[] recipes = d.App().recipe_;
 			d.Press(GameDriver.SOFT1).Press(DOWN, 3).Press(OK).Press(DOWN, 2).Press(OK);   // 情報を見る, ﾚｼﾋﾟ辞典
 			Assert.Equal(0, d.TopType());
-			Skip(d);
+			d.SkipTalks();
 			Assert.True(d.App().CheckAlreadyEvent(74));   // none found: its event instead of the window
 			Assert.IsType<form.GameForm>(d.Top());
 
 			d.Press(GameDriver.SOFT1).Press(DOWN, 3).Press(OK).Press(DOWN).Press(OK);      // 周辺地域: its event finds recipe 0
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(81, d.TopType());
 			Assert.True(d.Shows("新規レシピ") && d.Shows("カツサンドの作り方"));
 			Assert.True(d.Shows("サンドイッチ") && d.Shows("もってない") && d.Shows("豚肉") && d.Shows("もってる"));
@@ -329,7 +305,7 @@ namespace Game.Tests
 			Assert.IsType<form.GameForm>(d.Top());
 
 			d.Press(GameDriver.SOFT1).Press(DOWN, 3).Press(OK).Press(DOWN, 2).Press(OK);
-			Skip(d);
+			d.SkipTalks();
 			Assert.Equal(82, d.TopType());
 			Assert.True(d.Shows("レシピ辞典 1/2") && d.Shows("カツサンドの作り方") && d.Shows("完成品を所持していません"));
 			d.Press(RIGHT);

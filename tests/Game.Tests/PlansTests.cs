@@ -1,6 +1,7 @@
 using System.Linq;
 using kairo.unity.form;
 using Xunit;
+using static Game.Tests.GameDriver;
 
 namespace Game.Tests
 {
@@ -13,7 +14,7 @@ namespace Game.Tests
 		{
 			GameDriver d = new GameDriver();
 			d.NewGame("洋食屋", 1);
-			return d.SkipTalks(GameDriver.MESSAGES);
+			return d.SkipTalks(MESSAGES);
 		}
 
 		/// <summary>Runs the game until a window of the type opens (a plan's end), then skips the talks over it.</summary>
@@ -21,17 +22,17 @@ namespace Game.Tests
 		{
 			for (int i = 0; i < 120 && !GameDriver.IsOpen(type); i++)
 			{
-				d.SkipTalks(GameDriver.MESSAGES).Wait(20);
+				d.SkipTalks(MESSAGES).Wait(20);
 			}
 			Assert.True(GameDriver.IsOpen(type), "window " + type + " did not open");
-			return d.SkipTalks(GameDriver.MESSAGES);
+			return d.SkipTalks(MESSAGES);
 		}
 
 		/// <summary>Main menu → 経営計画 (45 pushes 46 for the only store).</summary>
 		private static GameDriver OpenPlans(GameDriver d)
 		{
 			d.Press(SOFT1).Press(DOWN).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(46, d.TopType());
 			return d;
 		}
@@ -73,7 +74,7 @@ namespace Game.Tests
 			OpenPlans(d);
 			Assert.True(d.Shows("店員を求人") && d.Shows("30,000円"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(470000, Money(d));
 			Assert.NotEqual(-1, P().now_store[0].acting_leaderInstructId_);
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
@@ -83,7 +84,7 @@ namespace Game.Tests
 			d.Press(OK);
 			Assert.True(d.Shows(clerk.name_ + "さんを"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(1, clerk.state_);
 			data.Store store = P().now_store[0];
@@ -103,13 +104,13 @@ namespace Game.Tests
 
 			d.App().save_.lngs[0] = 500000;
 			d.Press(OK).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			int hired = d.App().clerkData_.Count(c => c.state_ != 0);
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
 			d.Press(SOFT2);
 			Assert.True(d.Shows("今回の採用は見送りますか"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(hired, d.App().clerkData_.Count(c => c.state_ != 0));
 			Assert.Equal(d.App().mplan_[0].nextState_fail_, d.App().mplan_[0].state_);
@@ -120,14 +121,14 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			OpenPlans(d).Press(DOWN, 2).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			d.Press(RIGHT).Wait(20).Press(RIGHT).Wait(20);
 			Assert.True(d.Shows("住宅街") && d.Shows("出店費用 1,800,000円"));
 			d.Press(OK);
 			Assert.True(d.Shows("資金が足りません"));
 			Assert.Equal(500000, Money(d));
 			d.Press(OK).Press(LEFT).Wait(20).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(200000, Money(d));
 			Assert.Null(P().now_store[1]);
 			WaitFor(d, form.SubForm.TYPE_STORE_NEWOPEN);
@@ -142,16 +143,16 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			OpenPlans(d).Press(DOWN).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(62, d.TopType());
 			d.Press(DOWN, 3).Press(OK).Wait(40);
 			Assert.True(d.Shows("今と同じ内装です"));
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(500000, Money(d));
 			d.Press(UP, 3).Press(RIGHT);
 			Assert.True(d.Shows("タイルの床") && d.Shows("90,000円"));
 			d.Press(DOWN, 3).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(410000, Money(d));
 			Assert.Equal(0, P().now_store[0].root_floor_);
 			WaitFor(d, form.SubForm.TYPE_REFORM).Wait(110);
@@ -166,16 +167,16 @@ namespace Game.Tests
 			OpenPlans(d).Press(DOWN, 4);
 			Assert.True(d.Shows("ﾁﾗｼで宣伝"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(450000, Money(d));
 			WaitFor(d, form.SubForm.TYPE_CLERK_JOBOFFER);
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.MiniGameForm>(d.Top());
 			d.Press(OK, 2);
 			Assert.True(d.Shows("配ったチラシ 2枚"));
 			d.Wait(form.MiniGameForm.PLAY_TIME);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			Assert.Equal(1, d.App().mplan_[5].state_);
 			Assert.Equal(-1, P().now_store[0].acting_leaderInstructId_);
@@ -213,7 +214,7 @@ namespace Game.Tests
 			// Back to 駅前 (level 0): event 140 gives one extension.
 			OpenPlans(d).Press(DOWN, 3).Press(OK).SkipTalks();
 			d.Press(RIGHT).Wait(20).Press(OK);
-			Assert.True(d.SkipTalks(GameDriver.MESSAGES).Shows("増築可能回数が1ｱｯﾌﾟしました"));
+			Assert.True(d.SkipTalks(MESSAGES).Shows("増築可能回数が1ｱｯﾌﾟしました"));
 			CloseAll(WaitFor(d, form.SubForm.TYPE_CLERK_MANAGER));
 			Assert.Equal(0, P().now_store[0].extend_num);
 
@@ -242,7 +243,7 @@ namespace Game.Tests
 			d.Press(DOWN);
 			Assert.True(d.Shows("80,000円"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(420000, Money(d));
 			Assert.Same(sets[3], spots[0].furniture_set);
 			Assert.Equal(1, sets[2].haveNum_);
@@ -252,7 +253,7 @@ namespace Game.Tests
 			Assert.Null(spots[2].furniture_set);
 			d.Press(RIGHT, 2).Press(OK).Press(OK).Press(OK).Wait(10);
 			Assert.True(d.Shows("置きました"));
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Same(sets[2], spots[2].furniture_set);
 			Assert.Equal(0, sets[2].haveNum_);
 			Assert.Equal(420000, Money(d));
@@ -277,7 +278,7 @@ namespace Game.Tests
 			d.Press(SOFT1);
 			Assert.True(d.Shows("購入費：80,000円"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(420000, Money(d));
 			Assert.Equal(1, sets[3].haveNum_);
 			Assert.Same(sets[2], spots[0].furniture_set);
@@ -299,7 +300,7 @@ namespace Game.Tests
 			d.Press(LEFT).Press(OK).Press(OK);
 			Assert.Equal(0, d.TopType());
 			Assert.False(GameDriver.IsOpen(48));
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(47, d.TopType());
 		}
 
@@ -308,9 +309,9 @@ namespace Game.Tests
 		{
 			GameDriver d = Start();
 			d.Press(OK).Press(OK).Press(DOWN).Press(OK);   // a ペアソファ席 for 80,000円 (店舗)
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			d.Press(SOFT1).Press(UP, 2).Press(OK).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(84, d.TopType());
 			Assert.True(d.Shows("店舗情報 1/2") && d.Shows("洋食屋 全店舗") && d.Shows("創業 1年"));
 			Assert.True(d.Shows("11種") && d.Shows("3人"));
@@ -330,7 +331,7 @@ namespace Game.Tests
 			GameDriver d = AddSecondStore(Start());
 			Assert.Equal(0, d.App().GetNowStoreIndex());
 			d.Press(SOFT1).Press(UP, 2).Press(OK).Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			d.Press(LEFT);
 			Assert.True(d.Shows("店舗情報 3/3") && d.Shows("2号店 商店街"));
 			d.Press(DOWN);
@@ -362,11 +363,11 @@ namespace Game.Tests
 			}
 			d.Press(OK).Press(OK).Press(DOWN).Press(OK);
 			Assert.True(GameDriver.IsOpen(87));
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.Equal(87, d.TopType());
 			Assert.True(d.Shows("店舗情報"));
 			d.Press(OK);
-			d.SkipTalks(GameDriver.MESSAGES);
+			d.SkipTalks(MESSAGES);
 			Assert.IsType<form.GameForm>(d.Top());
 			d.Press(RIGHT).Press(OK).Press(OK).Press(DOWN).Press(OK);
 			Assert.False(GameDriver.IsOpen(87));

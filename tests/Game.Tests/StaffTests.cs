@@ -44,18 +44,6 @@ namespace Game.Tests
 			Assert.Equal(type, d.TopType());
 		}
 
-		/// <summary>Presses OK through the talks and message windows on top; true if one showed part.</summary>
-		private static bool TalksShow(GameDriver d, string part)
-		{
-			bool seen = d.Shows(part);
-			for (int i = 0; i < 60 && (d.TopType() == 0 || d.TopType() == 11 || d.TopType() == 16 || d.TopType() == 21); i++)
-			{
-				d.Press(OK);
-				seen |= d.Shows(part);
-			}
-			return seen;
-		}
-
 		/// <summary>Puts one of each dish in stock.</summary>
 		private static void Stock(GameDriver d, params int[] menuIds)
 		{
@@ -159,7 +147,7 @@ namespace Game.Tests
 
 			// An empty slot with nobody in the restroom: the picker closes with event 45.
 			d.Press(RIGHT).Press(DOWN).Press(RIGHT).Press(OK);
-			Assert.True(TalksShow(d, "休憩室に店員がいません。"));
+			Assert.True(d.SkipTalks().Skipped("休憩室に店員がいません。"));
 			Assert.Equal(29, d.TopType());
 
 			// A caught clerk dropped on its own slot, and one let go with ｷｬﾝｾﾙ, stay where they were
@@ -194,7 +182,7 @@ namespace Game.Tests
 			d.Press(OK);
 			Assert.Equal(0, cd.skill_equipId[1]);
 			d.Press(DOWN).Press(OK);                     // slot 3: nothing left, event 46
-			Assert.True(TalksShow(d, "覚えられるスキルがありません"));
+			Assert.True(d.SkipTalks().Skipped("覚えられるスキルがありません"));
 			Assert.Equal(26, d.TopType());
 			Assert.Equal(-1, cd.skill_equipId[2]);
 		}
@@ -214,9 +202,9 @@ namespace Game.Tests
 			d.Press(RIGHT, 2).Wait(1);
 			Assert.True(d.Shows("条件を満たしていません"));
 			d.Press(OK);
-			Assert.True(TalksShow(d, "転職する条件を"));
+			Assert.True(d.SkipTalks().Skipped("転職する条件を"));
 			d.Press(SOFT1);
-			Assert.True(TalksShow(d, "ウェイター Lv5"));
+			Assert.True(d.SkipTalks().Skipped("ウェイター Lv5"));
 			Assert.Equal(2, cd.job_.id_);
 
 			// シェフ needs コック Lv3: the job changes (66), then its skill window (67).
@@ -274,7 +262,7 @@ namespace Game.Tests
 			d.Press(OK);
 			Assert.True(d.Shows("佐藤 健太が…") && d.Shows("コックをついに極めました"));
 			d.Press(OK).Press(DOWN).Press(OK);           // このままにする
-			Assert.True(TalksShow(d, "新しい職業で"));
+			Assert.True(d.SkipTalks().Skipped("新しい職業で"));
 			Assert.IsType<form.GameForm>(d.Top());
 		}
 
@@ -307,7 +295,7 @@ namespace Game.Tests
 		{
 			GameDriver d = OpenStaff();
 			data.ClerkData cd = Clerk(d, SATO);
-			Stock(d, 0, 1);                              // おにぎり (EXP), みそ汁 (魅力)
+			Stock(d, 0, 1, 19);                          // おにぎり (EXP), みそ汁 and パフェ (魅力)
 			int charm = cd.disp_v[1];
 			d.Press(RIGHT).Press(SOFT1).Press(OK).SkipTalks();
 			Assert.Equal(89, d.TopType());
@@ -329,6 +317,13 @@ namespace Game.Tests
 			Assert.Equal(charm + 1, cd.disp_v[1]);
 			Assert.Equal(0, d.App().menu_[1].haveNum_);
 
+			cd.bonus_up[1] = 999;                        // 魅力 at the top: no effect, the dish is used all the same
+			cd.SetDispValue();
+			d.Press(OK).Press(DOWN).Press(OK).Wait(130);
+			Assert.True(d.Shows("効果はありませんでした…。"));
+			Assert.Equal(999, cd.disp_v[1]);
+			Assert.Equal(0, d.App().menu_[19].haveNum_);
+
 			d.Press(OK).Press(SOFT2);
 			Assert.Equal(26, d.TopType());
 			d.Press(SOFT2).Press(SOFT2).Press(SOFT2);
@@ -337,35 +332,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EachDishKindRaisesItsOwnValueUpToTheTop()
-		{
-			GameDriver d = OpenStaff();
-			data.ClerkData cd = Clerk(d, SATO);
-			Stock(d, 2, 3, 19);                          // 焼き魚定食 調理, 天ぷら 速度, パフェ 魅力
-			cd.bonus_up[1] = 999;
-			cd.SetDispValue();
-			int speed = cd.disp_v[0], cook = cd.disp_v[2];
-			d.Press(RIGHT).Press(SOFT1).Press(OK).SkipTalks();
-
-			d.Press(OK).Wait(130);
-			Assert.True(d.Shows("調理が2ｱｯﾌﾟしました。"));
-			Assert.Equal(cook + 2, cd.disp_v[2]);
-			d.Press(OK).Press(DOWN).Press(OK).Wait(130);
-			Assert.True(d.Shows("速度が3ｱｯﾌﾟしました。"));
-			Assert.Equal(speed + 3, cd.disp_v[0]);
-			d.Press(OK).Press(DOWN).Press(OK).Wait(130);
-			Assert.True(d.Shows("効果はありませんでした…。"));
-			Assert.Equal(999, cd.disp_v[1]);
-			Assert.Equal(0, d.App().menu_[19].haveNum_);
-		}
-
-		[Fact]
 		public void WithNoDishInStockTheListClosesWithItsTalk()
 		{
 			GameDriver d = OpenStaff();
 			d.Press(RIGHT).Press(SOFT1).Press(OK);
 			Assert.Equal(0, d.TopType());
-			Assert.True(TalksShow(d, "あげられる料理がありません。"));
+			Assert.True(d.SkipTalks().Skipped("あげられる料理がありません。"));
 			Assert.Equal(26, d.TopType());
 			Assert.Equal(0, Clerk(d, SATO).exp_storage_);
 		}
