@@ -196,7 +196,7 @@ namespace game
 			{
 				return;
 			}
-			int pup = !HasClerk(st.clerk_kitchen) ? PUP_NO_KITCHEN : !HasClerk(st.clerk_hall) ? PUP_NO_HALL : GetMenuNum(st) == 0 ? PUP_NO_MENU : 0;
+			int pup = FirstClerk(st.clerk_kitchen) == -1 ? PUP_NO_KITCHEN : FirstClerk(st.clerk_hall) == -1 ? PUP_NO_HALL : GetMenuNum(st) == 0 ? PUP_NO_MENU : 0;
 			if (pup != 0 && pup != stop_pup_[store])
 			{
 				ap.AddPopupMessage(pup, "");
@@ -256,16 +256,17 @@ namespace game
 			Fukidashi(store, h, FUKI_SIT);
 		}
 
-		private static bool HasClerk(int[] slots)
+		/// <summary>The clerk id of the first filled slot, or -1.</summary>
+		private static int FirstClerk(int[] slots)
 		{
 			for (int i = 0; i < slots.Length; i++)
 			{
 				if (slots[i] != -1)
 				{
-					return true;
+					return slots[i];
 				}
 			}
-			return false;
+			return -1;
 		}
 
 		private static int GetMenuNum(data.Store st)
@@ -355,7 +356,7 @@ namespace game
 			{
 				if (h.older_menu.Size() > 0)
 				{
-					Fukidashi(store, GetClerk(store, p.now_store[store].clerk_kitchen), FUKI_COOK);
+					Fukidashi(store, GetClerkFromId(store, FirstClerk(p.now_store[store].clerk_kitchen)), FUKI_COOK);
 					h.AddCommandChangeState(Human.ST_COOK);
 				}
 				else if (h.cnt >= ORDER_TIME && ap.guest_[h.data_index].storeEva_highScore != 0)
@@ -367,7 +368,7 @@ namespace game
 			}
 			else if (h.state == Human.ST_COOK && h.cnt >= COOK_TIME)
 			{
-				Fukidashi(store, GetClerk(store, p.now_store[store].clerk_hall), FUKI_SERVE);
+				Fukidashi(store, GetClerkFromId(store, FirstClerk(p.now_store[store].clerk_hall)), FUKI_SERVE);
 				h.AddCommandChangeState(Human.ST_EAT);
 			}
 			else if (h.state == Human.ST_EAT)
@@ -431,19 +432,6 @@ namespace game
 			return best;
 		}
 
-		/// <summary>The figure of the first clerk of the slots, or null.</summary>
-		private Human GetClerk(int store, int[] slots)
-		{
-			for (int i = 0; i < slots.Length; i++)
-			{
-				if (slots[i] != -1)
-				{
-					return GetClerkFromId(store, slots[i]);
-				}
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// The first clerk of the slots gets SERVE_EXP: the EXP rises over the figure, a level up
 		/// shows with popup 1, and a mastered job opens the job-master window (68).
@@ -451,28 +439,25 @@ namespace game
 		private void GiveExp(int store, int[] slots)
 		{
 			main.AppData ap = main.AppData.GetInstance();
-			for (int i = 0; i < slots.Length; i++)
+			int clerkId = FirstClerk(slots);
+			if (clerkId == -1)
 			{
-				if (slots[i] == -1)
-				{
-					continue;
-				}
-				data.ClerkData cd = ap.clerkData_[slots[i]];
-				int lv = cd.job_lv_[cd.job_.id_];
-				bool master = cd.AddJobExp(SERVE_EXP);
-				ap.AddEffectExp(store, 0, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_, SERVE_EXP);
-				if (cd.job_lv_[cd.job_.id_] > lv)
-				{
-					ap.AddEffectLvUp(store, 20, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_);
-					ap.AddPopupMessage(PUP_LVUP, (store + 1) + "\t" + cd.name_ + "\t" + cd.job_lv_[cd.job_.id_]);
-				}
-				if (master)
-				{
-					form.SubForm sub = new form.SubForm(form.SubForm.TYPE_JOB_MASTER);
-					sub.clerkData_index = cd.id_;
-					ap.Push(sub);
-				}
 				return;
+			}
+			data.ClerkData cd = ap.clerkData_[clerkId];
+			int lv = cd.job_lv_[cd.job_.id_];
+			bool master = cd.AddJobExp(SERVE_EXP);
+			ap.AddEffectExp(store, 0, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_, SERVE_EXP);
+			if (cd.job_lv_[cd.job_.id_] > lv)
+			{
+				ap.AddEffectLvUp(store, 20, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_);
+				ap.AddPopupMessage(PUP_LVUP, (store + 1) + "\t" + cd.name_ + "\t" + cd.job_lv_[cd.job_.id_]);
+			}
+			if (master)
+			{
+				form.SubForm sub = new form.SubForm(form.SubForm.TYPE_JOB_MASTER);
+				sub.clerkData_index = cd.id_;
+				ap.Push(sub);
 			}
 		}
 
