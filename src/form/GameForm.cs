@@ -211,8 +211,9 @@ namespace form
 			bool fast = apdat_.sysSave_.ints[SYSSAVEI_SPEED] == 1 && apdat_.sysSave_.ints[SYSSAVEI_CLEARED] != 0;
 			int add = fast ? main.AppData.FRAME_TIME3 : main.AppData.FRAME_TIME1;
 			d[4] += add;
-			ManagePlan.UpdateActing(add * PLAN_DAY_TIME / main.AppData.WEEK_SECOND);
-			Store.UpdateAttract(add * PLAN_DAY_TIME / main.AppData.WEEK_SECOND);
+			int planTime = add * PLAN_DAY_TIME / main.AppData.WEEK_SECOND;
+			ManagePlan.UpdateActing(planTime);
+			Store.UpdateAttract(planTime);
 			if (d[4] - add < REPORT_TIME && d[4] >= REPORT_TIME && apdat_.sysSave_.ints[SYSSAVEI_REPORT] == 0)
 			{
 				Push(new SubForm(SubForm.TYPE_STORE_REPORT));

@@ -383,8 +383,7 @@ namespace game
 				}
 				int[] order = (int[])h.older_menu.ElementAt(h.older_menu.Size() - 1);
 				int price = ap.menu_[order[0]].GetMenuPrice();
-				ap.save_.lngs[0] += price;
-				p.player_income[store][0][ap.save_.ints[2]][0] += price;
+				ap.AddMoney(price, main.AppData.SUBMONEY_TYPE_SHOP_DECORATION, store);
 				ap.AddEffectIncome(store, h.screen_pos[0], h.screen_pos[1], price, 0);
 				if ((h.flag & Human.FLAG_ASK) == 0)
 				{

@@ -169,8 +169,14 @@ public partial class AppData
 	/// <summary>Adds money (kind is the kind of movement) and books it as this month's income in the report.</summary>
 	public void AddMoney(long value, int kind)
 	{
+		AddMoney(value, kind, GetNowStoreIndex());
+	}
+
+	/// <summary>As AddMoney; a 店舗 income is booked under the given store's row.</summary>
+	public void AddMoney(long value, int kind, int store)
+	{
 		save_.lngs[0] += value;
-		RecordMoney(kind, 0, value, GetNowStoreIndex());
+		RecordMoney(kind, 0, value, store);
 	}
 
 	/// <summary>Takes money (kind is a SUBMONEY_TYPE_*, 4 events) and books it as this month's spending in the report.</summary>
