@@ -352,7 +352,7 @@ namespace form
 
                 // An empty plan list closes the form.
                 if(ary1.Size() == 0){
-                    frmMan.Pop();
+                    return frmMan.Pop();
                 }
 
 				if (subForm_ != null)

@@ -517,7 +517,7 @@ namespace form
 				}
 				// The selection arrow goes to the right of the menu when the menu is near the left
 				// edge, and to its left otherwise.
-				if (x < 120)
+				if (g.GetOriginX() + x < 120)
 				{
 					apdat_.resCom_.seb[30].Draw(g, x + menu_w + mx + add_w, y + TYPE_CLERK_INFO * select_ + 19 + my, apdat_.resCom_.img);
 				}

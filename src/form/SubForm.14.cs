@@ -156,7 +156,7 @@ namespace form {
                 g.DrawRect(x, y, rect_width1, rect_height);
                 g.FillRect(x + 1, y + 1, 18, rect_height - 1);
                 g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect(x + 20, y + 1, rect_width1 - 19, rect_height - 1);
+                g.FillRect(x + 20 - 1, y + 1, rect_width1 - 19, rect_height - 1);
                 Draw_heart(g, x + 5, y + 4, 2);
                 g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
                 g.DrawString(str1, x + 22, y + 2 + ext_height);
@@ -167,7 +167,7 @@ namespace form {
                 g.DrawRect(x, y, rect_width2, rect_height);
                 g.FillRect(x + 1, y + 1, 18, rect_height - 1);
                 g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect(x + 20, y + 1, rect_width2 - 19, rect_height - 1);
+                g.FillRect(x + 20 - 1, y + 1, rect_width2 - 19, rect_height - 1);
                 Draw_heart(g, x + 5, y + 4, 2, false);
                 g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
                 g.DrawString(str2, x + 22, y + 2 + ext_height);

@@ -269,8 +269,9 @@ namespace form
                         }
 
                         // The cost is the cheapest unlocked layout of each of the three kinds
-                        // added together. For example, 100 + 50 + 30 gives 180.
-                        plan.temp_minCost_ = minCost2 + minCost4 + minCost8;
+                        // added together. For example, 100 + 50 + 30 gives 180. A kind with none
+                        // unlocked keeps the sum at int.MaxValue.
+                        plan.temp_minCost_ = (int)AppData.ClampMax((long)minCost2 + minCost4 + minCost8, int.MaxValue);
                     }
                     else if (plan.task_ == 11)
                     {
@@ -616,6 +617,7 @@ namespace form
                 {
                     this.formMan_.Pop();
                     this.apdat_.ExecEvent(74, null, null);
+                    return true;
                 }
 
                 this.p_data.subWindow_recipeSelect_ = AppData.Clamp(this.p_data.subWindow_recipeSelect_, 0, this.ary1.Size() - 1);

@@ -167,13 +167,14 @@ namespace form
 							{
 								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								g.PopClip();
 							}
 							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
 								g.ClipRect((float)c, (float)(d - -1), 20f, 16f, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								g.PopClip();
 							}
-							g.PopClip();
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 							if (clerkData.new_)
 							{

@@ -437,7 +437,7 @@ namespace form
 					// here because the jump skips the frame where it would start.
 					if (frame_ < anime_menuProvide[anime_menuProvide.Length - 1])
 					{
-						if (frame_ <= TYPE_AREA_START)
+						if (frame_ < TYPE_AREA_START)
 						{
 							apdat_.PlaySe(13);
 						}

@@ -163,9 +163,9 @@ namespace main
                             loadFinishIndex = mapIndex;
                             continue;
                         }
-                        // The store id for this slot comes from player data. A repeated id is how
-                        // a slot that points at the same store twice is detected.
-                        int id_ = playerData_.now_store[mapIndex].id_;
+                        // The store id comes from the player's store that the entry points at. A
+                        // repeated id is how a slot that points at the same store twice is detected.
+                        int id_ = playerData_.now_store[nowStoreIndex].id_;
                         storeIds[mapIndex] = id_;
                         if (kairo.common.cfg.Config.PRINT)
                         {

@@ -1045,7 +1045,7 @@ public partial class AppData
         int xp = x + 32;
         int length = 0;
 
-        int next_str_length = str_length;
+        int next_str_length = checkFontSize;
         int sta_i = 0;
         while ( true ) {
             // The background body is tiled in strips no wider than RESCOM_IMG_CINFO_STR. There are

@@ -361,7 +361,7 @@ public partial class AppData
 			"restaurant_levelUp.mld" ,	// SE_レベルアップ
 			"restaurant_moneySE1.mld" ,	// SE_金貨獲得金、パーツ組立
 			"restaurant_moneySE2.mld" ,	// SE_銀貨獲得金
-			"restaurant_yorokobi.mld\t" ,	// SE_雰囲気上昇
+			"restaurant_yorokobi.mld" ,	// SE_雰囲気上昇
 			"restaurant_close.mld" ,	// SE_閉店
 			"restaurant_fanfale.mld" ,	// SE_数量限定メニュー成立
 			"se_00_kiran1.mld" ,	// SE_項目タップ
