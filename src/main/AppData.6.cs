@@ -1027,7 +1027,6 @@ public partial class AppData
         orgFontSize = font.GetSize();
         font.SetSize( defaultFontSize, true );
         g.SetFont( font );
-        int str_length = font.StringWidth( text ) - font.StringWidth( temp_str ) * sta_pc + 16;
 
         int checkFontSize = 0;
         int checkLayoutWidth = gv.GetGameWidth() - gv.GetSideSoftWidth() * 2 - 48;
