@@ -1640,7 +1640,7 @@ namespace data
 			}
 			else
 			{
-				// A move (TaskInfo.TYPE_EXTEND) pays half, as its decide in SubForm.10.cs does.
+				// A move (TaskInfo.TYPE_EXTEND) pays half, as its decide in SubForm.UpdateStoreAndEvents.cs does.
 				int cost = store.cost_[store.extend_num];
 				if (f.type_ == form.SubForm.TYPE_AREA_INFO && ap.mplan_[f.mplan_index].task_ == TaskInfo.TYPE_EXTEND)
 				{
