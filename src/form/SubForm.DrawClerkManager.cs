@@ -44,7 +44,7 @@ namespace form
 					num = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 				}
 				a = 18;
-				b = TYPE_AREA_START;
+				b = 50;
 				g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 				g.DrawRect((float)a, (float)b, 53f, 130f);
 				g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -54,8 +54,8 @@ namespace form
 				int num2 = 0;
 				int num3 = -18;
 				int num4 = 12;
-				a = TYPE_LEADER_STUDY2 + num2;
-				b = TYPE_CHANGE_NOWSTOREINDEX + num3;
+				a = 46 + num2;
+				b = 86 + num3;
 				for (int n = 0; n < this.p_data.clerkM_menu.Size(); n++)
 				{
 					array = (int[])this.p_data.clerkM_menu.ElementAt(n);
@@ -73,13 +73,13 @@ namespace form
 					{
 						if (this.page_ == n)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
-							g.FillRect((float)(a - TYPE_MAPCHANGE), (float)(d - 1), 44f, 14f);
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
+							g.FillRect((float)(a - 23), (float)(d - 1), 44f, 14f);
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
 							g.DrawString(text, (float)a, (float)d, 2);
 							if (this.page2_ == 0)
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, (float)(a - TYPE_CLERK_INFO_FROM_MAIN), (float)(d + 6), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[31].Draw(g, (float)(a - 27), (float)(d + 6), this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
@@ -100,13 +100,13 @@ namespace form
 						MyFormBase.PushFontSize(g, num5);
 						if (this.page_ == n)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
-							g.FillRect((float)(a - TYPE_MAPCHANGE), (float)(d - 1), 44f, 14f);
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
+							g.FillRect((float)(a - 23), (float)(d - 1), 44f, 14f);
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
 							g.DrawString(text, (float)a, (float)(d + num6), 2);
 							if (this.page2_ == 0)
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, (float)(a - TYPE_CLERK_INFO_FROM_MAIN), (float)(d + 6), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[31].Draw(g, (float)(a - 27), (float)(d + 6), this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
@@ -118,16 +118,16 @@ namespace form
 					}
 					if (this.page2_ != 3)
 					{
-						int num7 = TYPE_AREA_START;
+						int num7 = 50;
 						int num8 = 10;
-						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, a - TYPE_MAPCHANGE - num7 / 2 - 30, d - 1 - num8 / 2, TYPE_MENUSTREN_UP + num7, 14 + num8, 1114112 | 0 + n);
+						surface.GameView.AddTouch(g, 27, a - 23 - num7 / 2 - 30, d - 1 - num8 / 2, 44 + num7, 14 + num8, 1114112 | 0 + n);
 					}
 				}
 				array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
 				if (array[0] == 0)
 				{
-					a = TYPE_STORE_EXTEND;
-					b = TYPE_AREA_START;
+					a = 75;
+					b = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					g.DrawRect((float)a, (float)b, 147f, 51f);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -135,25 +135,25 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
 					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 48f);
 					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
-					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 1);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 1);
 					Store store = this.p_data.now_store[array[1]];
 					int[] clerk_kitchen = store.clerk_kitchen;
 					d = b + 21;
 					for (int num9 = 0; num9 < clerk_kitchen.Length; num9++)
 					{
 						this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
-						c = a + TYPE_CLERK_INFO_FROM_ALL + num9 * 21;
+						c = a + 28 + num9 * 21;
 						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
 						if ((this.page2_ == 1 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex))
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
 						}
 						if (this.page2_ != 3)
 						{
 							int num10 = 20;
 							int num11 = 20;
-							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 100 + num9);
+							surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 100 + num9);
 						}
 						int num12 = clerk_kitchen[num9];
 						if (num12 == -1)
@@ -165,26 +165,26 @@ namespace form
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex)
 							{
-								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 								g.PopClip();
 							}
 							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
 								g.ClipRect((float)c, (float)(d - -1), 20f, 16f, true);
-								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 								g.PopClip();
 							}
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 							if (clerkData.new_)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+								g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
 							}
 						}
 					}
 					if (this.page2_ == 1)
 					{
-						c = a + TYPE_CLERK_INFO_FROM_ALL + this.select_ * 21;
+						c = a + 28 + this.select_ * 21;
 						int num12 = this.p_data.s1_clerkId;
 						if (this.p_data.s1_clerkId != -1)
 						{
@@ -197,27 +197,27 @@ namespace form
 						if (num12 != -1)
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
+							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
 						else
 						{
-							this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+							this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
 						}
 					}
 				}
 				if (array[0] == 0)
 				{
-					a = TYPE_STORE_EXTEND;
+					a = 75;
 					b = 103;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					g.DrawRect((float)a, (float)b, 147f, 77f);
@@ -226,25 +226,25 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
 					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 74f);
 					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
-					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 2);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 2);
 					Store store = this.p_data.now_store[array[1]];
 					int[] clerk_hall = store.clerk_hall;
 					d = b + 22;
 					for (int num9 = 0; num9 < clerk_hall.Length; num9++)
 					{
-						c = a + TYPE_CLERK_INFO_FROM_ALL + num9 % 5 * 21;
-						d = b + 21 + num9 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						c = a + 28 + num9 % 5 * 21;
+						d = b + 21 + num9 / 5 * 27;
 						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
 						if ((this.page2_ == 2 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex))
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
 						}
 						if (this.page2_ != 3)
 						{
 							int num10 = 20;
 							int num11 = 20;
-							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 200 + num9);
+							surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 200 + num9);
 						}
 						int num12 = clerk_hall[num9];
 						if (this.page2_ == 2 && num9 == this.select_ && this.p_data.s1_clerkId != -1)
@@ -256,26 +256,26 @@ namespace form
 							g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
 							if (this.page2_ == 2 && num9 == this.select_)
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex)
 							{
-								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
 							else if ((this.page2_ != 2 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
-								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
 							g.PopClip();
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 							if (clerkData.new_)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+								g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
 							}
 						}
 						if (num9 % 5 == 0)
@@ -286,8 +286,8 @@ namespace form
 					this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 					if (this.page2_ == 2)
 					{
-						c = a + TYPE_CLERK_INFO_FROM_ALL + this.select_ % 5 * 21;
-						d = b + 21 + this.select_ / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						c = a + 28 + this.select_ % 5 * 21;
+						d = b + 21 + this.select_ / 5 * 27;
 						int num12 = this.p_data.s1_clerkId;
 						if (this.p_data.s1_clerkId != -1)
 						{
@@ -300,28 +300,28 @@ namespace form
 						if (num12 != -1)
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
+							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
 						else
 						{
-							this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+							this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
 						}
 					}
 				}
 				if (array[0] == 1)
 				{
-					a = TYPE_STORE_EXTEND;
-					b = TYPE_AREA_START;
+					a = 75;
+					b = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					g.DrawRect((float)a, (float)b, 147f, 130f);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -330,10 +330,10 @@ namespace form
 					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 127f);
 					if (this.page2_ != 3)
 					{
-						this.apdat_.DrawVerticalScroll3(g, 225, TYPE_CLERK_LIST, 4, 107, this.scrollValue_, (this.p_data.clerks_stock.Size() + 4) / 5, 4);
+						this.apdat_.DrawVerticalScroll3(g, 225, 71, 4, 107, this.scrollValue_, (this.p_data.clerks_stock.Size() + 4) / 5, 4);
 					}
 					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
-					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[TYPE_MENU_INFO], this.apdat_.resCom_.img[102], 0);
+					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 0);
 					for (int n = 0; n < this.p_data.clerks_stock.Size(); n++)
 					{
 						int num13 = n - this.scrollValue_ * 5;
@@ -344,45 +344,45 @@ namespace form
 								break;
 							}
 							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(n)).IntValue();
-							c = a + TYPE_CLERK_INFO_FROM_ALL + num13 % 5 * 21;
-							d = b + 21 + num13 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+							c = a + 28 + num13 % 5 * 21;
+							d = b + 21 + num13 / 5 * 27;
 							g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
 							if ((this.page2_ == 5 && n == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex))
 							{
-								g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+								g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 								g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
 							}
 							if (this.page2_ != 3)
 							{
 								int num10 = 20;
 								int num11 = 20;
-								surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, TYPE_MAPCHANGE + num11, 1048576 | 500 + n);
+								surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 500 + n);
 							}
 							if (num12 == -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
 								if (this.page2_ == 1 && n == this.select_)
 								{
-									this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+									this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
 								}
 							}
 							else
 							{
 								ClerkData clerkData = this.apdat_.clerkData_[num12];
-								g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
+								g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
 								if (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex)
 								{
-									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
 								else if ((this.page2_ != 5 || n != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 								{
-									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
 								g.PopClip();
 								this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 								if (clerkData.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(c - 2), (float)(d + 17));
+									g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
 								}
 							}
 							if (n % 5 == 0)
@@ -396,19 +396,19 @@ namespace form
 						int num14 = this.select_ - this.scrollValue_ * 5;
 						if (num14 >= 0 && num14 < 20)
 						{
-							c = a + TYPE_CLERK_INFO_FROM_ALL + num14 % 5 * 21;
-							d = b + 21 + num14 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+							c = a + 28 + num14 % 5 * 21;
+							d = b + 21 + num14 / 5 * 27;
 							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - TYPE_GUEST_INFO), 20f, 41f, true);
-							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + TYPE_CLERK_INFO_FROM_MAIN - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
@@ -420,49 +420,49 @@ namespace form
 				{
 					a = 12;
 					b = 183;
-					int num15 = TYPE_MDEV_CLERK_SELECT;
+					int num15 = 40;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
 					g.DrawRect((float)a, (float)b, (float)num15, 45f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num15 - 2), 43f);
-					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num15 - 4), 41f);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), 6f, 40f);
+					g.FillRect((float)(a + 32), (float)(b + 3), 6f, 40f);
 					if (this.p_data.s1_clerkId != -1)
 					{
 						ClerkData clerkData = this.apdat_.clerkData_[this.p_data.s1_clerkId];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
 						}
 					}
-					a = TYPE_FOODSEARCH_MAIN;
+					a = 57;
 					b = 183;
 					int num16 = 170;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
 					g.DrawRect((float)a, (float)b, (float)num16, 45f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num16 - 2), 43f);
-					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num16 - 4), 41f);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), (float)(num16 - TYPE_MENU_INFO), 40f);
+					g.FillRect((float)(a + 32), (float)(b + 3), (float)(num16 - 34), 40f);
 					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
 						if (num == -1)
@@ -473,45 +473,45 @@ namespace form
 						{
 							num = this.p_data.s1_clerkId;
 						}
-						a = TYPE_FOODSEARCH_MAIN;
+						a = 57;
 						b = 183;
 						ClerkData clerkData = this.apdat_.clerkData_[num];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
 						}
 						int[] disp_v = clerkData.disp_v;
 						for (int i = 0; i < 4; i++)
 						{
 							if (MyFormBase.Jp())
 							{
-								c = a + TYPE_MENU_DEVELOP + i % 2 * TYPE_MEDAL_GET;
+								c = a + 36 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
-								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO, d + 2, 0, 4);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52, d + 2, 0, 4);
 							}
 							else
 							{
-								c = a + TYPE_MENU_DEVELOP + i % 2 * TYPE_JOB_CHANGE_SETSKILL;
+								c = a + 36 + i % 2 * 67;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 								int vFontOffsetY = 2;
 								MyFormBase.PushFontSize(g, 8);
 								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
-								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO + 10, d + 2, 0, 4);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52 + 10, d + 2, 0, 4);
 								MyFormBase.BackFontSize(g);
 							}
 						}
 					}
 					else if (this.p_data.s1_clerkId != -1)
 					{
-						a = TYPE_FOODSEARCH_MAIN;
+						a = 57;
 						b = 183;
-						g.DrawImage(this.apdat_.resCom_.img[103], (float)(a + 18 - 5), (float)(b + TYPE_MDEV_CLERK_SELECT - 12));
+						g.DrawImage(this.apdat_.resCom_.img[103], (float)(a + 18 - 5), (float)(b + 40 - 12));
 						if (this.page2_ == 0)
 						{
 							if (array[0] == 0)
@@ -542,16 +542,16 @@ namespace form
 					g.DrawRect((float)a, (float)b, (float)num17, 45f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num17 - 2), 43f);
-					g.SetColor(Graphics.GetColorOfRGB(198, 96, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num17 - 4), 41f);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + TYPE_CLERK_SKILL_SELECT), (float)(b + 3), 181f, 40f);
+					g.FillRect((float)(a + 32), (float)(b + 3), 181f, 40f);
 					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
 						if (num == -1)
@@ -567,31 +567,31 @@ namespace form
 						ClerkData clerkData = this.apdat_.clerkData_[num];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
-						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + TYPE_MDEV_CLERK_SELECT, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(a + 5), (float)(b + TYPE_CLERK_SKILL_SELECT));
+							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
 						}
 						int[] disp_v = clerkData.disp_v;
 						for (int i = 0; i < 4; i++)
 						{
 							if (MyFormBase.Jp())
 							{
-								c = a + TYPE_FOODSEARCH_PLACE + i % 2 * TYPE_MEDAL_GET;
+								c = a + 56 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
-								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO, d + 2, 0, 4);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52, d + 2, 0, 4);
 							}
 							else
 							{
 								int vFontOffsetY = 1;
 								MyFormBase.PushFontSize(g, 10);
-								c = a + TYPE_FOODSEARCH_PLACE - 7 + i % 2 * TYPE_MEDAL_GET;
+								c = a + 56 - 7 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
-								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + TYPE_AREA_INFO + 18, d + 2, 0, 4);
+								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52 + 18, d + 2, 0, 4);
 								MyFormBase.BackFontSize(g);
 							}
 						}
@@ -658,7 +658,7 @@ namespace form
 				if (this.p_data.s1_clerkId != -1 && this.page2_ != 3)
 				{
 					int num19 = this.frame_ % 12 / 6;
-					this.apdat_.DrawSeb(g, TYPE_PAYSALARY_LIST, 220, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP], this.apdat_.resCom_.img[MENUSET_TOPINDEX], num19);
+					this.apdat_.DrawSeb(g, 55, 220, this.apdat_.resCom_.seb[36], this.apdat_.resCom_.img[MENUSET_TOPINDEX], num19);
 					g.DrawImage(this.apdat_.resCom_.img[97], 38f, 196f);
 				}
 				if (this.page2_ == 3)
@@ -668,18 +668,18 @@ namespace form
 					{
 						num20 = this.p_data.s1_aryIndex - this.scrollValue_ * 5;
 					}
-					a = TYPE_MENU_GRAPH + num20 % 5 * 21;
+					a = 35 + num20 % 5 * 21;
 					if (this.p_data.s1_page2 == 1)
 					{
-						b = TYPE_RECIPE_GET;
+						b = 81;
 					}
 					else if (this.p_data.s1_page2 == 2)
 					{
-						b = 134 + num20 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						b = 134 + num20 / 5 * 27;
 					}
 					else if (this.p_data.s1_page2 == 5)
 					{
-						b = TYPE_RECIPE_GET + num20 / 5 * TYPE_CLERK_INFO_FROM_MAIN;
+						b = 81 + num20 / 5 * 27;
 					}
 					string[] array2 = new string[]
 					{
@@ -687,11 +687,11 @@ namespace form
 						"能力を見る",
 						"控室へ"
 					};
-					int num21 = TYPE_STORE_EXTEND;
-					int num22 = TYPE_CLERK_INFO;
-					int vh = TYPE_MDEV_CLERK_SELECT;
-					int vw = TYPE_PUMPKIN;
-					g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+					int num21 = 75;
+					int num22 = 26;
+					int vh = 40;
+					int vw = 80;
+					g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
 					if (this.p_data.s1_page2 != 5)
 					{
 						g.DrawRect((float)a, (float)b, (float)num21, (float)(num22 * 3 + 1));
@@ -706,22 +706,22 @@ namespace form
 						d = b + num22 * num9;
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(97, TYPE_MENUSTREN_UP, 12));
+							g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
 							g.DrawRect((float)(c + 1), (float)(d + 1), (float)(num21 - 2), (float)(num22 - 1));
 						}
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+							g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
 							g.FillRect((float)(c + 2), (float)(d + 2), (float)(num21 - 3), (float)(num22 - 2));
 						}
 						if (num9 == this.select_)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect((float)(c + 2), (float)(d + 3), (float)(num21 - 3), (float)(num22 - 4));
 						}
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
-							surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + 2 - vw / 2, d + 3 - vh / 2, num21 - 3 + vw, num22 - 4 + vh, 131072 | num9);
+							surface.GameView.AddTouch(g, 27, c + 2 - vw / 2, d + 3 - vh / 2, num21 - 3 + vw, num22 - 4 + vh, 131072 | num9);
 						}
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
@@ -756,12 +756,12 @@ namespace form
 					"\t",
 					this.ary1.Size()
 				})));
-				this.apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				this.apdat_.DrawBox(g, 34, 104, 212, 126);
 				this.apdat_.DrawBox(g, 15, 128, 224, 187);
-				b = TYPE_JOB_MASTER;
+				b = 68;
 				if (clerkData.nowStoreIndex != -1)
 				{
-					this.apdat_.DrawSeb(g, TYPE_MAPCHANGE, b - 3, this.apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], this.apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerkData.nowStoreIndex);
+					this.apdat_.DrawSeb(g, 23, b - 3, this.apdat_.resCom_.seb[55], this.apdat_.resCom_.img[70], clerkData.nowStoreIndex);
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 					g.DrawString(clerkData.name_, 47f, (float)b);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
@@ -805,36 +805,36 @@ namespace form
 				game.HumanManager.Draw_clerk(g, tempDisp_human, 147, b, -1, 13, 1, eg, true, job, clerkData.sex_, clerkData.faceImgId_);
 				if (clerkData.job_lv_[job.id_] == 5)
 				{
-					this.apdat_.DrawSeb(g, 159, b - 9, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], this.apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+					this.apdat_.DrawSeb(g, 159, b - 9, this.apdat_.resCom_.seb[37], this.apdat_.resCom_.img[45], 1);
 				}
-				game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENUPROVIDE_MAIN, b, this.clerkData_index, 0, 1, clerkData.jobInfo_, true, clerkData.job_, clerkData.sex_);
-				int eh = this.frame_ % TYPE_MENU_SELECT / 14;
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 90, b, this.clerkData_index, 0, 1, clerkData.jobInfo_, true, clerkData.job_, clerkData.sex_);
+				int eh = this.frame_ % 42 / 14;
 				for (int i = 0; i < 3; i++)
 				{
 					if (i == eh)
 					{
-						this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 3, -1);
+						this.apdat_.resCom_.seb[28].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 3, -1);
 					}
 					else
 					{
-						this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 1, -1);
+						this.apdat_.resCom_.seb[28].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 1, -1);
 					}
 				}
 				b = 121;
 				b = 121;
-				surface.GameView.AddTouch(g, 18, TYPE_AREA_START, b + 5, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16, TouchOption.Create().Margin(TYPE_GET_NEWMENU, 15, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
-				surface.GameView.AddTouch(g, 18, 199, b + 5, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18, TouchOption.Create().Margin(15, TYPE_GET_NEWMENU, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
+				surface.GameView.AddTouch(g, 18, 50, b + 5, this.apdat_.resCom_.seb[28], 3, 16, TouchOption.Create().Margin(65, 15, 45, 45));
+				surface.GameView.AddTouch(g, 18, 199, b + 5, this.apdat_.resCom_.seb[28], 0, 18, TouchOption.Create().Margin(15, 65, 45, 45));
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 				g.DrawString(job.name_, 64f, (float)b);
 				if (clerkData.job_lv_[job.id_] == 0)
 				{
 					if (MyFormBase.Jp())
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_EXTEND], 165f, (float)(b - 2));
+						g.DrawImage(this.apdat_.resCom_.img[75], 165f, (float)(b - 2));
 					}
 					else
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_EXTEND], 165f, (float)(b - 2 + 2));
+						g.DrawImage(this.apdat_.resCom_.img[75], 165f, (float)(b - 2 + 2));
 					}
 				}
 				else
@@ -865,7 +865,7 @@ namespace form
 				}
 				else
 				{
-					int vw = TYPE_MENUPROVIDE_MAIN;
+					int vw = 90;
 					MyFormBase.PushFontSize(g, 11);
 					g.DrawString("固有ｽｷﾙ", 21f, (float)b);
 					if (job.learn_skillId[0] == -1)
@@ -888,7 +888,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)d, (float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)(d + 15), 1f);
+					g.DrawLine((float)(c + 1 + 40), (float)d, (float)(c + 1 + 40), (float)(d + 15), 1f);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 					if (MyFormBase.Jp())
 					{
@@ -906,31 +906,31 @@ namespace form
 						g.DrawString(ClerkData.PARAM_STR[ej], (float)(c + 1 + 20), (float)(d + 3 + vFontOffsetY), 2);
 						MyFormBase.BackFontSize(g);
 					}
-					int el = game.GameUtil.RateConvert(dispValue[ej], 0, 999, 0, TYPE_STORE_START, true);
-					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect((float)(c + TYPE_MENU_SELECT), (float)(d + 1), (float)el, 15f);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					int el = game.GameUtil.RateConvert(dispValue[ej], 0, 999, 0, 49, true);
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect((float)(c + 42), (float)(d + 1), (float)el, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					if (job.clerkParam_rate_[ej] > 100)
 					{
 						for (int vInfo = 0; vInfo < 3; vInfo++)
 						{
-							this.apdat_.DrawSeb(g, c + TYPE_TVNEWS + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+							this.apdat_.DrawSeb(g, c + 51 + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
 						}
 					}
-					else if (job.clerkParam_rate_[ej] >= TYPE_PUMPKIN)
+					else if (job.clerkParam_rate_[ej] >= 80)
 					{
 						for (int vInfo = 0; vInfo < 2; vInfo++)
 						{
-							this.apdat_.DrawSeb(g, c + TYPE_TVNEWS + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+							this.apdat_.DrawSeb(g, c + 51 + vInfo * 10, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
 						}
 					}
-					else if (job.clerkParam_rate_[ej] >= TYPE_AREA_START)
+					else if (job.clerkParam_rate_[ej] >= 50)
 					{
-						this.apdat_.DrawSeb(g, c + TYPE_TVNEWS, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+						this.apdat_.DrawSeb(g, c + 51, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
 					}
 					else
 					{
-						this.apdat_.DrawSeb(g, c + TYPE_TVNEWS, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 15);
+						this.apdat_.DrawSeb(g, c + 51, d + 4, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 15);
 					}
 				}
 			}
@@ -938,7 +938,7 @@ namespace form
 			{
 				ClerkData clerkData = this.apdat_.clerkData_[this.clerkData_index];
 				this.apdat_.DrawWindow(g, 217, 185, 0, "ｽｷﾙ選択");
-				this.apdat_.DrawBox(g, 19, TYPE_SETLAYOUT, 220, 168);
+				this.apdat_.DrawBox(g, 19, 62, 220, 168);
 				this.apdat_.DrawBox(g, 19, 170, 220, 211);
 				b = 60;
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
@@ -954,8 +954,8 @@ namespace form
 					this.textLay_.Draw(g, 29f, 183f);
 					MyFormBase.BackFontSize(g);
 				}
-				a = TYPE_MDEV_MENU_SELECT;
-				b = TYPE_CLERK_JOBOFFER;
+				a = 38;
+				b = 78;
 				for (int n = 0; n < this.ary1.Size(); n++)
 				{
 					int num23 = n - this.scrollValue_;
@@ -973,7 +973,7 @@ namespace form
 							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
 							g.FillRect((float)a, (float)d, 163f, 16f);
 						}
-						surface.GameView.AddTouch(g, 11, a, d, 163, 16, 131072 | n, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+						surface.GameView.AddTouch(g, 11, a, d, 163, 16, 131072 | n, TouchOption.Create(16).Margin(29, 29, 0, 0));
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 						g.DrawString(Skill.CATEGORY_NAME[skill.category_], (float)(a + 4), (float)(d + 2));
 						int vFontOffsetX = 0;
@@ -998,23 +998,23 @@ namespace form
 						this.apdat_.DrawNumImage(g, 3, (long)skill.lv_, a + 135 + 14, d + 3);
 					}
 				}
-				this.apdat_.DrawVerticalScroll2(g, 221, TYPE_STORE_EXTEND, 4, 105, this.scrollValue_, this.ary1.Size() - 1, 6);
+				this.apdat_.DrawVerticalScroll2(g, 221, 75, 4, 105, this.scrollValue_, this.ary1.Size() - 1, 6);
 				a = 120;
-				b = TYPE_MENU_DEVELOP_FINISH;
+				b = 37;
 				int en = 193;
 				if (this.udArrowCnt == 0)
 				{
 					TouchOption option = TouchOption.Create(2);
 					TouchOption option2 = TouchOption.Create(2);
-					surface.GameView.AddTouch(g, 2, a - TYPE_GUEST_INFO_FROM_G - 5, b, TYPE_NEW_DISH_INFO, 30, 1376456, option);
-					surface.GameView.AddTouch(g, 2, a - TYPE_GUEST_INFO_FROM_G - 5, b + en, TYPE_NEW_DISH_INFO, 30, 1376456, option2);
+					surface.GameView.AddTouch(g, 2, a - 25 - 5, b, 70, 30, 1376456, option);
+					surface.GameView.AddTouch(g, 2, a - 25 - 5, b + en, 70, 30, 1376456, option2);
 				}
 				else
 				{
 					TouchOption option = TouchOption.Create();
 					TouchOption option2 = TouchOption.Create();
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, a, b + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, option.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, a, b + en - TYPE_MAPCHANGE, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, option2.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+					surface.GameView.AddTouch(g, 33, a, b + 37, this.apdat_.resCom_.seb[28], 0, 17, option.Margin(40, 40, 45, 0));
+					surface.GameView.AddTouch(g, 33, a, b + en - 23, this.apdat_.resCom_.seb[28], 1, 19, option2.Margin(40, 40, -5, 60));
 				}
 			}
 			else if (type_ == TYPE_MENU_INFO)
@@ -1032,10 +1032,10 @@ namespace form
 					"\t",
 					menu_set.Length
 				})));
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, TYPE_PAYSALARY_LIST, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, TYPE_PAYSALARY_LIST, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
-				a = TYPE_LEADER_STUDY2;
-				b = TYPE_STORE_MOVE;
+				surface.GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 55, this.apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 55, this.apdat_.resCom_.seb[28], 0, 18);
+				a = 46;
+				b = 74;
 				if (menu == null)
 				{
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
@@ -1051,42 +1051,42 @@ namespace form
 					g.DrawString(menu.name_, 59f, 70f);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 					g.DrawString("タッチで入れ替えができます", 120f, 202f, 2);
-					this.Draw_star(g, 189, TYPE_NEW_DISH, menu.rank_, 6);
+					this.Draw_star(g, 189, 69, menu.rank_, 6);
 				}
 				if (this.select_ == 0)
 				{
-					this.apdat_.DrawBox(g, 10, TYPE_REFORM, 223, 187);
-					a = TYPE_CLERK_SKILL_SELECT;
+					this.apdat_.DrawBox(g, 10, 72, 223, 187);
+					a = 32;
 					b = 117;
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 					for (int num24 = 0; num24 < 3; num24++)
 					{
-						c = TYPE_PAYSALARY;
+						c = 54;
 						d = 96 + num24 * 17;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawRect((float)c, (float)d, 131f, 16f);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)d, (float)(c + 1 + TYPE_MDEV_CLERK_SELECT), (float)(d + 15), 1f);
+						g.DrawLine((float)(c + 1 + 40), (float)d, (float)(c + 1 + 40), (float)(d + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine((float)(c + 1 + 105), (float)d, (float)(c + 1 + 105), (float)(d + 15), 1f);
-						g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
 						g.FillRect((float)(c + 1 + 105 + 1), (float)(d + 1), 24f, 15f);
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
 						{
 							if (num24 == 0)
 							{
-								g.DrawString("価格", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+								g.DrawString("価格", (float)(c + 23), (float)(d + 3), 2);
 							}
 							else if (num24 == 1)
 							{
-								g.DrawString("味", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+								g.DrawString("味", (float)(c + 23), (float)(d + 3), 2);
 							}
 							else if (num24 == 2)
 							{
-								g.DrawString("魅力", (float)(c + TYPE_MAPCHANGE), (float)(d + 3), 2);
+								g.DrawString("魅力", (float)(c + 23), (float)(d + 3), 2);
 							}
 						}
 						else
@@ -1095,15 +1095,15 @@ namespace form
 							MyFormBase.PushFontSize(g, 10);
 							if (num24 == 0)
 							{
-								g.DrawString("価格", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("価格", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
 							}
 							else if (num24 == 1)
 							{
-								g.DrawString("味", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("味", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
 							}
 							else if (num24 == 2)
 							{
-								g.DrawString("魅力", (float)(c + TYPE_MAPCHANGE), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("魅力", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
 							}
 							MyFormBase.BackFontSize(g);
 						}
@@ -1114,26 +1114,26 @@ namespace form
 							int num26 = StringEx.Length(JString.ValueOf(price)) * 8 + 8;
 							if (MyFormBase.Jp())
 							{
-								this.apdat_.DrawNumImageComma(g, 14, price, c + TYPE_MEDAL_INFO - num26 / 2, d + 3 + 1, 0, 0, 1);
-								this.apdat_.DrawSeb(g, c + TYPE_MEDAL_INFO - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+								this.apdat_.DrawNumImageComma(g, 14, price, c + 76 - num26 / 2, d + 3 + 1, 0, 0, 1);
+								this.apdat_.DrawSeb(g, c + 76 - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
 							}
 							else
 							{
-								this.apdat_.DrawMoney_en(g, 14, (long)price, c + TYPE_MEDAL_INFO - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, 0, 0, 4);
+								this.apdat_.DrawMoney_en(g, 14, (long)price, c + 76 - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, 0, 0, 4);
 							}
 							num25 = Menu.GetPriceGrade(menu.GetMenuPrice());
 						}
 						else if (num24 == 1)
 						{
-							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_taste_ / 1000), c + TYPE_MEDAL_INFO, d + 3 + 1, 0, 2);
+							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_taste_ / 1000), c + 76, d + 3 + 1, 0, 2);
 							num25 = Menu.GetMenuPGrade(menu.menu_taste_);
 						}
 						else if (num24 == 2)
 						{
-							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_charm_ / 1000), c + TYPE_MEDAL_INFO, d + 3 + 1, 0, 2);
+							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_charm_ / 1000), c + 76, d + 3 + 1, 0, 2);
 							num25 = Menu.GetMenuPGrade(menu.menu_charm_);
 						}
-						this.apdat_.DrawSeb(g, c + 120, d + 14 + 1, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], num25);
+						this.apdat_.DrawSeb(g, c + 120, d + 14 + 1, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], num25);
 					}
 					int num15 = menu.haveNum_;
 					for (int num12 = 0; num12 < this.p_data.now_store.Length; num12++)
@@ -1181,18 +1181,18 @@ namespace form
 				}
 				else if (this.select_ == 1)
 				{
-					this.apdat_.DrawBox(g, 10, TYPE_REFORM, 130, 187);
-					this.apdat_.DrawBox(g, 132, TYPE_REFORM, 223, 187);
+					this.apdat_.DrawBox(g, 10, 72, 130, 187);
+					this.apdat_.DrawBox(g, 132, 72, 223, 187);
 					a = -6;
 					b = 12;
 					this.DrawGraph_menuElement(g, a, b, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, this.frame_);
 					a = 12 + 128;
-					b = TYPE_STORE_POPULAR;
+					b = 87;
 					int[] v_param_ = menu.v_param_;
 					for (int vInfo = 0; vInfo < 8; vInfo++)
 					{
 						d = b + 14 * vInfo;
-						this.apdat_.DrawSeb(g, a - 2, d, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], vInfo);
+						this.apdat_.DrawSeb(g, a - 2, d, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], vInfo);
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 						int num25 = 0;
 						if (PlayerData.mdev_graphParam2[vInfo] > PlayerData.mdev_graphParam1[vInfo])
@@ -1207,16 +1207,16 @@ namespace form
 						{
 							num25 = 12;
 						}
-						this.apdat_.DrawNumImage(g, num25, (long)v_param_[vInfo], a + TYPE_MEDAL_GET, d + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, num25, (long)v_param_[vInfo], a + 77, d + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(a - 6), (float)(d - 1), 85f, 13f);
 					}
 				}
 				else if (this.select_ == 2)
 				{
-					this.apdat_.DrawBox(g, 20, TYPE_MENUPROVIDE, 219, 181);
+					this.apdat_.DrawBox(g, 20, 89, 219, 181);
 				}
-				this.apdat_.DrawVerticalScroll2(g, 225, TYPE_STORE_INFO_TOP, 4, 115, this.select_, 1, 1);
+				this.apdat_.DrawVerticalScroll2(g, 225, 84, 4, 115, this.select_, 1, 1);
 			}
 			else
 			{
