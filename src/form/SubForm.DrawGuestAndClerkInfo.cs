@@ -40,11 +40,11 @@ namespace form
 			{
 				err_line = 205;
 				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
-				apdat_.DrawBox(g, TYPE_CLERK_INFO, TYPE_MENUPROVIDE_MAIN, 213, 148, -12);
+				apdat_.DrawBox(g, 26, 90, 213, 148, -12);
 				if (text_ != null)
 				{
 					TextLayout.Draw(g, text_, 26, 105, 187, 32,
-							SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+							SC_WINDOW_BLACK, 6, 34);
 				}
 				err_line = 206;
 				if (type_ != 14
@@ -76,7 +76,7 @@ namespace form
 							continue;
 						}
 						int x = 120 - (selectButtons_.Length - 1)
-								* TYPE_REFORM / 2 + cp * TYPE_REFORM;
+								* 72 / 2 + cp * 72;
 						if (cp == select_)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
@@ -145,8 +145,8 @@ namespace form
 			else if (type_ == 0)
 			{
 				apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
-				apdat_.DrawBox(g, TYPE_CLERK_INFO_FROM_MAIN, TYPE_RECIPE_DICTIONARY, 214, 159, -12);
-				g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 174, 157);
+				apdat_.DrawBox(g, 27, 82, 214, 159, -12);
+				g.DrawImage(apdat_.resCom_.img[41], 174, 157);
 				textLay_.Draw(g, 37, 90);
 				int lff = 0;
 				if (En())
@@ -158,14 +158,14 @@ namespace form
 				if (humanCharaIndex_ == -1)
 				{
 					apdat_.DrawSeb(g, 193, 179,
-							apdat_.resCom_.seb[TYPE_CLERK_ALL],
+							apdat_.resCom_.seb[33],
 							apdat_.resCom_.img[200], 0);
 					g.DrawString(HISHOKO_NAME, 84, 164 + lff);
 				}
 				else if (humanCharaIndex_ == -2)
 				{
 					apdat_.DrawSeb(g, 193, 179,
-							apdat_.resCom_.seb[TYPE_GET_NEWMENU],
+							apdat_.resCom_.seb[65],
 							apdat_.resCom_.img[198], 0);
 					g.DrawString(PUMPKIN_NAME, 84, 164 + lff);
 				}
@@ -194,7 +194,7 @@ namespace form
 				int q_no = eventIds_[page_];
 				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
 				apdat_.DrawBox(g, 15, 139, 224, 202);
-				int yt = TYPE_JOB_CHANGE_SETSKILL;
+				int yt = 67;
 				if (q_no == 0)
 				{
 					g.DrawImage(apdat_.resCom_.img[130], 30, yt);
@@ -207,7 +207,7 @@ namespace form
 				 * セリフ
 				 */
 				yt = 159;
-				int SERIF_H = game.GameUtil.RateConvert(frame_, 5, 60, 0, TYPE_TABLE_CHANGE, true);
+				int SERIF_H = game.GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
 				g.ClipRect(0, yt, 240, SERIF_H, true);
 				if (Jp())
 				{
@@ -217,13 +217,13 @@ namespace form
 				else
 				{
 					TextLayout.Draw(g, eventTexts_[page_], 28, yt, 182, 46,
-							SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+							SC_WINDOW_BLACK, 6, 34);
 				}
 				g.PopClip();
 				/**
 				 * 職員達のアニメーション
 				 */
-				yt = TYPE_JOB_CHANGE_SETSKILL;
+				yt = 67;
 				g.ClipRect(0, yt, 240, 79, true);
 				int tmp_frame = frame_ / 2;
 				int anime_y;
@@ -235,10 +235,10 @@ namespace form
 					}
 					anime_y = EVENT_HAPPY_ANIME_OY[tmp_frame] + 148;
 					apdat_.DrawSeb(g, 95, anime_y,
-							apdat_.resCom_.seb[TYPE_MASKCLERK],
+							apdat_.resCom_.seb[59],
 							apdat_.resCom_.img[132], 0);
 					apdat_.DrawSeb(g, 143, anime_y,
-							apdat_.resCom_.seb[TYPE_MASKCLERK],
+							apdat_.resCom_.seb[59],
 							apdat_.resCom_.img[132], 1);
 				}
 				else if (q_no == 1)
@@ -260,7 +260,7 @@ namespace form
 				{
 					bMale = false;
 				}
-				int[] charaX = new int[] { TYPE_MENUSTREN_UP, TYPE_GET_NEWMENU, 174, 196 };
+				int[] charaX = new int[] { 44, 65, 174, 196 };
 				for (int yp = 0; yp < 4; yp++)
 				{
 					p_data.Draw_miniChara(g, charaX[yp], 143, frame_, yp / 2, bMale);
@@ -288,7 +288,7 @@ namespace form
 				int SIZE_R = 0;
 				if (!Jp())
 				{
-					SIZE_R = TYPE_MDEV_CLERK_SELECT;
+					SIZE_R = 40;
 				}
 				string tutorialTicle = "遊び方";
 				if (Jp())
@@ -304,15 +304,15 @@ namespace form
 							+ apdat_.manualTexts_.Length);
 				}
 				surface.GameView.AddTouch(g, 1,
-						TYPE_MENUSTREN_UP - frame_ % 20 / 5 - SIZE_R / 2,
-						TYPE_FOODSEARCH_PLACE,
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+						44 - frame_ % 20 / 5 - SIZE_R / 2,
+						56,
+						apdat_.resCom_.seb[28], 3, 16);
 				surface.GameView.AddTouch(g, 1,
 						193 + frame_ % 20 / 5 + SIZE_R / 2,
-						TYPE_FOODSEARCH_PLACE,
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+						56,
+						apdat_.resCom_.seb[28], 0, 18);
 
-				apdat_.DrawBox(g, TYPE_MENU_DEVELOP_FINISH - SIZE_R / 2, 60,
+				apdat_.DrawBox(g, 37 - SIZE_R / 2, 60,
 						203 + SIZE_R / 2, 197);
 				if (page_ == apdat_.manualTexts_.Length - 1)
 				{
@@ -334,14 +334,14 @@ namespace form
 					g.DrawString("(C)callelin", 120, 182, 2);
 					g.ClipRect(39, 101, 162, 46, true);
 					g.DrawImage(apdat_.resMinigame_.img[10], 39, 101,
-							TYPE_CLERK_INFO, TYPE_CLERK_INFO_FROM_MAIN,
-							162, TYPE_LEADER_STUDY2);
+							26, 27,
+							162, 46);
 					p_data.Draw_manual(g);
 					g.PopClip();
 				}
 				else
 				{
-					textLay_.Draw(g, TYPE_TABLE_CHANGE - SIZE_R / 2, 80);
+					textLay_.Draw(g, 48 - SIZE_R / 2, 80);
 				}
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
@@ -357,19 +357,19 @@ namespace form
 					apdat_.DrawWindow(g, 194, 186, 0,
 							LT("まんぷく新聞 ") + " " + (page_ + 1) + "/" + pagesNum_);
 				}
-				g.DrawImage(apdat_.resCom_.img[TYPE_CLERK_JOBOFFER], 35, 59);
+				g.DrawImage(apdat_.resCom_.img[78], 35, 59);
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(name_, 120, 81, 2);
 				if (pagesNum_ > 1)
 				{
 					surface.GameView.AddTouch(g, 1,
-							TYPE_MENUSTREN_UP - frame_ % 20 / 5, TYPE_LEADER_STUDY2,
-							apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+							44 - frame_ % 20 / 5, 46,
+							apdat_.resCom_.seb[28], 3, 16);
 					surface.GameView.AddTouch(g, 1,
-							193 + frame_ % 20 / 5, TYPE_LEADER_STUDY2,
-							apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+							193 + frame_ % 20 / 5, 46,
+							apdat_.resCom_.seb[28], 0, 18);
 				}
-				apdat_.DrawBox(g, TYPE_CLERK_JOBSELECT, TYPE_RECIPE_DICTIONARY, 210, 209);
+				apdat_.DrawBox(g, 31, 82, 210, 209);
 				textLay_.Draw(g, 41, 106, page_ * 18 * 6);
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
@@ -390,10 +390,10 @@ namespace form
 			{
 				int h = 108;
 				int hs = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
-				int basey = TYPE_AREA_INFO_FROM_M;
+				int basey = 53;
 				int w = 120 - hs / 2;
 				g.SetColor(Graphics.GetColorOfRGB(
-						TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));
+						43, 37, 32));
 				g.DrawRect(w, h, hs - 1, basey - 1 - 1);
 				g.DrawLine(w, h + basey - 2, w + hs - 1, h + basey - 2, 1);
 				g.SetColor(Graphics.GetColorOfRGB(199, 184, 175));
@@ -401,7 +401,7 @@ namespace form
 				g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
 				g.DrawRect(w + 2, h + 2, hs - 5, basey - 6);
 				g.SetColor(Graphics.GetColorOfRGB(
-						TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
+						72, 61, 55));
 				g.FillRect(w + 3, h + 3, hs - 6, basey - 7);
 				if (frame_ >= 3)
 				{
@@ -412,13 +412,13 @@ namespace form
 					}
 					else
 					{
-						g.DrawString2(text_, 120, 108 + 27, TYPE_MENU_INFO);
+						g.DrawString2(text_, 120, 108 + 27, 34);
 					}
-					if (frame_ % TYPE_AREA_START < 30)
+					if (frame_ % 50 < 30)
 					{
 						apdat_.DrawSeb(g, 223, h + 40,
-								apdat_.resCom_.seb[TYPE_CLERK_MANAGER],
-								apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+								apdat_.resCom_.seb[29],
+								apdat_.resCom_.img[43], 0);
 					}
 				}
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -433,7 +433,7 @@ namespace form
 				int y = 0 - g.GetOriginY();
 				int w = GameForm.VIEW_W;
 				int h = GameForm.VIEW_H;
-				int hemisphere = TYPE_PUMPKIN;
+				int hemisphere = 80;
 				g.SetRenderMode(0, 255, 255);
 				g.SetColor(Graphics.GetColorOfRGB(60, 60, 60, 100));
 				g.FillRect(x, (y + h) / 2 - hemisphere / 2, w, hemisphere);
@@ -464,7 +464,7 @@ namespace form
 						g.FillRect(mx - 19, my, 38, 38);
 						g.SetColor(Graphics.GetColorOfRGB(255, 178, 255));
 						g.DrawRect(mx - 19 - 2, my - 2, 41, 41);
-						g.SetColor(Graphics.GetColorOfRGB(236, 115, TYPE_GET_GUEST));
+						g.SetColor(Graphics.GetColorOfRGB(236, 115, 64));
 						g.DrawRect(mx - 19 - 1, my - 1, 39, 39);
 						g.SetColor(Graphics.GetColorOfRGB(247, 195, 170));
 						g.DrawRect(mx - 19, my, 37, 37);
@@ -474,7 +474,7 @@ namespace form
 					{
 						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
 						g.FillRect(mx - 19, my, 38, 38);
-						g.SetColor(Graphics.GetColorOfRGB(202, TYPE_RECIPE_GET, TYPE_LEADER_STUDY));
+						g.SetColor(Graphics.GetColorOfRGB(202, 81, 45));
 						g.DrawRect(mx - 19 - 2, my - 2, 41, 41);
 						g.SetColor(Graphics.GetColorOfRGB(226, 147, 123));
 						g.DrawRect(mx - 19 - 1, my - 1, 39, 39);
@@ -483,29 +483,29 @@ namespace form
 						surface.GameView.AddTouch(g, 3, mx - 19 - 30, my - 30, 98, 98, 0xD0000 | i);
 					}
 					apdat_.DrawSeb(g, mx - 7, my + 3,
-							apdat_.resCom_.seb[TYPE_PAYSALARY_LIST],
-							apdat_.resCom_.img[TYPE_NEW_DISH_INFO], i);
+							apdat_.resCom_.seb[55],
+							apdat_.resCom_.img[70], i);
 					if (Jp())
 					{
-						apdat_.DrawSeb(g, mx + 4, my + TYPE_CLERK_SKILL_SELECT,
-								apdat_.resCom_.seb[TYPE_AREA_INFO],
-								apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-						apdat_.DrawSeb(g, mx - 10, my + TYPE_CLERK_SKILL_SELECT,
-								apdat_.resCom_.seb[TYPE_AREA_INFO],
-								apdat_.resCom_.img[TYPE_GET_NEWMENU], i);
+						apdat_.DrawSeb(g, mx + 4, my + 32,
+								apdat_.resCom_.seb[52],
+								apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, mx - 10, my + 32,
+								apdat_.resCom_.seb[52],
+								apdat_.resCom_.img[65], i);
 					}
 					else
 					{
-						apdat_.DrawSeb(g, mx + 4 - 10 + 2, my + TYPE_CLERK_SKILL_SELECT + 1,
-								apdat_.resCom_.seb[TYPE_AREA_INFO],
-								apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-						apdat_.DrawSeb(g, mx - 10 + 20 + 2, my + TYPE_CLERK_SKILL_SELECT,
-								apdat_.resCom_.seb[TYPE_AREA_INFO],
-								apdat_.resCom_.img[TYPE_GET_NEWMENU], i);
+						apdat_.DrawSeb(g, mx + 4 - 10 + 2, my + 32 + 1,
+								apdat_.resCom_.seb[52],
+								apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, mx - 10 + 20 + 2, my + 32,
+								apdat_.resCom_.seb[52],
+								apdat_.resCom_.img[65], i);
 					}
 					if (i == page_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, mx + TYPE_CLERK_INFO, my + 19,
+						apdat_.resCom_.seb[30].Draw(g, mx + 26, my + 19,
 								apdat_.resCom_.img, -1);
 					}
 					ix++;
@@ -523,8 +523,8 @@ namespace form
 				{
 					apdat_.DrawWindow(g, 222, 135, 0, "お客さん情報", -12);
 				}
-				apdat_.DrawBox(g, 15, TYPE_STORE_EXTEND + offY / 2, 224,
-						TYPE_STORE_EXTEND + offY / 2 + 98);
+				apdat_.DrawBox(g, 15, 75 + offY / 2, 224,
+						75 + offY / 2 + 98);
 
 				data.Guest guest = null;
 				if (type_ == TYPE_GUEST_INFO)
@@ -550,51 +550,51 @@ namespace form
 					guest = apdat_.guest_[guest_index];
 				}
 				int px = 18;
-				int py = TYPE_CLERK_LIST + offY / 2;
+				int py = 71 + offY / 2;
 				if (guest.generation_ < 6)
 				{
 					apdat_.DrawSeb(g, px, py,
-							apdat_.resCom_.seb[TYPE_GET_TABLE],
-							apdat_.resCom_.img[TYPE_MEDAL_GET],
+							apdat_.resCom_.seb[63],
+							apdat_.resCom_.img[77],
 							guest.generation_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(data.Generation.NAME[guest.generation_], px + 18, py + 2);
 				}
 
-				py = TYPE_GET_MONEY + offY / 2;
+				py = 91 + offY / 2;
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
 				g.DrawRect(19, py, 200, 37);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
 				g.DrawLine(20, py - 1, 218, py - 1, 1);
-				g.DrawLine(20, py + TYPE_MDEV_MENU_SELECT, 218, py + TYPE_MDEV_MENU_SELECT, 1);
-				g.DrawLine(18, py + 1, 18, py + TYPE_MENU_DEVELOP, 1);
-				g.DrawLine(220, py + 1, 220, py + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(20, py + 38, 218, py + 38, 1);
+				g.DrawLine(18, py + 1, 18, py + 36, 1);
+				g.DrawLine(220, py + 1, 220, py + 36, 1);
 				g.DrawLine(19, py + 1 + 1, 21, py - 1 + 1, 1);
 				g.DrawLine(218, py - 1 + 1, 220, py + 1 + 1, 1);
-				g.DrawLine(220, py + TYPE_MENU_DEVELOP, 218, py + TYPE_MDEV_MENU_SELECT, 1);
-				g.DrawLine(21, py + TYPE_MDEV_MENU_SELECT, 19, py + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(220, py + 36, 218, py + 38, 1);
+				g.DrawLine(21, py + 38, 19, py + 36, 1);
 
 				// 吹き出しの口
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect(76, py + TYPE_MENU_DEVELOP_FINISH, 3, 6);
+				g.FillRect(76, py + 37, 3, 6);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(76, py + TYPE_MDEV_MENU_SELECT, 76, py + TYPE_MENU_SELECT, 1);
+				g.DrawLine(76, py + 38, 76, py + 42, 1);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(77, py + TYPE_MENU_SELECT, 80, py + TYPE_MDEV_FOOD_SELECT, 1);
+				g.DrawLine(77, py + 42, 80, py + 39, 1);
 				g.SetColor(Graphics.GetColorOfRGB(223, 235, 239));
-				g.DrawLine(77, py + TYPE_MENU_SELECT - 1, 80, py + TYPE_MDEV_FOOD_SELECT - 1, 1);
+				g.DrawLine(77, py + 42 - 1, 80, py + 39 - 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
-				g.DrawLine(77, py + TYPE_MENU_SELECT - 2, 80, py + TYPE_MDEV_FOOD_SELECT - 2, 1);
+				g.DrawLine(77, py + 42 - 2, 80, py + 39 - 2, 1);
 
-				px = TYPE_CLERK_INFO_FROM_ALL;
+				px = 28;
 				py = 95 + offY / 2;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LT("お店に点をつけるなら <0>点…。", (long)guest.storeEva_highScore), px, py);
 				g.DrawString(GetGuestMessage(guest), px, py + 16);
-				game.HumanManager.Draw_human(g, tempDisp_human, TYPE_GET_NEWMENU,
-						py + TYPE_FOODSEARCH_MAIN, guest.id_, 0, 1, false, null, 0);
+				game.HumanManager.Draw_human(g, tempDisp_human, 65,
+						py + 57, guest.id_, 0, 1, false, null, 0);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(guest.name_, 97, py + TYPE_MDEV_FOOD_SELECT);
+				g.DrawString(guest.name_, 97, py + 39);
 
 				py = 164 + offY / 2;
 				if (Jp())
@@ -647,11 +647,11 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0,
 								LT("店員情報 <0>/<1>", (page2_ + 1) + "\t" + ary2.Size()));
 						surface.GameView.AddTouch(g, 1,
-								TYPE_STORE_START - frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+								49 - frame_ % 20 / 5, 60,
+								apdat_.resCom_.seb[28], 3, 16);
 						surface.GameView.AddTouch(g, 1,
 								188 + frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+								apdat_.resCom_.seb[28], 0, 18);
 					}
 					else
 					{
@@ -671,11 +671,11 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0,
 								LT("店員情報 <0>/<1>", (page2_ + 1) + "\t" + p_data.clerks_stock.Size()));
 						surface.GameView.AddTouch(g, 1,
-								TYPE_STORE_START - frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+								49 - frame_ % 20 / 5, 60,
+								apdat_.resCom_.seb[28], 3, 16);
 						surface.GameView.AddTouch(g, 1,
 								188 + frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+								apdat_.resCom_.seb[28], 0, 18);
 					}
 				}
 				else if (type_ == TYPE_CLERK_JOBOFFER)
@@ -690,16 +690,16 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0,
 								LT("求人募集 <0>/<1>", (page2_ + 1) + "\t" + ary2.Size()));
 						surface.GameView.AddTouch(g, 1,
-								TYPE_STORE_START - frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+								49 - frame_ % 20 / 5, 60,
+								apdat_.resCom_.seb[28], 3, 16);
 						surface.GameView.AddTouch(g, 1,
 								188 + frame_ % 20 / 5, 60,
-								apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+								apdat_.resCom_.seb[28], 0, 18);
 					}
 				}
 
-				apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
-				int y = TYPE_STORE_EXTEND;
+				apdat_.DrawBox(g, 16, 79, 224, 177);
+				int y = 75;
 				if (page_ == 0 || page_ == 1)
 				{
 					if (type_ == TYPE_CLERK_JOBOFFER)
@@ -709,9 +709,9 @@ namespace form
 					}
 					else if (clerkData.nowStoreIndex != -1)
 					{
-						apdat_.DrawSeb(g, TYPE_MAPCHANGE, y - 3,
-								apdat_.resCom_.seb[TYPE_PAYSALARY_LIST],
-								apdat_.resCom_.img[TYPE_NEW_DISH_INFO],
+						apdat_.DrawSeb(g, 23, y - 3,
+								apdat_.resCom_.seb[55],
+								apdat_.resCom_.img[70],
 								clerkData.nowStoreIndex);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(clerkData.name_, 48, y);
@@ -792,7 +792,7 @@ namespace form
 						surface.GameView.AddTouch(g, 4,
 								145 + DLGSEL_TRECT[0][0],
 								191 + DLGSEL_TRECT[0][1],
-								TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2],
+								73 + DLGSEL_TRECT[0][2],
 								17 + DLGSEL_TRECT[0][3], 20);
 					}
 					else
@@ -801,7 +801,7 @@ namespace form
 						surface.GameView.AddTouch(g, 4,
 								145 + DLGSEL_TRECT[0][0],
 								191 + DLGSEL_TRECT[0][1],
-								TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2],
+								73 + DLGSEL_TRECT[0][2],
 								17 + DLGSEL_TRECT[0][3], 20);
 					}
 				}
@@ -814,18 +814,18 @@ namespace form
 				{
 					Draw_btmMsg(g, "転職する", 193);
 				}
-				apdat_.DrawVerticalScroll2(g, 225, TYPE_GET_MONEY, 4, 98, page_,
+				apdat_.DrawVerticalScroll2(g, 225, 91, 4, 98, page_,
 						2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
 
 				if (page_ == 0)
 				{
-					game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_JOB_CHANGE, 134,
+					game.HumanManager.Draw_clerk(g, tempDisp_human, 66, 134,
 							clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 					if (clerkData.job_lv_[clerkData.job_.id_] == 5)
 					{
-						apdat_.DrawSeb(g, TYPE_GUESTOLDER_MENUSELECT, 125,
-								apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH],
-								apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+						apdat_.DrawSeb(g, 79, 125,
+								apdat_.resCom_.seb[37],
+								apdat_.resCom_.img[45], 1);
 					}
 					int px = 122;
 					int py;
@@ -838,8 +838,8 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect(px + 1, py + 1, 40, 15);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine(px + 1 + TYPE_MDEV_CLERK_SELECT, py,
-								px + 1 + TYPE_MDEV_CLERK_SELECT, py + 15, 1);
+						g.DrawLine(px + 1 + 40, py,
+								px + 1 + 40, py + 15, 1);
 						g.SetColor(SC_WINDOW_BLUE);
 						if (Jp())
 						{
@@ -855,33 +855,33 @@ namespace form
 						int barW = 0;
 						if (pi == 3)
 						{
-							barW = game.GameUtil.RateConvert(param[pi], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+							barW = game.GameUtil.RateConvert(param[pi], 3, MENUSET_TOPINDEX, 0, 49, true);
 						}
 						else
 						{
-							barW = game.GameUtil.RateConvert(param[pi], 0, 999, 0, TYPE_STORE_START, true);
+							barW = game.GameUtil.RateConvert(param[pi], 0, 999, 0, 49, true);
 						}
-						g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-						g.FillRect(px + TYPE_MENU_SELECT, py + 1, barW, 15);
-						g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+						g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+						g.FillRect(px + 42, py + 1, barW, 15);
+						g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 						if (pi == 3)
 						{
-							apdat_.DrawNumImage(g, 3, (long)param[pi], px + TYPE_JOB_MASTER, py + 4, 0, 2);
+							apdat_.DrawNumImage(g, 3, (long)param[pi], px + 68, py + 4, 0, 2);
 						}
 						else
 						{
-							apdat_.DrawNumImage(g, 14, (long)param[pi], px + TYPE_JOB_MASTER, py + 4, 0, 2);
+							apdat_.DrawNumImage(g, 14, (long)param[pi], px + 68, py + 4, 0, 2);
 						}
 					}
 					g.DrawImage(apdat_.resCom_.img[109], 41, 137);
 
-					px = TYPE_JOB_CHANGE_SETSKILL;
+					px = 67;
 					py = 141;
 					int energyW = clerkData.p_energy_ * 3 + 1;
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], px, py, 0, 0, energyW, 5);
+					g.DrawImage(apdat_.resCom_.img[50], px, py, 0, 0, energyW, 5);
 					int gauge = game.GameUtil.RateConvert(clerkData.now_energy_, 0, 100000, 0, 10, true) * 3;
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], px + 1, py + 1, 1, 5, gauge, 3);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_TABLE_INFO, 103, 19));
+					g.DrawImage(apdat_.resCom_.img[50], px + 1, py + 1, 1, 5, gauge, 3);
+					g.SetColor(Graphics.GetColorOfRGB(47, 103, 19));
 					g.DrawLine(px + energyW - 1, py, px + energyW - 1, py + 5 - 1, 1);
 
 					px = 21;
@@ -916,9 +916,9 @@ namespace form
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_PAYSALARY], px + 130, py);
+						g.DrawImage(apdat_.resCom_.img[54], px + 130, py);
 					}
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					int exp = clerkData.job_exp_[clerkData.job_.id_];
 					if (clerkData.job_lv_[clerkData.job_.id_] == 5)
 					{
@@ -927,33 +927,33 @@ namespace form
 					g.DrawString("" + exp, px + 197, py - 2, 4);
 					gauge = game.GameUtil.RateConvert(exp, 0,
 							clerkData.job_.exp_lv_[clerkData.job_lv_[clerkData.job_.id_]],
-							0, TYPE_JOB_MASTER, true);
+							0, 68, true);
 					g.SetColor(Graphics.GetColorOfRGB(242, 17, 13));
 					g.FillRect(151, 181, gauge, 3);
-					g.SetColor(Graphics.GetColorOfRGB(6, TYPE_GUEST_STOREEVA, 5));
-					g.FillRect(151 + gauge, 181, TYPE_JOB_MASTER - gauge, 3);
+					g.SetColor(Graphics.GetColorOfRGB(6, 85, 5));
+					g.FillRect(151 + gauge, 181, 68 - gauge, 3);
 				}
 				else if (page_ == 1)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("装備スキル", 120, 95, 2);
-					int scx = TYPE_STORE_START;
+					int scx = 49;
 					if (En())
 					{
 						scx += 6;
 					}
 					for (int i = 0; i < 3; i++)
 					{
-						int scy = 108 + TYPE_GUEST_INFO_FROM_G * i;
+						int scy = 108 + 25 * i;
 						g.DrawImage(apdat_.resCom_.img[110], scx, scy,
-								TYPE_FOODSEARCH_PLACE, 0, 145, TYPE_CLERK_INFO);
-						int add = TYPE_MDEV_CLERK_SELECT;
-						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN,
-								scx - add / 2 - 10, scy, 145 + add, TYPE_CLERK_INFO,
+								56, 0, 145, 26);
+						int add = 40;
+						surface.GameView.AddTouch(g, 27,
+								scx - add / 2 - 10, scy, 145 + add, 26,
 								0x20000 | i);
 						if (i == 0 && clerkData.job_.learn_skillId[0] != -1)
 						{
-							g.DrawImage(apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN], 18, scy + 2);
+							g.DrawImage(apdat_.resCom_.img[90], 18, scy + 2);
 						}
 						int now_equip = clerkData.skill_equipId[i];
 						data.Skill nowskill = null;
@@ -964,12 +964,12 @@ namespace form
 						if (nowskill == null)
 						{
 							g.SetColor(SC_WINDOW_GRAY);
-							g.DrawString("設定なし", scx + TYPE_AREA_INFO, scy + 7, 2);
+							g.DrawString("設定なし", scx + 52, scy + 7, 2);
 						}
 						else
 						{
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(nowskill.dispName_, scx + TYPE_AREA_INFO, scy + 7, 2);
+							g.DrawString(nowskill.dispName_, scx + 52, scy + 7, 2);
 						}
 						if (nowskill != null)
 						{
@@ -1001,7 +1001,7 @@ namespace form
 					if (type_ != TYPE_CLERK_JOBOFFER)
 					{
 						apdat_.resCom_.seb[30].Draw(g, scx + 150,
-								113 + TYPE_GUEST_INFO_FROM_G * select_ + 8,
+								113 + 25 * select_ + 8,
 								apdat_.resCom_.img, -1);
 					}
 				}
@@ -1015,7 +1015,7 @@ namespace form
 					for (int cell = 0; cell < 6; cell++)
 					{
 						int cx = 19 + cell % 2 * 102;
-						int cy = TYPE_FOOD_EXPLAIN + cell / 2 * TYPE_CLERK_JOBSELECT;
+						int cy = 93 + cell / 2 * 31;
 						int index = jobPage * 6 + cell;
 						if (index >= ary1.Size())
 						{
@@ -1028,7 +1028,7 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
 						g.DrawRect(cx + 1, cy + 1, 97, 28);
 						g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
-						g.DrawLine(cx + 1, cy + 1 + TYPE_CLERK_INFO_FROM_ALL + 1,
+						g.DrawLine(cx + 1, cy + 1 + 28 + 1,
 								cx + 1 + MENUSET_TOPINDEX - 2, cy + 30, 1);
 						g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
 						g.FillRect(cx + 2, cy + 2, 96, 14);
@@ -1050,14 +1050,14 @@ namespace form
 							lvOffY = 3;
 							lvOffX = -3;
 						}
-						g.DrawString("Lv", cx + TYPE_NEW_DISH_INFO + lvOffX, cy + 18 + lvOffY);
+						g.DrawString("Lv", cx + 70 + lvOffX, cy + 18 + lvOffY);
 						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 						{
 							Font font = new Font();
 							font.SetSize(baseSize, true);
 							g.SetFont(font);
 						}
-						apdat_.DrawNumImage(g, 3, (long)ss[1], cx + TYPE_NEW_DISH_INFO + 16, cy + 17);
+						apdat_.DrawNumImage(g, 3, (long)ss[1], cx + 70 + 16, cy + 17);
 					}
 				}
 			}
