@@ -27,20 +27,20 @@ public partial class SubForm : MyFormBase {
 			apdat_.DrawWindow(g, 228, 200, 0, "新しい料理を開発");
 
 			//１画面目
-			apdat_.DrawBox(g, 11, TYPE_MDEV_CLERK_SELECT, 229, 200);
+			apdat_.DrawBox(g, 11, 40, 229, 200);
 
 			if(page_ == 1) {
 				// The arrow offset cycles 0, 1, 2, 3 every 20 frames. It is subtracted on this
 				// side and added on the other, so the two arrows bob in mirror.
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+				surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 40, apdat_.resCom_.seb[28], 3, 16);
 			}
 			if(page_ == 0) {
-				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 40, apdat_.resCom_.seb[28], 0, 18);
 			}
 
 			//料理データ
 					x = 20;
-					y = TYPE_FOODSEARCH_PLACE;
+					y = 56;
 			if(page_ == 0) {
 				// 項目
 				int menuRank = 0;
@@ -51,7 +51,7 @@ public partial class SubForm : MyFormBase {
 				// cap of 5 this shows "4/5" and cookable; against a cap of 3 it shows not
 				// cookable.
 				for(int v_ = 0; v_ < 4 + 1; v_++) {
-							k = y + TYPE_GUEST_INFO_FROM_G * v_;
+							k = y + 25 * v_;
 					if(v_ < 4 + 1 - 1) {
 						g.DrawImage(apdat_.resCom_.img[110], x, k);
 						g.SetColor(SC_WINDOW_WHITE);
@@ -67,35 +67,35 @@ public partial class SubForm : MyFormBase {
 							// An id_ of -1 means no clerk is assigned. The portrait is clipped to
 							// 22 by 20.
 							if(PlayerData.menuDev_selectClerk.id_ != -1) {
-								g.ClipRect(x + TYPE_CLERK_ALL, y + 3, 22, 20);
-								HumanManager.Draw_clerk(g, tempDisp_human, x + TYPE_MENUSTREN_UP, y + TYPE_CLERK_SKILL_SELECT, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
+								g.ClipRect(x + 33, y + 3, 22, 20);
+								HumanManager.Draw_clerk(g, tempDisp_human, x + 44, y + 32, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
 								g.PopClip();
 							}
 						} else if(v_ == 1) {
 							// The icon sheet has 15 cells of 16 pixels per row. Icon 17 is column
 							// 2, row 1, so it is taken from (32, 16).
-							g.DrawImage(apdat_.resCom_.img[112], x + TYPE_MENU_DEVELOP, k + 5, PlayerData.menuDev_selectMenu.icon_ % 15 * 16, PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+							g.DrawImage(apdat_.resCom_.img[112], x + 36, k + 5, PlayerData.menuDev_selectMenu.icon_ % 15 * 16, PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 						} else if(v_ == 2 || v_ == 3) {
 							data.Food food=null;
 							if(PlayerData.menuDev_selectFood[v_ - 2] != null) {
 								food = PlayerData.menuDev_selectFood[v_ - 2];
 							}
 							if(food != null) {
-								g.DrawImage(apdat_.resCom_.img[111], x + TYPE_MENU_DEVELOP, k + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+								g.DrawImage(apdat_.resCom_.img[111], x + 36, k + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 							} else {
 								// An empty food slot shows the cell at (0, 0).
-								g.DrawImage(apdat_.resCom_.img[111], x + TYPE_MENU_DEVELOP, k + 5, 0, 0, 16, 16);
+								g.DrawImage(apdat_.resCom_.img[111], x + 36, k + 5, 0, 0, 16, 16);
 							}
 						}
 						if(v_ == select_) {
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect(x + TYPE_FOODSEARCH_LIST, k + 5, 102, 17);
+							g.FillRect(x + 58, k + 5, 102, 17);
 						}
 
 						int size_x = 110;
 						// The touch area is 110 wider than the highlight, extended 55 on each
 						// side. The code (1 << 17) | v_ reports the row index.
-						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, x + TYPE_FOODSEARCH_LIST + DLGSEL_TRECT[ 0 ][ 0 ] - size_x / 2, k + 5 + DLGSEL_TRECT[ 0 ][ 1 ],
+						surface.GameView.AddTouch(g, 27, x + 58 + DLGSEL_TRECT[ 0 ][ 0 ] - size_x / 2, k + 5 + DLGSEL_TRECT[ 0 ][ 1 ],
 								102 + DLGSEL_TRECT[ 0 ][ 2 ] + size_x, 17 + DLGSEL_TRECT[ 0 ][ 3 ], (1 << 17) | v_);
 					}
 					// flag is cleared for the clerk row, whose value is drawn as a number instead,
@@ -112,7 +112,7 @@ public partial class SubForm : MyFormBase {
 							data.ClerkData clerkData_ = PlayerData.menuDev_selectClerk;
 							g.DrawString(clerkData_.name_, x + 60, k + 7 + name_y);
 							d_value = clerkData_.disp_v[ 3 ];
-							apdat_.DrawNumImage(g, 3, d_value, 200, TYPE_GET_TABLE, 0, 2);
+							apdat_.DrawNumImage(g, 3, d_value, 200, 63, 0, 2);
 							// The clerk's disp_v[3] is the cap that the total row compares
 							// against. With no clerk selected the cap stays 0, so any positive
 							// total shows as not cookable.
@@ -127,7 +127,7 @@ public partial class SubForm : MyFormBase {
 							d_value = model.rank_;
 							menuRank += d_value;
 							if(model.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, k + 15);
+								g.DrawImage(apdat_.resCom_.img[91], x + 32, k + 15);
 							}
 						}
 					} else if(v_ == 2) {
@@ -137,7 +137,7 @@ public partial class SubForm : MyFormBase {
 							d_value = model.star_;
 							menuRank += d_value;
 							if(model.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, k + 15);
+								g.DrawImage(apdat_.resCom_.img[91], x + 32, k + 15);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLUE);
@@ -151,7 +151,7 @@ public partial class SubForm : MyFormBase {
 							d_value = model.star_;
 							menuRank += d_value;
 							if(model.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, k + 15);
+								g.DrawImage(apdat_.resCom_.img[91], x + 32, k + 15);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLUE);
@@ -161,7 +161,7 @@ public partial class SubForm : MyFormBase {
 					}
 					BackFontSize(g);
 					if(v_ == 4) {
-						g.DrawImage(apdat_.resCom_.img[110], x, k, 0, 0, TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_INFO);
+						g.DrawImage(apdat_.resCom_.img[110], x, k, 0, 0, 32, 26);
 						g.SetColor(SC_WINDOW_WHITE);
 						if(Jp()) {
 							g.DrawString(s[v_], x + 4, k + 9);
@@ -172,9 +172,9 @@ public partial class SubForm : MyFormBase {
 						}
 
 						g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-						g.DrawRect(x + TYPE_CLERK_JOBSELECT, k, 169, 25);
+						g.DrawRect(x + 31, k, 169, 25);
 						g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
-						g.FillRect(x + TYPE_CLERK_JOBSELECT + 1, k + 1, 168, 24);
+						g.FillRect(x + 31 + 1, k + 1, 168, 24);
 
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(menuRank + "/" + menuRank_max, x + 196, k + 8, 4);
@@ -182,10 +182,10 @@ public partial class SubForm : MyFormBase {
 
 						if(menuRank <= menuRank_max) {
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString("調理可能", x + TYPE_NEW_DISH_INFO, k + 8);
+							g.DrawString("調理可能", x + 70, k + 8);
 						} else {
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString("調理不可", x + TYPE_NEW_DISH_INFO, k + 8);
+							g.DrawString("調理不可", x + 70, k + 8);
 						}
 
 						// Row 4 is the last row. The break skips the star and cursor code below
@@ -256,11 +256,11 @@ public partial class SubForm : MyFormBase {
 				apdat_.DrawBox(g, 136, 60, 227, 175);
 
 				x = 144;
-				y = TYPE_STORE_EXTEND;
+				y = 75;
 				int[] exps = p_data.mdev_expect.v_param_;
 				for(int k_ = 0; k_ < 8; k_++) {
 					k = y + 14 * k_;
-					apdat_.DrawSeb(g, x - 2, k, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k_);
+					apdat_.DrawSeb(g, x - 2, k, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], k_);
 
 					g.SetColor(SC_WINDOW_BLACK);
 					int add_png = 0;
@@ -273,7 +273,7 @@ public partial class SubForm : MyFormBase {
 					} else {
 						add_png = 12;
 					}
-					apdat_.DrawNumImage(g, add_png, exps[ k_ ], x + TYPE_MEDAL_GET, k + 1, 0, 4);
+					apdat_.DrawNumImage(g, add_png, exps[ k_ ], x + 77, k + 1, 0, 4);
 
 					g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 					g.DrawRect(x - 6, k - 1, 85, 13);
@@ -285,7 +285,7 @@ public partial class SubForm : MyFormBase {
 						y = 190;
 				if(PlayerData.menuDev_selectClerk.id_ != -1) {
 					g.ClipRect(x - 2, y - 2, 22, 20);
-					HumanManager.Draw_clerk(g, tempDisp_human, x + 7, y + TYPE_CLERK_INFO_FROM_ALL, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
+					HumanManager.Draw_clerk(g, tempDisp_human, x + 7, y + 28, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
 					g.PopClip();
 				}
 				g.SetColor(SC_WINDOW_BLACK);
@@ -293,7 +293,7 @@ public partial class SubForm : MyFormBase {
 
 				g.SetColor(SC_WINDOW_BLACK);
 						x = 222;
-						y = TYPE_FOODSEARCH_MAIN;
+						y = 57;
 				g.DrawString("完成予想", 23, y);
 			}
 			
@@ -329,10 +329,10 @@ public partial class SubForm : MyFormBase {
 
 			//１画面目
 			if(page_ == 0) {
-				apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, width_m + 2, 187);
+				apdat_.DrawBox(g, 15, 70, width_m + 2, 187);
 			}
 
-			y = TYPE_JOB_CHANGE_SETSKILL;
+			y = 67;
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("メニューの研究完了", 120, y, 2);
 			// clerks holds boxed JInteger indices into clerkData_. Two consecutive entries are
@@ -341,8 +341,8 @@ public partial class SubForm : MyFormBase {
 			ClerkData tc1 = apdat_.clerkData_[((java.lang.JInteger)((Vector<object>)p_data.clerks).ElementAt(p_data.subWin_topClerkId + 1)).IntValue()];
 
 			g.ClipRect(0, y - 3, 240, 18);
-			HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, y + TYPE_CLERK_INFO, tc0.id_, 13, 1, tc0.jobInfo_, false, tc0.job_);
-			HumanManager.Draw_clerk(g, tempDisp_human, 198, y + TYPE_CLERK_INFO, tc1.id_, 13, 2, tc1.jobInfo_, false, tc1.job_);
+			HumanManager.Draw_clerk(g, tempDisp_human, 42, y + 26, tc0.id_, 13, 1, tc0.jobInfo_, false, tc0.job_);
+			HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 26, tc1.id_, 13, 2, tc1.jobInfo_, false, tc1.job_);
 			g.PopClip();
 
 			if(page_ == 0) {
@@ -350,23 +350,23 @@ public partial class SubForm : MyFormBase {
 
 				//完成
 						x = 30;
-						y = TYPE_CHANGE_NOWSTOREINDEX;
-				g.DrawImage(apdat_.resCom_.img[112], x + TYPE_NEW_DISH_INFO, y + 1, model.icon_ % 15 * 16, model.icon_ / 15 * 16, 16, 16);
+						y = 86;
+				g.DrawImage(apdat_.resCom_.img[112], x + 70, y + 1, model.icon_ % 15 * 16, model.icon_ / 15 * 16, 16, 16);
 
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(model.name_, 120, 106, 2);
-				Draw_star(g, 118, TYPE_MENUPROVIDE, model.rank_, 6);
+				Draw_star(g, 118, 89, model.rank_, 6);
 				
 				// The touch only appears once frame_ reaches the second-to-last anime_develFinish
 				// entry. The same threshold enables the OK message at 486 and switches the
 				// blinking sprites at 362.
 				if(frame_ >= anime_develFinish[anime_develFinish.Length - 1 - 1]) {
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 851969, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 32, 223, 131, apdat_.resCom_.seb[28], 0, 851969, kairo.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 
 				//予想結果の表記
 				for(int i2_ = 0; i2_ < 2 + 1; i2_++) {
-					c = TYPE_CLERK_JOBSELECT;
+					c = 31;
 					d = 120 + 1 + i2_ * 19;
 
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
@@ -374,10 +374,10 @@ public partial class SubForm : MyFormBase {
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect(c + 1, d + 1, 56, 15);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine(c + 1 + TYPE_FOODSEARCH_PLACE, d, c + 1 + TYPE_FOODSEARCH_PLACE, d + 15, 1);
+					g.DrawLine(c + 1 + 56, d, c + 1 + 56, d + 15, 1);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawLine(c + 1 + 128, d, c + 1 + 128, d + 15, 1);
-					g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+					g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
 					g.FillRect(c + 1 + 128 + 1, d + 1, 47, 15);
 
 					g.SetColor(SC_WINDOW_BLUE);
@@ -394,8 +394,8 @@ public partial class SubForm : MyFormBase {
 				}
 
 				if(frame_ < anime_develFinish[anime_develFinish.Length - 2]) {
-					apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
-					apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], 1);
+					apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
+					apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], 1);
 				} else {
 					int k_ = 0;
 					// (frame_ % 6) * 2 < 6 holds for frame_ % 6 of 0 to 2. k_ is therefore 1 for
@@ -403,12 +403,12 @@ public partial class SubForm : MyFormBase {
 					if((frame_ % 6) * 2 < 6) {
 						k_ = 1;
 					}
-					apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], k_ + 3);
-					apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], k_ + 3);
+					apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], k_ + 3);
+					apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], k_ + 3);
 				}
 
 				c = x + 155;
-				d = y + TYPE_MDEV_MENU_SELECT;
+				d = y + 38;
 				// The grades appear in three phases: nothing before anime_develFinish[5]; a
 				// clipped slide between [5] and [6]; then a fixed draw at d + 12. The slide
 				// targets an offset of 12, so it ends where the fixed draw begins. It finishes 15
@@ -419,33 +419,33 @@ public partial class SubForm : MyFormBase {
 					//インターポレートで表示される
 					int grade;
 					
-					int tar_disp_y = game.GameUtil.RateConvert(frame_, anime_develFinish[5], anime_develFinish[6] - 15, TYPE_GUEST_INFO, 12);
+					int tar_disp_y = game.GameUtil.RateConvert(frame_, anime_develFinish[5], anime_develFinish[6] - 15, 24, 12);
 							
 					g.ClipRect(c - 10, d, 20, 12);
 					// The price grade comes from develFinsh_menu's price. Taste and appeal grades
 					// come from the study points, not from the base menu.
 					grade = data.Menu.GetPriceGrade(data.PlayerData.develFinsh_menu.GetMenuPrice());
-					apdat_.DrawSeb(g, c, d + tar_disp_y, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + tar_disp_y, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					g.PopClip();
 					g.ClipRect(c - 10, d + 19, 20, 12);
 					grade = data.Menu.GetMenuPGrade(p_data.study_pt_taste);
-					apdat_.DrawSeb(g, c, d + 19 + tar_disp_y, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + 19 + tar_disp_y, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					g.PopClip();
-					g.ClipRect(c - 10, d + TYPE_MDEV_MENU_SELECT, 20, 12);
+					g.ClipRect(c - 10, d + 38, 20, 12);
 					grade = data.Menu.GetMenuPGrade(p_data.study_pt_charm);
-					apdat_.DrawSeb(g, c, d + TYPE_MDEV_MENU_SELECT + tar_disp_y, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + 38 + tar_disp_y, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					g.PopClip();
 				} else {
 					int grade = data.Menu.GetPriceGrade(data.PlayerData.develFinsh_menu.GetMenuPrice());
-					apdat_.DrawSeb(g, c, d + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					grade = data.Menu.GetMenuPGrade(p_data.study_pt_taste);
-					apdat_.DrawSeb(g, c, d + 12 + 19, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + 12 + 19, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					grade = data.Menu.GetMenuPGrade(p_data.study_pt_charm);
-					apdat_.DrawSeb(g, c, d + 12 + TYPE_MDEV_MENU_SELECT, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					apdat_.DrawSeb(g, c, d + 12 + 38, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 				}
 
 				c = x + 120;
-				d = y + TYPE_FOODSEARCH_MAIN + 1;
+				d = y + 57 + 1;
 				// Taste and appeal are shown in thousands, so 45000 displays as 45. Before [2] the
 				// values of the base menu are shown. Between [2] and [3] - 10 they count up to the
 				// study points, and after that the final values hold.
@@ -464,7 +464,7 @@ public partial class SubForm : MyFormBase {
 				}
 				
 				c = x + 121;
-				d = y + TYPE_MDEV_MENU_SELECT + 1;
+				d = y + 38 + 1;
 				if(Jp()) {
 					if(frame_ < anime_develFinish[2]) {
 						// Japanese shows a comma number followed by a currency glyph. Other
@@ -492,7 +492,7 @@ public partial class SubForm : MyFormBase {
 					}
 				}
 			} else if(page_ == 1) {
-				apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+				apdat_.DrawBox(g, 14, 71, 134, 186);
 
 				x = -2;
 				y = 11;
@@ -500,16 +500,16 @@ public partial class SubForm : MyFormBase {
 				// The completion page animates the graph from frame2_, not frame_.
 				DrawGraph_menuElement(g, x, y, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, frame2_);
 
-				surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+				surface.GameView.AddTouch(g, 32, 19, 129, apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
 
-				apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+				apdat_.DrawBox(g, 136, 71, 227, 186);
 
 				x = 144;
-				y = TYPE_CHANGE_NOWSTOREINDEX;
+				y = 86;
 				int[] exps = data.PlayerData.develFinsh_menu.v_param_;
 				for(int k_ = 0; k_ < 8; k_++) {
 					k = y + k_ * 14;
-					apdat_.DrawSeb(g, x - 2, k, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k_);
+					apdat_.DrawSeb(g, x - 2, k, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], k_);
 
 					g.SetColor(SC_WINDOW_BLACK);
 					
@@ -523,7 +523,7 @@ public partial class SubForm : MyFormBase {
 					} else {
 						add_png = 12;
 					}
-					apdat_.DrawNumImage(g, add_png, exps[ k_ ], x + TYPE_MEDAL_GET, k + 1, 0, 4);
+					apdat_.DrawNumImage(g, add_png, exps[ k_ ], x + 77, k + 1, 0, 4);
 
 					g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 					g.DrawRect(x - 6, k - 1, 85, 13);
@@ -561,11 +561,11 @@ public partial class SubForm : MyFormBase {
 				apdat_.DrawWindow(g, 217, 185 + add_c, 0, LT("メニュー <0>/<1>", "" + (page2_ + 1) + "\t" + (subW_disp_menus)));
 			}
 			// The arrow y is 8 + (240 - 189) / 2 + 12 = 45.
-			surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 8 + (240 - (185 + add_c)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-			surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (185 + add_c)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+			surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 8 + (240 - (185 + add_c)) / 2 + 12, apdat_.resCom_.seb[28], 3, 16);
+			surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (185 + add_c)) / 2 + 12, apdat_.resCom_.seb[28], 0, 18);
 
-			apdat_.DrawBox(g, 20, TYPE_SETLAYOUT - add_c / 2, 221, TYPE_SETLAYOUT - add_c / 2 + 106);
-			apdat_.DrawBox(g, 20, 170 - add_c / 2, 221, 170 - add_c / 2 + TYPE_MENU_SET);//料理の詳細
+			apdat_.DrawBox(g, 20, 62 - add_c / 2, 221, 62 - add_c / 2 + 106);
+			apdat_.DrawBox(g, 20, 170 - add_c / 2, 221, 170 - add_c / 2 + 41);//料理の詳細
 
 			y = 60 - add_c / 2;
 			g.SetColor(SC_WINDOW_BLACK);
@@ -576,7 +576,7 @@ public partial class SubForm : MyFormBase {
 
 			//料理名と価値の表示
 					x = 30;
-					y = TYPE_CLERK_JOBOFFER - add_c / 2;
+					y = 78 - add_c / 2;
 			for(int i_ = 0; i_ < ((Vector<object>)data.Menu.subwin_disp[page_]).Size(); i_++) {
 				// Only six rows are shown, from scrollValue_ to scrollValue_ + 5, each 16 pixels
 				// apart.
@@ -600,17 +600,17 @@ public partial class SubForm : MyFormBase {
 				if(type_ == TYPE_MDEV_MENU_SELECT || type_ == TYPE_MENU_SELECT || type_ == TYPE_MENUPROVIDE) {
 					// The touch code carries the list index i_, not the row on screen, so
 					// scrolling does not change which menu is picked.
-					surface.GameView.AddTouch(g, 11, x + 19, k + 1, 163, 16, (1 << 17) | i_, kairo.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+					surface.GameView.AddTouch(g, 11, x + 19, k + 1, 163, 16, (1 << 17) | i_, kairo.unity.surface.TouchOption.Create(16).Margin(29, 29, 0, 0));
 				} else {
 					surface.GameView.AddTouch(g, 11, x + 19 - 15, k + 1, 212, 16, (1 << 17) | i_);
 				}
 
 				g.SetColor(SC_WINDOW_BLACK);
 				if(Jp()) {
-					g.DrawString(menu.name_, x + TYPE_MAPCHANGE, k + 3);
+					g.DrawString(menu.name_, x + 23, k + 3);
 				} else {
 					PushFontSize(g, 10);//相応しいサイズにする in
-					g.DrawString(menu.name_, x + TYPE_MAPCHANGE, k + 3 + 1);
+					g.DrawString(menu.name_, x + 23, k + 3 + 1);
 					BackFontSize(g);
 				}
 
@@ -642,12 +642,12 @@ public partial class SubForm : MyFormBase {
 				}
 				
 				if(menu.new_) {
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x - 4, k + 8);
+					g.DrawImage(apdat_.resCom_.img[91], x - 4, k + 8);
 				}
 			}
 
 					x = 30;
-					y = TYPE_CLERK_JOBOFFER - add_c / 2;
+					y = 78 - add_c / 2;
 			// The scroll range is the last index, count - 1, with 6 rows visible.
 			apdat_.DrawVerticalScroll2(g, x + 192, y - 3, 4, 105, scrollValue_, data.Menu.subwin_disp[page_].Size() - 1, 6);
 
@@ -659,7 +659,7 @@ public partial class SubForm : MyFormBase {
 			// The current category needs at least one menu, and select_ must be within it.
 			data.Menu modelCn = ((Vector<object>)data.Menu.subwin_disp[page_]).ElementAt(select_) as data.Menu;
 
-			x = TYPE_CLERK_MANAGER;
+			x = 29;
 					y = 187 - add_c / 2;
 
 			g.SetColor(SC_WINDOW_BLUE);
@@ -697,20 +697,20 @@ public partial class SubForm : MyFormBase {
 			d_value = 0;
 			if(Jp()) {
 				d_value = data.Menu.GetMenuPGrade(modelCn.menu_taste_);
-				apdat_.DrawSeb(g, 197, y + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], d_value);
+				apdat_.DrawSeb(g, 197, y + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], d_value);
 				d_value = data.Menu.GetMenuPGrade(modelCn.menu_charm_);
-				apdat_.DrawSeb(g, 197, y + 12 + 18, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], d_value);
+				apdat_.DrawSeb(g, 197, y + 12 + 18, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], d_value);
 			} else {
 				d_value = data.Menu.GetMenuPGrade(modelCn.menu_taste_);
-				apdat_.DrawSeb(g, 197 + can_init_s, y + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], d_value);
+				apdat_.DrawSeb(g, 197 + can_init_s, y + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], d_value);
 				d_value = data.Menu.GetMenuPGrade(modelCn.menu_charm_);
-				apdat_.DrawSeb(g, 197 + can_init_s, y + 12 + 18, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], d_value);
+				apdat_.DrawSeb(g, 197 + can_init_s, y + 12 + 18, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], d_value);
 			}
 
 			if(type_ == TYPE_MDEV_MENU_SELECT || type_ == TYPE_MENU_SELECT || type_ == TYPE_MENUPROVIDE) {
 				//項目操作
 						x = 120;
-						y = TYPE_MENU_DEVELOP_FINISH - add_c / 2;
+						y = 37 - add_c / 2;
 
 				//カーソル表示
 						int arrow_dist = 192;
@@ -719,13 +719,13 @@ public partial class SubForm : MyFormBase {
 				if(udArrowCnt == 0) {
 					kairo.unity.surface.TouchOption touch_option0 = kairo.unity.surface.TouchOption.Create();
 					kairo.unity.surface.TouchOption touch_option1 = kairo.unity.surface.TouchOption.Create();
-					surface.GameView.AddTouch(g, 2, x - TYPE_GUEST_INFO_FROM_G - 5, y, TYPE_NEW_DISH_INFO, 30, 1376456, touch_option0);
-					surface.GameView.AddTouch(g, 2, x - TYPE_GUEST_INFO_FROM_G - 5, y + arrow_dist, TYPE_NEW_DISH_INFO, 30, 1376456, touch_option1);
+					surface.GameView.AddTouch(g, 2, x - 25 - 5, y, 70, 30, 1376456, touch_option0);
+					surface.GameView.AddTouch(g, 2, x - 25 - 5, y + arrow_dist, 70, 30, 1376456, touch_option1);
 				} else {
 					kairo.unity.surface.TouchOption touch_option0_ = kairo.unity.surface.TouchOption.Create();
 					kairo.unity.surface.TouchOption touch_option1_ = kairo.unity.surface.TouchOption.Create();
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, x, y + TYPE_MENU_DEVELOP_FINISH, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, touch_option0_.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, x, y + arrow_dist - TYPE_MAPCHANGE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, touch_option1_.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+					surface.GameView.AddTouch(g, 33, x, y + 37, apdat_.resCom_.seb[28], 0, 17, touch_option0_.Margin(40, 40, 45, 0));
+					surface.GameView.AddTouch(g, 33, x, y + arrow_dist - 23, apdat_.resCom_.seb[28], 1, 19, touch_option1_.Margin(40, 40, -5, 60));
 				}
 			}
 
