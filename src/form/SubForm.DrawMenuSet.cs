@@ -38,7 +38,7 @@ namespace form
 				// (メニューの枠)メインのウィンドウ描画
 				if (page_ == 0)
 				{
-					apdat_.DrawBox(g, 15, TYPE_AREA_START, 224, 194);
+					apdat_.DrawBox(g, 15, 50, 224, 194);
 				}
 				// メインのウィンドウ描画
 				int kx;
@@ -50,33 +50,33 @@ namespace form
 				if (page_ == 0)
 				{
 					// メインの画像
-					g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 73, 65);
+					g.DrawImage(apdat_.resCom_.img[73], 73, 65);
 					// 食材強化
 					if (frame_ < anime_strenFinish[0])
 					{
 						g.DrawImage(apdat_.resCom_.img[112], 112, 80, now_menu.icon_ % 15 * 16, now_menu.icon_ / 15 * 16, 16, 16);
 						// ☆描く
-						Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, now_menu.rank_, 6);
+						Draw_star(g, 131, 82, now_menu.rank_, 6);
 						if (frame_ < 5)
 						{
 						}
-						else if (frame_ < TYPE_GUEST_INFO_FROM_G)
+						else if (frame_ < 25)
 						{
 							int num = frame_ - 5;
-							ya = game.GameUtil.RateConvert(num, 0, 19, TYPE_GET_GUEST, 96, true);
+							ya = game.GameUtil.RateConvert(num, 0, 19, 64, 96, true);
 							g.DrawImage(apdat_.resCom_.img[111], 112, ya - 16, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 						}
-						else if (frame_ < TYPE_STORE_START)
+						else if (frame_ < 49)
 						{
 							int num = (frame_ - 5 + 20) % 8 * 3 / 8;
-							apdat_.DrawSeb(g, 120, TYPE_NEWGAME, apdat_.resCom_.seb[TYPE_JOB_CHANGE], apdat_.resCom_.img[TYPE_STORE_INFO_TOP], num);
+							apdat_.DrawSeb(g, 120, 88, apdat_.resCom_.seb[66], apdat_.resCom_.img[84], num);
 						}
 					}
 					else
 					{
 						g.DrawImage(apdat_.resCom_.img[112], 112, 80, now_menu.icon_ % 15 * 16, now_menu.icon_ / 15 * 16, 16, 16);
 						// ☆描く
-						Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, now_menu.rank_, 6);
+						Draw_star(g, 131, 82, now_menu.rank_, 6);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp())
@@ -101,7 +101,7 @@ namespace form
 					}
 					{
 						int cy = 132;
-						int[] cxAry = { TYPE_TABLE_CHANGE, 192 };
+						int[] cxAry = { 48, 192 };
 						for (int i = 0; i < cxAry.Length; i++)
 						{
 							int cx = cxAry[i];
@@ -140,24 +140,24 @@ namespace form
 							{
 								tmp = 0;
 							}
-							apdat_.DrawSeb(g, 120, TYPE_STORE_NEWOPEN + tmp, apdat_.resCom_.seb[TYPE_JOB_MASTER], apdat_.resCom_.img[TYPE_MENUPROVIDE], num);
+							apdat_.DrawSeb(g, 120, 73 + tmp, apdat_.resCom_.seb[68], apdat_.resCom_.img[89], num);
 						}
 					}
 					for (int i = 0; i < 3; i++)
 					{
-						sx = TYPE_CLERK_INFO;
+						sx = 26;
 						sy = 142 + i * 19;
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawRect(sx, sy, 187, 16);
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect(sx + 1, sy + 1, 56, 15);
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine(sx + 1 + TYPE_FOODSEARCH_PLACE, sy, sx + 1 + TYPE_FOODSEARCH_PLACE, sy + 15, 1);
+						g.DrawLine(sx + 1 + 56, sy, sx + 1 + 56, sy + 15, 1);
 						// 左
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine(sx + 1 + 128, sy, sx + 1 + 128, sy + 15, 1);
 						// 中央値
-						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(238, 172, 67));
 						g.FillRect(sx + 1 + 128 + 1, sy + 1, 57, 15);
 						// 右
 						g.SetColor(SC_WINDOW_BLUE);
@@ -197,32 +197,32 @@ namespace form
 					}
 					sx = 0;
 					sy = 0;
-					kx = TYPE_AREA_START;
+					kx = 50;
 					ky = 145;
 					sx = kx + 136;
 					sy = ky;
 					if (frame_ < anime_strenFinish[5])
 					{
 						int grade = Menu.GetPriceGrade(now_menu.GetMenuPrice());
-						apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						grade = Menu.GetMenuPGrade(now_menu.menu_taste_);
-						apdat_.DrawSeb(g, sx, sy + 12 + 19, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12 + 19, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						grade = Menu.GetMenuPGrade(now_menu.menu_charm_);
-						apdat_.DrawSeb(g, sx, sy + 12 + TYPE_MDEV_MENU_SELECT, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12 + 38, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					}
 					else if (frame_ < anime_strenFinish[6])
 					{
-						ya = game.GameUtil.RateConvert(frame_, anime_strenFinish[5], anime_strenFinish[6] - 15, TYPE_GUEST_INFO, 12, true);
+						ya = game.GameUtil.RateConvert(frame_, anime_strenFinish[5], anime_strenFinish[6] - 15, 24, 12, true);
 						// 値段----
 						g.ClipRect(sx - 10, sy, 10 * 2, 12, true);
 						int grade = Menu.GetPriceGrade(now_menu.GetMenuPrice() + pr_sa);
 						if (grade != Menu.GetPriceGrade(now_menu.GetMenuPrice()))
 						{
-							apdat_.DrawSeb(g, sx, sy + ya, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + ya, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						else
 						{
-							apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						g.PopClip();
 						// 味-----
@@ -230,34 +230,34 @@ namespace form
 						grade = Menu.GetMenuPGrade(now_menu.menu_taste_ + taste_sa * 1000);
 						if (grade != Menu.GetMenuPGrade(now_menu.menu_taste_))
 						{
-							apdat_.DrawSeb(g, sx, sy + 19 + ya, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + 19 + ya, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						else
 						{
-							apdat_.DrawSeb(g, sx, sy + 19 + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + 19 + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						g.PopClip();
 						// 魅力-----
-						g.ClipRect(sx - 10, sy + TYPE_MDEV_MENU_SELECT, 10 * 2, 12, true);
+						g.ClipRect(sx - 10, sy + 38, 10 * 2, 12, true);
 						grade = Menu.GetMenuPGrade(now_menu.menu_charm_ + charm_sa * 1000);
 						if (grade != Menu.GetMenuPGrade(now_menu.menu_charm_))
 						{
-							apdat_.DrawSeb(g, sx, sy + TYPE_MDEV_MENU_SELECT + ya, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + 38 + ya, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						else
 						{
-							apdat_.DrawSeb(g, sx, sy + TYPE_MDEV_MENU_SELECT + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+							apdat_.DrawSeb(g, sx, sy + 38 + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						}
 						g.PopClip();
 					}
 					else
 					{
 						int grade = Menu.GetPriceGrade(now_menu.GetMenuPrice() + pr_sa);
-						apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						grade = Menu.GetMenuPGrade(now_menu.menu_taste_ + taste_sa * 1000);
-						apdat_.DrawSeb(g, sx, sy + 12 + 19, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12 + 19, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						grade = Menu.GetMenuPGrade(now_menu.menu_charm_ + charm_sa * 1000);
-						apdat_.DrawSeb(g, sx, sy + 12 + TYPE_MDEV_MENU_SELECT, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, sx, sy + 12 + 38, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					}
 					// 数値の[  1]表示
 					sx = kx + 95;
@@ -428,19 +428,19 @@ namespace form
 				// 食材リストのウィンドウ描画
 				if (page_ == 1)
 				{
-					apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+					apdat_.DrawBox(g, 14, 71, 134, 186);
 					sx = -2;
 					sy = 11;
 					DrawGraph_menuElement(g, sx, sy, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, frame2_);
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+					GameView.AddTouch(g, 32, 19, 129, apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(50, 30, 30, 30));
+					apdat_.DrawBox(g, 136, 71, 227, 186);
 					sx = 144;
-					sy = TYPE_CHANGE_NOWSTOREINDEX;
+					sy = 86;
 					int[] pData = PlayerData.menu_stren.v_param_;
 					for (int i = 0; i < 8; i++)
 					{
 						tmp = sy + 14 * i;
-						apdat_.DrawSeb(g, sx - 2, tmp, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i);
+						apdat_.DrawSeb(g, sx - 2, tmp, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i);
 						g.SetColor(SC_WINDOW_BLACK);
 						int tmp2 = 0;
 						if (PlayerData.mdev_graphParam2[i] > PlayerData.mdev_graphParam1[i])
@@ -458,7 +458,7 @@ namespace form
 							// へり
 							tmp2 = 12;
 						}
-						apdat_.DrawNumImage(g, tmp2, pData[i], sx + TYPE_MEDAL_GET, tmp + 1, 0, 4);
+						apdat_.DrawNumImage(g, tmp2, pData[i], sx + 77, tmp + 1, 0, 4);
 						// 下線
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect(sx - 6, tmp - 1, 85, 13);
@@ -479,14 +479,14 @@ namespace form
 				int yoffset = 1;
 				// 新食材ウィンドウ描画
 				apdat_.DrawWindow(g, 217, 160 + yoffset, 0, LT("食材 <0>/<1>", (page_ + 1) + "\t" + Menu.subwin_disp.Length));
-				GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 8 + (240 - (160 + yoffset)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-				GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (160 + yoffset)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
-				apdat_.DrawBox(g, 20, TYPE_STORE_EXTEND - (yoffset / 2), 221, TYPE_STORE_EXTEND - (yoffset / 2) + 106);
+				GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 8 + (240 - (160 + yoffset)) / 2 + 12, apdat_.resCom_.seb[28], 3, 16);
+				GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (160 + yoffset)) / 2 + 12, apdat_.resCom_.seb[28], 0, 18);
+				apdat_.DrawBox(g, 20, 75 - (yoffset / 2), 221, 75 - (yoffset / 2) + 106);
 				// ウィンドウ描画開始
 				int sx;
 				int sy;
 				int tmp;
-				tmp = TYPE_STORE_MOVE - (yoffset / 2);
+				tmp = 74 - (yoffset / 2);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[page_]], 30, tmp, 1);
 				// ｶﾃｺﾞﾘ名
@@ -563,7 +563,7 @@ namespace form
 				}
 				// 食材のリスト描画
 				sx = 30;
-				sy = TYPE_GET_MONEY - (yoffset / 2);
+				sy = 91 - (yoffset / 2);
 				for (int i = 0; i < ((Vector<Object>)Menu.subwin_disp[page_]).Size(); i++)
 				{
 					int ind2 = i - scrollValue_;
@@ -587,12 +587,12 @@ namespace form
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp())
 						{
-							g.DrawString("食材を外す", sx + TYPE_MAPCHANGE, ya + 3);
+							g.DrawString("食材を外す", sx + 23, ya + 3);
 						}
 						else
 						{
 							PushFontSize(g, 10);
-							g.DrawString("食材を外す", sx + TYPE_MAPCHANGE, (ya + 3) + 1);
+							g.DrawString("食材を外す", sx + 23, (ya + 3) + 1);
 							BackFontSize(g);
 						}
 					}
@@ -612,44 +612,44 @@ namespace form
 						}
 						if (Jp())
 						{
-							g.DrawString(food.name_, sx + TYPE_MAPCHANGE, ya + 3);
+							g.DrawString(food.name_, sx + 23, ya + 3);
 						}
 						else
 						{
 							PushFontSize(g, 10);
-							g.DrawString(food.name_, sx + TYPE_MAPCHANGE, (ya + 3) + 1);
+							g.DrawString(food.name_, sx + 23, (ya + 3) + 1);
 							BackFontSize(g);
 						}
 						Draw_star(g, sx + 109, ya + 3, food.star_, 6);
 						g.DrawString(LT("<0>個", food.haveNum_), sx + 178, ya + 3, 4);
 						if (food.new_)
 						{
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], sx - 4, ya + 8);
+							g.DrawImage(apdat_.resCom_.img[91], sx - 4, ya + 8);
 						}
 					}
-					GameView.AddTouch(g, 11, sx + 19, ya + 1, 163, 16, 131072 | i, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+					GameView.AddTouch(g, 11, sx + 19, ya + 1, 163, 16, 131072 | i, TouchOption.Create(16).Margin(29, 29, 0, 0));
 				}
 				// スクロールバー
 				sx = 30;
-				sy = TYPE_GET_MONEY - (yoffset / 2);
+				sy = 91 - (yoffset / 2);
 				apdat_.DrawVerticalScroll2(g, sx + 192, sy - 3, 4, 105, scrollValue_, ((Vector<Object>)Menu.subwin_disp[page_]).Size() - 1, 6);
 				sx = 120;
-				sy = TYPE_TVNEWS - (yoffset / 2);
+				sy = 51 - (yoffset / 2);
 				int hei = 169;
 				// 矢印の部分のタッチ
 				if (udArrowCnt == 0)
 				{
 					TouchOption op0 = TouchOption.Create();
 					TouchOption op1 = TouchOption.Create();
-					GameView.AddTouch(g, 2, sx - TYPE_GUEST_INFO_FROM_G - 5, sy, TYPE_NEW_DISH_INFO, 30, 1376456, op0);
-					GameView.AddTouch(g, 2, sx - TYPE_GUEST_INFO_FROM_G - 5, sy + hei, TYPE_NEW_DISH_INFO, 30, 1376456, op1);
+					GameView.AddTouch(g, 2, sx - 25 - 5, sy, 70, 30, 1376456, op0);
+					GameView.AddTouch(g, 2, sx - 25 - 5, sy + hei, 70, 30, 1376456, op1);
 				}
 				else
 				{
 					TouchOption op0 = TouchOption.Create();
 					TouchOption op1 = TouchOption.Create();
-					GameView.AddTouch(g, TYPE_CLERK_ALL, sx, sy + TYPE_MENU_DEVELOP_FINISH, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, op0.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					GameView.AddTouch(g, TYPE_CLERK_ALL, sx, sy + hei - TYPE_MAPCHANGE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, op1.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -15, 60));
+					GameView.AddTouch(g, 33, sx, sy + 37, apdat_.resCom_.seb[28], 0, 17, op0.Margin(40, 40, 45, 0));
+					GameView.AddTouch(g, 33, sx, sy + hei - 23, apdat_.resCom_.seb[28], 1, 19, op1.Margin(40, 40, -15, 60));
 				}
 				int nowFoodId = ((JInteger)((Vector<Object>)Menu.subwin_disp[page_]).ElementAt(select_)).IntValue();
 				if (nowFoodId != -1)
@@ -662,7 +662,7 @@ namespace form
 			{
 				// ウィンドウ描画開始
 				apdat_.DrawWindow(g, 217, 185, 0, "シェフ選択");
-				apdat_.DrawBox(g, 20, TYPE_SETLAYOUT, 221, 168);
+				apdat_.DrawBox(g, 20, 62, 221, 168);
 				apdat_.DrawBox(g, 20, 170, 221, 211);
 				int sx, sy;
 				// 料理人情報
@@ -699,14 +699,14 @@ namespace form
 				// 進行状態--------
 				for (int i = 0; i < 2; i++)
 				{
-					sx = TYPE_CLERK_INFO + ((i % 2) * 98);
+					sx = 26 + ((i % 2) * 98);
 					sy = 202 + ((i / 2) * 21);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect(sx, sy, 91, 16);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect(sx + 1, sy + 1, 40, 15);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine(sx + 1 + TYPE_MDEV_CLERK_SELECT, sy, sx + 1 + TYPE_MDEV_CLERK_SELECT, sy + 15, 1);
+					g.DrawLine(sx + 1 + 40, sy, sx + 1 + 40, sy + 15, 1);
 					g.SetColor(SC_WINDOW_BLUE);
 					if (Jp())
 					{
@@ -721,19 +721,19 @@ namespace form
 					int width = 0;
 					if (i == 1)
 					{
-						width = game.GameUtil.RateConvert(pData[3], 0 + 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+						width = game.GameUtil.RateConvert(pData[3], 0 + 3, MENUSET_TOPINDEX, 0, 49, true);
 					}
 					else
 					{
-						width = game.GameUtil.RateConvert(pData[2], 0, 999, 0, TYPE_STORE_START, true);
+						width = game.GameUtil.RateConvert(pData[2], 0, 999, 0, 49, true);
 					}
-					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect(sx + TYPE_MENU_SELECT, sy + 1, width, 15);
-					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
-					g.DrawString(string.Empty + pData[i + 2], sx + TYPE_JOB_MASTER, sy + 3, 2);
+					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(sx + 42, sy + 1, width, 15);
+					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(92, 51, 51));
+					g.DrawString(string.Empty + pData[i + 2], sx + 68, sy + 3, 2);
 				}
-				sx = TYPE_GUEST_INFO;
-				sy = TYPE_CLERK_JOBOFFER;
+				sx = 24;
+				sy = 78;
 				for (int i = 0; i < ((Vector<Object>)Menu.subwin_disp[0]).Size(); i++)
 				{
 					int ind = i - scrollValue_;
@@ -751,21 +751,21 @@ namespace form
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect(sx, ya, 190, 16);
 					}
-					GameView.AddTouch(g, 11, sx, ya, 190, 16, 131072 | i, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+					GameView.AddTouch(g, 11, sx, ya, 190, 16, 131072 | i, TouchOption.Create(16).Margin(29, 29, 0, 0));
 					id = ((JInteger)((Vector<Object>)Menu.subwin_disp[0]).ElementAt(i)).IntValue();
 					ClerkData clerk2 = apdat_.clerkData_[id];
 					g.ClipRect(sx + 3, ya, 16, 16, true);
-					game.HumanManager.Draw_clerk(g, tempDisp_human, sx + 11, ya + TYPE_CLERK_INFO_FROM_MAIN, clerk2.id_, 13, 1, clerk2.jobInfo_, false, clerk2.job_);
+					game.HumanManager.Draw_clerk(g, tempDisp_human, sx + 11, ya + 27, clerk2.id_, 13, 1, clerk2.jobInfo_, false, clerk2.job_);
 					g.PopClip();
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp())
 					{
-						g.DrawString(clerk2.name_, sx + TYPE_GUEST_INFO_FROM_G, ya + 2);
+						g.DrawString(clerk2.name_, sx + 25, ya + 2);
 					}
 					else
 					{
 						PushFontSize(g, 10);
-						g.DrawString(clerk2.name_, sx + TYPE_GUEST_INFO_FROM_G - 2, (ya + 2) + 1);
+						g.DrawString(clerk2.name_, sx + 25 - 2, (ya + 2) + 1);
 						BackFontSize(g);
 					}
 					// 研究状況
@@ -778,35 +778,35 @@ namespace form
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(234, 207, 188));
 				g.DrawLine(123, 75, 123, 177, 1);
 				g.DrawLine(165, 75, 165, 177, 1);
-				sx = TYPE_GUEST_INFO;
-				sy = TYPE_CLERK_JOBOFFER;
+				sx = 24;
+				sy = 78;
 				apdat_.DrawVerticalScroll2(g, sx + 168 + 30, sy - 3, 4, 105, scrollValue_, ((Vector<Object>)Menu.subwin_disp[0]).Size() - 1, 6);
 				sx = 120;
-				sy = TYPE_MENU_DEVELOP_FINISH;
+				sy = 37;
 				int hei = 192;
 				// 三角部分のタッチ
 				if (udArrowCnt == 0)
 				{
 					TouchOption op0 = TouchOption.Create(2);
 					TouchOption op1 = TouchOption.Create(2);
-					GameView.AddTouch(g, 2, sx - TYPE_GUEST_INFO_FROM_G - 5, sy, TYPE_NEW_DISH_INFO, 30, 1376456, op0);
-					GameView.AddTouch(g, 2, sx - TYPE_GUEST_INFO_FROM_G - 5, sy + hei - 30, TYPE_NEW_DISH_INFO, 60, 1376456, op1);
+					GameView.AddTouch(g, 2, sx - 25 - 5, sy, 70, 30, 1376456, op0);
+					GameView.AddTouch(g, 2, sx - 25 - 5, sy + hei - 30, 70, 60, 1376456, op1);
 				}
 				else
 				{
 					TouchOption op0 = TouchOption.Create(2);
 					TouchOption op1 = TouchOption.Create(2);
-					GameView.AddTouch(g, TYPE_CLERK_ALL, sx, sy + TYPE_MENU_DEVELOP_FINISH, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, op0.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					GameView.AddTouch(g, TYPE_CLERK_ALL, sx, sy + hei - TYPE_MAPCHANGE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, op1.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, 15, 60));
+					GameView.AddTouch(g, 33, sx, sy + 37, apdat_.resCom_.seb[28], 0, 17, op0.Margin(40, 40, 45, 0));
+					GameView.AddTouch(g, 33, sx, sy + hei - 23, apdat_.resCom_.seb[28], 1, 19, op1.Margin(40, 40, 15, 60));
 				}
 			}
 			else if (type_ == TYPE_MENU_SET || type_ == TYPE_GUESTOLDER_MENUSELECT)
 			{
 				apdat_.DrawWindow(g, 228, 200, 0, "店内メニュー");
-				apdat_.DrawBox(g, 9, TYPE_PAYSALARY_LIST, 231, 174);
+				apdat_.DrawBox(g, 9, 55, 231, 174);
 				apdat_.DrawBox(g, 9, 176, 231, 217);
 				int sx;
-				int sy = TYPE_TVNEWS;
+				int sy = 51;
 				int tx;
 				int ty;
 				if (Menu.menuSet_index == MENUSET_TOPINDEX)
@@ -818,15 +818,15 @@ namespace form
 				{
 					if (page_ == 0)
 					{
-						GameView.AddTouch(g, 10, TYPE_AREA_START, sy, 140, 16, 917603);
+						GameView.AddTouch(g, 10, 50, sy, 140, 16, 917603);
 					}
 				}
 				// 2店舗以上あったら表示
 				if (p_data.nowStoreNum >= 2 && page_ == 0)
 				{
 					int storeNum = p_data.nowStoreNum;
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 1310720 | ((Menu.menuSet_storeIndex - 1 + storeNum) % storeNum), TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 1310720 | ((Menu.menuSet_storeIndex + 1 + storeNum) % storeNum), TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					GameView.AddTouch(g, 32, 38, 57, apdat_.resCom_.seb[28], 3, 1310720 | ((Menu.menuSet_storeIndex - 1 + storeNum) % storeNum), TouchOption.Create().Margin(50, 30, 30, 30));
+					GameView.AddTouch(g, 32, 199, 57, apdat_.resCom_.seb[28], 0, 1310720 | ((Menu.menuSet_storeIndex + 1 + storeNum) % storeNum), TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp())
@@ -841,15 +841,15 @@ namespace form
 					BackFontSize(g);
 				}
 				sx = 20;
-				sy = TYPE_NEW_DISH;
+				sy = 69;
 				// メニューの表示
 				{
 					int len = p_data.now_store[Menu.menuSet_storeIndex].menu_set.Length;
 					int[] menuset = p_data.now_store[Menu.menuSet_storeIndex].menu_set;
 					for (int i = 0; i < len; i++)
 					{
-						tx = sx + TYPE_JOB_MASTER * (i % 3);
-						ty = sy + TYPE_CLERK_MANAGER * (i / 3);
+						tx = sx + 68 * (i % 3);
+						ty = sy + 29 * (i / 3);
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(236, 211, 206));
 						g.DrawRect(tx, ty, 65, 27);
 						if (page_ == 0)
@@ -858,11 +858,11 @@ namespace form
 							{
 								int wid2 = 10;
 								int hei = 10;
-								GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, tx - (wid2 / 2), ty - (hei / 2), TYPE_GET_NEWMENU + wid2, TYPE_CLERK_INFO_FROM_MAIN + hei, 917504 | i);
+								GameView.AddTouch(g, 27, tx - (wid2 / 2), ty - (hei / 2), 65 + wid2, 27 + hei, 917504 | i);
 							}
 							else
 							{
-								GameView.AddTouch(g, 10, tx, ty, TYPE_GET_NEWMENU, TYPE_CLERK_INFO_FROM_MAIN, 917504 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
+								GameView.AddTouch(g, 10, tx, ty, 65, 27, 917504 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
 							}
 						}
 						if (menuset[i] == MENUSET_TOPINDEX)
@@ -881,19 +881,19 @@ namespace form
 								g.FillRect(tx, ty, 66, 28);
 							}
 							g.DrawImage(apdat_.resCom_.img[112], tx + 7, ty + 1, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
-							Draw_star(g, tx + TYPE_CLERK_INFO_FROM_MAIN, ty + 3, menu.rank_, 6);
+							Draw_star(g, tx + 27, ty + 3, menu.rank_, 6);
 							if (Jp())
 							{
-								apdat_.DrawNumImageComma(g, 14, menu.GetMenuPrice(), tx + TYPE_PAYSALARY, ty + 17, 0, 0, 4);
-								apdat_.DrawSeb(g, tx + TYPE_PAYSALARY, ty + 17, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
+								apdat_.DrawNumImageComma(g, 14, menu.GetMenuPrice(), tx + 54, ty + 17, 0, 0, 4);
+								apdat_.DrawSeb(g, tx + 54, ty + 17, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 							}
 							else
 							{
-								apdat_.DrawMoney_en(g, 14, menu.GetMenuPrice(), tx + TYPE_PAYSALARY + 8, ty + 17, 0, 0, 4);
+								apdat_.DrawMoney_en(g, 14, menu.GetMenuPrice(), tx + 54 + 8, ty + 17, 0, 0, 4);
 							}
 							if (menu.new_)
 							{
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], tx + 3, ty + 13);
+								g.DrawImage(apdat_.resCom_.img[91], tx + 3, ty + 13);
 							}
 						}
 					}
@@ -902,15 +902,15 @@ namespace form
 				{
 					if (Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
-						tx = sx + TYPE_NEW_DISH_INFO;
+						tx = sx + 70;
 						ty = sy - 21;
-						apdat_.resCom_.seb[30].Draw(g, tx + TYPE_JOB_CHANGE + TYPE_CLERK_INFO_FROM_ALL, ty + 11, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, tx + 66 + 28, ty + 11, apdat_.resCom_.img, -1);
 					}
 					else
 					{
-						tx = sx + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
-						ty = sy + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
-						apdat_.resCom_.seb[30].Draw(g, tx + TYPE_JOB_CHANGE, ty + 11, apdat_.resCom_.img, -1);
+						tx = sx + 68 * (Menu.menuSet_index % 3);
+						ty = sy + 29 * (Menu.menuSet_index / 3);
+						apdat_.resCom_.seb[30].Draw(g, tx + 66, ty + 11, apdat_.resCom_.img, -1);
 					}
 				}
 				// 1行分の表示
@@ -920,11 +920,11 @@ namespace form
 					if (menuset[Menu.menuSet_index] != MENUSET_TOPINDEX)
 					{
 						Menu menu = apdat_.menu_[menuset[Menu.menuSet_index]];
-						sx = TYPE_CLERK_INFO;
+						sx = 26;
 						sy = 193;
 						g.DrawImage(apdat_.resCom_.img[112], sx, sy, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(menu.name_, sx + TYPE_GUEST_INFO, sy + 2);
+						g.DrawString(menu.name_, sx + 24, sy + 2);
 						g.SetColor(SC_WINDOW_BLUE);
 						if (Jp())
 						{
@@ -940,20 +940,20 @@ namespace form
 							BackFontSize(g);
 						}
 						int grade = Menu.GetMenuPGrade(menu.menu_taste_);
-						apdat_.DrawSeb(g, 110, 80 + 143, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, 110, 80 + 143, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 						grade = Menu.GetMenuPGrade(menu.menu_charm_);
-						apdat_.DrawSeb(g, 197, 80 + 143, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						apdat_.DrawSeb(g, 197, 80 + 143, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
 					}
 				}
 				// 個別メニュー描画
 				if (page_ == 1)
 				{
 					// ベースx,y
-					tx = 17 + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
-					ty = 98 + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
+					tx = 17 + 68 * (Menu.menuSet_index % 3);
+					ty = 98 + 29 * (Menu.menuSet_index / 3);
 					// ボタンの大きさ
-					int bwid = TYPE_STORE_EXTEND;
-					int bhei = TYPE_CLERK_INFO;
+					int bwid = 75;
+					int bhei = 26;
 					// ウィンドウ幅 - (位置 + 横幅)
 					int offset = g.GetOriginY() + (ty + (bhei * 3)) - (GameForm.VIEW_Y + GameForm.VIEW_H);
 					if (offset > 0)
@@ -966,27 +966,27 @@ namespace form
 					// [強化する][入れ替え][能力を見る]のボタンの生成
 					string[] strAry = { "強化する", "入れ替え", "能力を見る" };
 					// 枠が真っ白にならないようにライン
-					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(122, 104, 92));
 					g.DrawRect(bx, by, bwid, bhei * 3 + 1);
 					for (int i = 0; i < strAry.Length; i++)
 					{
 						// 枠
 						by = ty + (bhei * i);
-						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(97, TYPE_MENUSTREN_UP, 12));
+						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(97, 44, 12));
 						g.DrawRect(bx + 1, by + 1, bwid - 2, bhei - 1);
 						if (i == select_)
 						{
-							g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(255, 67, 120));
 						}
 						else
 						{
-							g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+							g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(127, 56, 46));
 						}
 						g.FillRect(bx + 2, by + 2, bwid - 3, bhei - 2);
 						// Touch
-						int wid = TYPE_PUMPKIN;
-						int hei = TYPE_MDEV_CLERK_SELECT;
-						GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, bx + 2 - (wid / 2), by + 2 - (hei / 2), bwid - 3 + wid, bhei - 2 + hei, 131072 | i);
+						int wid = 80;
+						int hei = 40;
+						GameView.AddTouch(g, 27, bx + 2 - (wid / 2), by + 2 - (hei / 2), bwid - 3 + wid, bhei - 2 + hei, 131072 | i);
 						// モジ
 						g.SetColor(SC_WINDOW_WHITE);
 						g.DrawString(strAry[i], bx + (bwid / 2) + 1, by + ((bhei - 12) / 2) + 1, 2);
@@ -1003,12 +1003,12 @@ namespace form
 			else if (type_ == TYPE_LEADER_STUDY)
 			{
 				apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-				apdat_.DrawBox(g, 9, TYPE_FOODSEARCH_PLACE, 227, 217);
+				apdat_.DrawBox(g, 9, 56, 227, 217);
 				// 指示中文字
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("経営計画を指示", 120, 42 + 11, 2);
 				int tx = 9 + 11;
-				int ty = TYPE_REFORM;
+				int ty = 72;
 				int sx;
 				int sy;
 				for (int si = 0; si < p_data.now_store.Length; si++)
@@ -1024,26 +1024,26 @@ namespace form
 						mplan = apdat_.mplan_[snow.acting_leaderInstructId_];
 					}
 					sx = tx;
-					sy = ty + TYPE_TVNEWS * si;
+					sy = ty + 51 * si;
 					if (mplan != null)
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], sx + 14, sy + 14, mplan.icon_ % 6 * 20, mplan.icon_ / 6 * 20, 20, 20);
+						g.DrawImage(apdat_.resCom_.img[79], sx + 14, sy + 14, mplan.icon_ % 6 * 20, mplan.icon_ / 6 * 20, 20, 20);
 					}
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-					g.DrawLine(12, sy + TYPE_STORE_START, 225, sy + TYPE_STORE_START, 1);
+					g.DrawLine(12, sy + 49, 225, sy + 49, 1);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 					if (mplan != null)
 					{
-						g.DrawString(mplan.name_, sx + TYPE_GUEST_INFO, sy + TYPE_MENU_INFO, 2);
+						g.DrawString(mplan.name_, sx + 24, sy + 34, 2);
 					}
 					else
 					{
-						g.DrawString("設定なし", sx + TYPE_GUEST_INFO, sy + TYPE_MENU_INFO, 2);
+						g.DrawString("設定なし", sx + 24, sy + 34, 2);
 					}
 					if (si == select_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(sx + TYPE_FOODSEARCH_LIST, sy, 143, 17);
+						g.FillRect(sx + 58, sy, 143, 17);
 					}
 					if (mplan != null)
 					{
@@ -1058,19 +1058,19 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					if (mplan != null)
 					{
-						g.DrawString("実施中のこり", sx + TYPE_MEDAL_GET, sy + 19);
+						g.DrawString("実施中のこり", sx + 77, sy + 19);
 						int rest = (mplan.acting_cnt / 10800) + 1;
 						g.DrawString(LT("", rest), sx + 191, sy + 19, 4);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("担当", sx + TYPE_MEDAL_GET, sy + TYPE_MENU_GRAPH);
-					g.DrawString(LT("<0>号店", (si + 1)), sx + 119, sy + TYPE_MENU_GRAPH);
+					g.DrawString("担当", sx + 77, sy + 35);
+					g.DrawString(LT("<0>号店", (si + 1)), sx + 119, sy + 35);
 				}
 			}
 			else if (type_ == TYPE_LEADER_STUDY2)
 			{
 				apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-				apdat_.DrawBox(g, 9, TYPE_PAYSALARY, 227, 176);
+				apdat_.DrawBox(g, 9, 54, 227, 176);
 				apdat_.DrawBox(g, 9, 178, 227, 216);
 				// 表示の種類と数の制限
 				if (((Vector<Object>)ary1).Size() == 0)
@@ -1079,12 +1079,12 @@ namespace form
 				}
 				int basey;
 				// 内容の位置
-				basey = TYPE_AREA_INFO;
+				basey = 52;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("内容", 48, basey);
 				// 表示
 				int CX = 13;
-				int CY = TYPE_STORE_NEWOPEN;
+				int CY = 73;
 				int sx;
 				int sy;
 				int i;
@@ -1101,7 +1101,7 @@ namespace form
 					sx = CX;
 					sy = CY + 22 * ind2;
 					// アイコン描画
-					g.DrawImage(apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], CX, sy, m.icon_ % 6 * 20, m.icon_ / 6 * 20, 20, 20);
+					g.DrawImage(apdat_.resCom_.img[79], CX, sy, m.icon_ % 6 * 20, m.icon_ / 6 * 20, 20, 20);
 					// 選択しているならば、選択色
 					if (select_ == i)
 					{
@@ -1174,10 +1174,10 @@ namespace form
 					BackFontSize(g);
 					if (m.new_)
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], sx - 2, sy + 9);
+						g.DrawImage(apdat_.resCom_.img[91], sx - 2, sy + 9);
 					}
 				}
-				apdat_.DrawVerticalScroll2(g, 228, TYPE_JOB_CHANGE_SETSKILL, 4, 121, scrollValue_, ((Vector<Object>)ary1).Size() - 1, 5);
+				apdat_.DrawVerticalScroll2(g, 228, 67, 4, 121, scrollValue_, ((Vector<Object>)ary1).Size() - 1, 5);
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp())
 				{
@@ -1185,7 +1185,7 @@ namespace form
 				}
 				else
 				{
-					textLay_.SetAnchor(TYPE_MENU_INFO);
+					textLay_.SetAnchor(34);
 					textLay_.Draw(g, 9, 190);
 				}
 			}
@@ -1195,11 +1195,11 @@ namespace form
 				int sx;
 				int sy;
 				// テーブル情報の外枠
-				apdat_.DrawBox(g, 19, TYPE_STORE_MOVE, 116, 157);
+				apdat_.DrawBox(g, 19, 74, 116, 157);
 				// テーブルの名前
 				apdat_.DrawBox(g, 19, 158, 221, 181);
 				// 進化系統
-				apdat_.DrawBox(g, 119, TYPE_STORE_MOVE, 221, 157);
+				apdat_.DrawBox(g, 119, 74, 221, 157);
 				// テーブルの名前
 				FurnitureSet fset = null;
 				game.SetMath sm = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[setMath_index];
@@ -1209,7 +1209,7 @@ namespace form
 					return;
 				}
 				// テーブルの名前  
-				sy = TYPE_STORE_NEWOPEN;
+				sy = 73;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(fset.name_, 120, sy, 2);
 				// 左カラム
@@ -1217,7 +1217,7 @@ namespace form
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString("タッチで入れ替えができます", 120, sy, 2);
 				// 家具
-				sx = TYPE_MEDAL_GET;
+				sx = 77;
 				sy = 101;
 				g.ClipRect(22, 50 + 39, 91, 62, true);
 				if (fset.setSize_ == 1)
@@ -1237,7 +1237,7 @@ namespace form
 				Draw_furnitureSet(g, sx, sy, fset, sm);
 				g.PopClip();
 				// ﾗﾝｸのとこ
-				sx = TYPE_GUEST_INFO_FROM_G;
+				sx = 25;
 				sy = 153;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp())
@@ -1254,7 +1254,7 @@ namespace form
 				}
 				// 人気度
 				sx = 159;
-				sy = TYPE_FOOD_EXPLAIN;
+				sy = 93;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (Jp())
 				{
@@ -1276,7 +1276,7 @@ namespace form
 					g.DrawLine(121, sy, 218, sy, 1);
 					g.DrawLine(121, sy + 17, 218, sy + 17, 1);
 					g.DrawLine(121 + 58 + 1, sy, 121 + 58 + 1, sy + 17 - 1, 1);
-					apdat_.DrawSeb(g, 124, sy + 1, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], id[i]);
+					apdat_.DrawSeb(g, 124, sy + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], id[i]);
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp())
 					{
