@@ -658,7 +658,7 @@ namespace form
 				if (this.p_data.s1_clerkId != -1 && this.page2_ != 3)
 				{
 					int num19 = this.frame_ % 12 / 6;
-					this.apdat_.DrawSeb(g, 55, 220, this.apdat_.resCom_.seb[36], this.apdat_.resCom_.img[MENUSET_TOPINDEX], num19);
+					this.apdat_.DrawSeb(g, 55, 220, this.apdat_.resCom_.seb[36], this.apdat_.resCom_.img[99], num19);
 					g.DrawImage(this.apdat_.resCom_.img[97], 38f, 196f);
 				}
 				if (this.page2_ == 3)
@@ -881,7 +881,7 @@ namespace form
 				int[] dispValue = clerkData.GetDispValue(job);
 				for (int ej = 0; ej < 4; ej++)
 				{
-					c = 21 + ej % 2 * MENUSET_TOPINDEX;
+					c = 21 + ej % 2 * 99;
 					d = 144 + ej / 2 * 21;
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect((float)c, (float)d, 91f, 16f);

@@ -855,7 +855,7 @@ namespace form
 						int barW = 0;
 						if (pi == 3)
 						{
-							barW = game.GameUtil.RateConvert(param[pi], 3, MENUSET_TOPINDEX, 0, 49, true);
+							barW = game.GameUtil.RateConvert(param[pi], 3, 99, 0, 49, true);
 						}
 						else
 						{
@@ -1029,7 +1029,7 @@ namespace form
 						g.DrawRect(cx + 1, cy + 1, 97, 28);
 						g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
 						g.DrawLine(cx + 1, cy + 1 + 28 + 1,
-								cx + 1 + MENUSET_TOPINDEX - 2, cy + 30, 1);
+								cx + 1 + 99 - 2, cy + 30, 1);
 						g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
 						g.FillRect(cx + 2, cy + 2, 96, 14);
 						g.SetColor(Graphics.GetColorOfRGB(254, 243, 233));

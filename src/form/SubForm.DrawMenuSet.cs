@@ -721,7 +721,7 @@ namespace form
 					int width = 0;
 					if (i == 1)
 					{
-						width = game.GameUtil.RateConvert(pData[3], 0 + 3, MENUSET_TOPINDEX, 0, 49, true);
+						width = game.GameUtil.RateConvert(pData[3], 0 + 3, 99, 0, 49, true);
 					}
 					else
 					{
