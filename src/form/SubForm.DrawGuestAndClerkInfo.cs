@@ -894,7 +894,7 @@ namespace form
 					int lvOffX = 0;
 					if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 					{
-						lvOffX = UPARROW_ADDH;
+						lvOffX = -10;
 					}
 					g.DrawString("Lv", px + 95 + lvOffX, py);
 					apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[clerkData.job_.id_], px + 110, py);

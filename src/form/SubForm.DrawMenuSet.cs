@@ -691,7 +691,7 @@ namespace form
 				int offset2 = 0;
 				if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 				{
-					offset2 = UPARROW_ADDH;
+					offset2 = -10;
 				}
 				g.DrawString("Lv", 110 + 49 + offset2, sy);
 				apdat_.DrawNumImage(g, 3, clerk.job_lv_[clerk.job_.id_], 110 + 49 + 15, sy, 0, 1);
