@@ -17,7 +17,7 @@ namespace form
 			}
 			bool topIsSkipWindow = false;
 			FormBase topForm = formMan_.GetTopForm();
-			if (topForm.GetId() == 4 && ((SubForm)topForm).type_ == 21 && IsSkipWindow())
+			if (topForm.GetId() == 4 && ((SubForm)topForm).type_ == TYPE_DIALOG_SYSTEM && IsSkipWindow())
 			{
 				topIsSkipWindow = true;
 			}
@@ -36,7 +36,7 @@ namespace form
 				}
 			}
 			Font fnt = g.GetFont(null);
-			if (type_ == 1 || type_ == 14 || type_ == 19)
+			if (type_ == TYPE_DIALOG || type_ == TYPE_SAVE || type_ == TYPE_NO_MYMENU)
 			{
 				err_line = 205;
 				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
@@ -47,7 +47,7 @@ namespace form
 							SC_WINDOW_BLACK, 6, 34);
 				}
 				err_line = 206;
-				if (type_ != 14
+				if (type_ != TYPE_SAVE
 						|| (saveState_ == 2 && selectButtons_ != null && fnt != null))
 				{
 					float strw = 0;
@@ -93,56 +93,56 @@ namespace form
 				}
 				err_line = 207;
 			}
-			else if (type_ == 2)
+			else if (type_ == TYPE_DIALOG_CHARA)
 			{
 				return;
 			}
-			else if (type_ == 3)
+			else if (type_ == TYPE_MAIN_MENU)
 			{
 				DrawMenu(g, 0);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 6)
+			else if (type_ == TYPE_SETTING_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 4)
+			else if (type_ == TYPE_MENU_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 5)
+			else if (type_ == TYPE_CLERK_MENU)
 			{
 				DrawMenu(g, 2);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 7)
+			else if (type_ == TYPE_ACTION_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 8)
+			else if (type_ == TYPE_LIST_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 9)
+			else if (type_ == TYPE_INFO_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 10)
+			else if (type_ == TYPE_SYSTEM_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 20)
+			else if (type_ == TYPE_SAVE_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 0)
+			else if (type_ == TYPE_TALK)
 			{
 				apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
 				apdat_.DrawBox(g, 27, 82, 214, 159, -12);
@@ -189,7 +189,7 @@ namespace form
 				}
 				surface.GameView.AddTouch(2);
 			}
-			else if (type_ == 11)
+			else if (type_ == TYPE_EVENT)
 			{
 				int q_no = eventIds_[page_];
 				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
@@ -268,7 +268,7 @@ namespace form
 				surface.GameView.AddTouch(2);
 				g.PopClip();
 			}
-			else if (type_ == 12)
+			else if (type_ == TYPE_CONFIG)
 			{
 				if (Jp())
 				{
@@ -283,7 +283,7 @@ namespace form
 					DrawConfig_lang(g);
 				}
 			}
-			else if (type_ == 13)
+			else if (type_ == TYPE_MANUAL)
 			{
 				int SIZE_R = 0;
 				if (!Jp())
@@ -345,7 +345,7 @@ namespace form
 				}
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 15)
+			else if (type_ == TYPE_NEWS)
 			{
 				if (Jp())
 				{
@@ -373,20 +373,20 @@ namespace form
 				textLay_.Draw(g, 41, 106, page_ * 18 * 6);
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 16)
+			else if (type_ == TYPE_WAIT)
 			{
 				return;
 			}
-			else if (type_ == 17)
+			else if (type_ == TYPE_CLEARPOINT)
 			{
 				Draw_clearPoint(g);
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 18)
+			else if (type_ == TYPE_ENDING)
 			{
 				return;
 			}
-			else if (type_ == 21)
+			else if (type_ == TYPE_DIALOG_SYSTEM)
 			{
 				int h = 108;
 				int hs = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
@@ -423,7 +423,7 @@ namespace form
 				}
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 22)
+			else if (type_ == TYPE_TEST_BUILD)
 			{
 				return;
 			}
@@ -628,7 +628,7 @@ namespace form
 				surface.GameView.AddTouch(2);
 			}
 			else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN
-					|| type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == 30
+					|| type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == TYPE_CLERK_SELECT
 					|| type_ == TYPE_CLERK_JOBOFFER)
 			{
 				page_ = scrollValue_;
@@ -658,7 +658,7 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
 					}
 				}
-				else if (type_ == 30)
+				else if (type_ == TYPE_CLERK_SELECT)
 				{
 					int clerkIndex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
 					clerkData = apdat_.clerkData_[clerkIndex];
@@ -786,7 +786,7 @@ namespace form
 						g.DrawString(LT("", (long)workMonths), 103, 195 + ly, 4);
 						BackFontSize(g);
 					}
-					if (type_ == 30)
+					if (type_ == TYPE_CLERK_SELECT)
 					{
 						Draw_btmMsg(g, "配属する", 181, 191);
 						surface.GameView.AddTouch(g, 4,

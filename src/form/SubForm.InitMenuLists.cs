@@ -31,7 +31,7 @@ namespace form {
 			int ss2 = softLabels_[this.type_][1];
 			base.SetSoftLabel(main.AppData.softLabels_[ss1], main.AppData.softLabels_[ss2]);
 
-			if (this.type_ == 3) {
+			if (this.type_ == SubForm.TYPE_MAIN_MENU) {
 				this.menus_ = null;
 				this.AddMenu(0, 1);
 				this.AddMenu(1, 1);
@@ -40,33 +40,33 @@ namespace form {
 				this.AddMenu(3, 1);
 				this.AddMenu(4, 1);
 				this.AddMenu(5, 1);
-			} else if (this.type_ == 4)
+			} else if (this.type_ == SubForm.TYPE_MENU_MENU)
 			{
 				if(apdat_.CheckAlreadyEvent(198) || data.PlayerData.DEBUG_MENU_OPEN)
 					this.AddMenu(6, 1);
 				this.AddMenu(7, 1);
 			}
-			else if (this.type_ == 5) {
+			else if (this.type_ == SubForm.TYPE_CLERK_MENU) {
 				// The staff popup had no rows: the three kinds its Update handles.
 				this.AddMenu(3, 1);
 				this.AddMenu(1, 1);
 				this.AddMenu(18, 1);
 			}
-			else if (this.type_ == 9) {
+			else if (this.type_ == SubForm.TYPE_INFO_MENU) {
 				this.AddMenu(8, 1);
 				this.AddMenu(9, 1);
 				this.AddMenu(10, 1);
 				this.AddMenu(11, 1);
 				this.AddMenu(12, 1);
 			}
-			else if (this.type_ == 10) {
+			else if (this.type_ == SubForm.TYPE_SYSTEM_MENU) {
 				this.AddMenu(13, 1);
 				this.AddMenu(14, 1);
 				this.AddMenu(15, 1);
 				this.AddMenu(16, 1);
 				this.AddMenu(17, 1);
 			}
-			else if (this.type_ == 13) {
+			else if (this.type_ == SubForm.TYPE_MANUAL) {
 				this.textLay_ = new kairo.unity.ui.TextLayout(false, true);
 				if (MyFormBase.Jp()) {
 					this.textLay_.SetSize(146f, 124f);
@@ -82,33 +82,33 @@ namespace form {
 
 				this.p_data.Init_manual();
 			}
-			else if (this.type_ == 14) {
+			else if (this.type_ == SubForm.TYPE_SAVE) {
 				this.InitDialog("ゲームセーブ中", string.Empty);
 			}
-			else if (this.type_ == 15)
+			else if (this.type_ == SubForm.TYPE_NEWS)
 			{
 				//何もしない
 			}
-			else if (this.type_ == 17) {
+			else if (this.type_ == SubForm.TYPE_CLEARPOINT) {
 				apdat_.PlayBgm(0);
 				this.clearPoint_highScore = apdat_.GetHighScore();
 				this.p_data.SetClearPoint();
 			}
-			else if (this.type_ == 11) {
+			else if (this.type_ == SubForm.TYPE_EVENT) {
 				this.p_data.Init_miniChara();
 			}
-			else if (this.type_ == 12) {
+			else if (this.type_ == SubForm.TYPE_CONFIG) {
 				this.value1_ = apdat_.save_.ints[12];
 			}
-			else if (this.type_ == 20) {
+			else if (this.type_ == SubForm.TYPE_SAVE_MENU) {
 				this.AddMenu(19, 1);
 				this.AddMenu(20, 1);
 				this.AddMenu(21, 1);
 			}
-			else if (this.type_ == 21) {
+			else if (this.type_ == SubForm.TYPE_DIALOG_SYSTEM) {
 				this.systemMsg_index = this.value1_;
 			}
-			else if (this.type_ == 22)
+			else if (this.type_ == SubForm.TYPE_TEST_BUILD)
 			{
 				this.ary1 = new vector();
 				// ary1 holds the index of every furniture set.
@@ -124,7 +124,7 @@ namespace form {
 			}else if (this.type_ == SubForm.TYPE_CLERK_INFO
 					|| this.type_ == SubForm.TYPE_CLERK_INFO_FROM_MAIN
 					|| this.type_ == SubForm.TYPE_CLERK_INFO_FROM_ALL
-					|| this.type_ == 30
+					|| this.type_ == SubForm.TYPE_CLERK_SELECT
 					|| this.type_ == SubForm.TYPE_CLERK_JOBOFFER) {
 				if(this.type_ == SubForm.TYPE_CLERK_JOBOFFER){
 					data.ManagePlan mp = apdat_.mplan_[this.mplan_index];

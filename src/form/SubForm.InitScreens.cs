@@ -467,7 +467,7 @@ namespace form
                 this.p_data.SetGetItem_fs();
                 this.apdat_.PlayBgm(4);
             }
-            else if (this.type_ == 60)
+            else if (this.type_ == TYPE_STORE_INFO)
             {
                 this.page_ = this.apdat_.GetNowStoreIndex();
                 Store.SetPopularEvaFromSubForm(this.page_);
