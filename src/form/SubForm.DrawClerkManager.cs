@@ -46,11 +46,11 @@ namespace form
 				a = 18;
 				b = 50;
 				g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
-				g.DrawRect((float)a, (float)b, 53f, 130f);
+				g.DrawRect(a, b, 53, 130);
 				g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
-				g.DrawRect((float)(a + 1), (float)(b + 1), 51f, 128f);
+				g.DrawRect(a + 1, b + 1, 51, 128);
 				g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
-				g.FillRect((float)(a + 2), (float)(b + 2), 50f, 127f);
+				g.FillRect(a + 2, b + 2, 50, 127);
 				int num2 = 0;
 				int num3 = -18;
 				int num4 = 12;
@@ -74,18 +74,18 @@ namespace form
 						if (this.page_ == n)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect((float)(a - 23), (float)(d - 1), 44f, 14f);
+							g.FillRect(a - 23, d - 1, 44, 14);
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
-							g.DrawString(text, (float)a, (float)d, 2);
+							g.DrawString(text, a, d, 2);
 							if (this.page2_ == 0)
 							{
-								this.apdat_.resCom_.seb[31].Draw(g, (float)(a - 27), (float)(d + 6), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[31].Draw(g, a - 27, d + 6, this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-							g.DrawString(text, (float)a, (float)d, 2);
+							g.DrawString(text, a, d, 2);
 						}
 					}
 					else
@@ -101,18 +101,18 @@ namespace form
 						if (this.page_ == n)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect((float)(a - 23), (float)(d - 1), 44f, 14f);
+							g.FillRect(a - 23, d - 1, 44, 14);
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
-							g.DrawString(text, (float)a, (float)(d + num6), 2);
+							g.DrawString(text, a, d + num6, 2);
 							if (this.page2_ == 0)
 							{
-								this.apdat_.resCom_.seb[31].Draw(g, (float)(a - 27), (float)(d + 6), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[31].Draw(g, a - 27, d + 6, this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-							g.DrawString(text, (float)a, (float)(d + num6), 2);
+							g.DrawString(text, a, d + num6, 2);
 						}
 						MyFormBase.BackFontSize(g);
 					}
@@ -129,12 +129,12 @@ namespace form
 					a = 75;
 					b = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
-					g.DrawRect((float)a, (float)b, 147f, 51f);
+					g.DrawRect(a, b, 147, 51);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
-					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 49f);
+					g.DrawRect(a + 1, b + 1, 145, 49);
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
-					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 48f);
-					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					g.FillRect(a + 2, b + 2, 144, 48);
+					g.DrawImage(this.apdat_.resCom_.img[100], a + 1, b + 1, 0, 0, 146, 17);
 					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 1);
 					Store store = this.p_data.now_store[array[1]];
 					int[] clerk_kitchen = store.clerk_kitchen;
@@ -143,11 +143,11 @@ namespace form
 					{
 						this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						c = a + 28 + num9 * 21;
-						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+						g.DrawImage(this.apdat_.resCom_.img[104], c, d);
 						if ((this.page2_ == 1 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex))
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+							g.FillRect(c + 1, d + 1, 18, 23);
 						}
 						if (this.page2_ != 3)
 						{
@@ -158,27 +158,27 @@ namespace form
 						int num12 = clerk_kitchen[num9];
 						if (num12 == -1)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+							g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
 						}
 						else
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex)
 							{
-								g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+								g.ClipRect(c, d - 24, 20, 41, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 								g.PopClip();
 							}
 							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
-								g.ClipRect((float)c, (float)(d - -1), 20f, 16f, true);
+								g.ClipRect(c, d - -1, 20, 16, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 								g.PopClip();
 							}
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 							if (clerkData.new_)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
+								g.DrawImage(this.apdat_.resCom_.img[91], c - 2, d + 17);
 							}
 						}
 					}
@@ -197,21 +197,21 @@ namespace form
 						if (num12 != -1)
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+								g.DrawImage(this.apdat_.resCom_.img[98], c + 4, d - 13);
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12, this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
 						else
 						{
-							this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+							this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12 + 4, this.apdat_.resCom_.img, -1);
 						}
 					}
 				}
@@ -220,12 +220,12 @@ namespace form
 					a = 75;
 					b = 103;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
-					g.DrawRect((float)a, (float)b, 147f, 77f);
+					g.DrawRect(a, b, 147, 77);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
-					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 75f);
+					g.DrawRect(a + 1, b + 1, 145, 75);
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
-					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 74f);
-					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					g.FillRect(a + 2, b + 2, 144, 74);
+					g.DrawImage(this.apdat_.resCom_.img[100], a + 1, b + 1, 0, 0, 146, 17);
 					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 2);
 					Store store = this.p_data.now_store[array[1]];
 					int[] clerk_hall = store.clerk_hall;
@@ -234,11 +234,11 @@ namespace form
 					{
 						c = a + 28 + num9 % 5 * 21;
 						d = b + 21 + num9 / 5 * 27;
-						g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+						g.DrawImage(this.apdat_.resCom_.img[104], c, d);
 						if ((this.page2_ == 2 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex))
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+							g.FillRect(c + 1, d + 1, 18, 23);
 						}
 						if (this.page2_ != 3)
 						{
@@ -253,16 +253,16 @@ namespace form
 						}
 						if (num12 == -1)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+							g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
 							if (this.page2_ == 2 && num9 == this.select_)
 							{
-								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12 + 4, this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							g.ClipRect(c, d - 24, 20, 41, true);
 							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex)
 							{
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
@@ -275,7 +275,7 @@ namespace form
 							this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 							if (clerkData.new_)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
+								g.DrawImage(this.apdat_.resCom_.img[91], c - 2, d + 17);
 							}
 						}
 						if (num9 % 5 == 0)
@@ -300,21 +300,21 @@ namespace form
 						if (num12 != -1)
 						{
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+								g.DrawImage(this.apdat_.resCom_.img[98], c + 4, d - 13);
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12, this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
 						else
 						{
-							this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+							this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12 + 4, this.apdat_.resCom_.img, -1);
 						}
 					}
 				}
@@ -323,16 +323,16 @@ namespace form
 					a = 75;
 					b = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
-					g.DrawRect((float)a, (float)b, 147f, 130f);
+					g.DrawRect(a, b, 147, 130);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
-					g.DrawRect((float)(a + 1), (float)(b + 1), 145f, 128f);
+					g.DrawRect(a + 1, b + 1, 145, 128);
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
-					g.FillRect((float)(a + 2), (float)(b + 2), 144f, 127f);
+					g.FillRect(a + 2, b + 2, 144, 127);
 					if (this.page2_ != 3)
 					{
 						this.apdat_.DrawVerticalScroll3(g, 225, 71, 4, 107, this.scrollValue_, (this.p_data.clerks_stock.Size() + 4) / 5, 4);
 					}
-					g.DrawImage(this.apdat_.resCom_.img[100], (float)(a + 1), (float)(b + 1), 0, 0, 146, 17);
+					g.DrawImage(this.apdat_.resCom_.img[100], a + 1, b + 1, 0, 0, 146, 17);
 					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 0);
 					for (int n = 0; n < this.p_data.clerks_stock.Size(); n++)
 					{
@@ -346,11 +346,11 @@ namespace form
 							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(n)).IntValue();
 							c = a + 28 + num13 % 5 * 21;
 							d = b + 21 + num13 / 5 * 27;
-							g.DrawImage(this.apdat_.resCom_.img[104], (float)c, (float)d);
+							g.DrawImage(this.apdat_.resCom_.img[104], c, d);
 							if ((this.page2_ == 5 && n == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex))
 							{
 								g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-								g.FillRect((float)(c + 1), (float)(d + 1), 18f, 23f);
+								g.FillRect(c + 1, d + 1, 18, 23);
 							}
 							if (this.page2_ != 3)
 							{
@@ -360,16 +360,16 @@ namespace form
 							}
 							if (num12 == -1)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[103], (float)(c + 6), (float)(d + 5));
+								g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
 								if (this.page2_ == 1 && n == this.select_)
 								{
-									this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12 + 4), this.apdat_.resCom_.img, -1);
+									this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12 + 4, this.apdat_.resCom_.img, -1);
 								}
 							}
 							else
 							{
 								ClerkData clerkData = this.apdat_.clerkData_[num12];
-								g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+								g.ClipRect(c, d - 24, 20, 41, true);
 								if (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex)
 								{
 									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
@@ -382,7 +382,7 @@ namespace form
 								this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, c + 10, d + 19, 1, 18);
 								if (clerkData.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], (float)(c - 2), (float)(d + 17));
+									g.DrawImage(this.apdat_.resCom_.img[91], c - 2, d + 17);
 								}
 							}
 							if (n % 5 == 0)
@@ -400,15 +400,15 @@ namespace form
 							d = b + 21 + num14 / 5 * 27;
 							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							g.ClipRect((float)c, (float)(d - 24), 20f, 41f, true);
+							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
 							{
-								g.DrawImage(this.apdat_.resCom_.img[98], (float)(c + 4), (float)(d - 13));
+								g.DrawImage(this.apdat_.resCom_.img[98], c + 4, d - 13);
 							}
 							else
 							{
-								this.apdat_.resCom_.seb[32].Draw(g, (float)(c + 12), (float)(d - 12), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12, this.apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
@@ -422,19 +422,19 @@ namespace form
 					b = 183;
 					int num15 = 40;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
-					g.DrawRect((float)a, (float)b, (float)num15, 45f);
+					g.DrawRect(a, b, num15, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
-					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num15 - 2), 43f);
+					g.DrawRect(a + 1, b + 1, num15 - 2, 43);
 					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
-					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num15 - 4), 41f);
+					g.DrawRect(a + 2, b + 2, num15 - 4, 41);
 					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
-					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.DrawRect(a + 3, b + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
-					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.FillRect(a + 4, b + 4, 27, 7);
 					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
-					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.FillRect(a + 4, b + 11, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + 32), (float)(b + 3), 6f, 40f);
+					g.FillRect(a + 32, b + 3, 6, 40);
 					if (this.p_data.s1_clerkId != -1)
 					{
 						ClerkData clerkData = this.apdat_.clerkData_[this.p_data.s1_clerkId];
@@ -443,26 +443,26 @@ namespace form
 						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
+							g.DrawImage(this.apdat_.resCom_.img[91], a + 5, b + 32);
 						}
 					}
 					a = 57;
 					b = 183;
 					int num16 = 170;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
-					g.DrawRect((float)a, (float)b, (float)num16, 45f);
+					g.DrawRect(a, b, num16, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
-					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num16 - 2), 43f);
+					g.DrawRect(a + 1, b + 1, num16 - 2, 43);
 					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
-					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num16 - 4), 41f);
+					g.DrawRect(a + 2, b + 2, num16 - 4, 41);
 					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
-					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.DrawRect(a + 3, b + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
-					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.FillRect(a + 4, b + 4, 27, 7);
 					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
-					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.FillRect(a + 4, b + 11, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + 32), (float)(b + 3), (float)(num16 - 34), 40f);
+					g.FillRect(a + 32, b + 3, num16 - 34, 40);
 					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
 						if (num == -1)
@@ -481,7 +481,7 @@ namespace form
 						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
+							g.DrawImage(this.apdat_.resCom_.img[91], a + 5, b + 32);
 						}
 						int[] disp_v = clerkData.disp_v;
 						for (int i = 0; i < 4; i++)
@@ -491,7 +491,7 @@ namespace form
 								c = a + 36 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
+								g.DrawString(ClerkData.PARAM_STR[i], c, d, 1);
 								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52, d + 2, 0, 4);
 							}
 							else
@@ -501,7 +501,7 @@ namespace form
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 								int vFontOffsetY = 2;
 								MyFormBase.PushFontSize(g, 8);
-								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
+								g.DrawString(ClerkData.PARAM_STR[i], c, d + vFontOffsetY, 1);
 								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52 + 10, d + 2, 0, 4);
 								MyFormBase.BackFontSize(g);
 							}
@@ -511,25 +511,25 @@ namespace form
 					{
 						a = 57;
 						b = 183;
-						g.DrawImage(this.apdat_.resCom_.img[103], (float)(a + 18 - 5), (float)(b + 40 - 12));
+						g.DrawImage(this.apdat_.resCom_.img[103], a + 18 - 5, b + 40 - 12);
 						if (this.page2_ == 0)
 						{
 							if (array[0] == 0)
 							{
 								int num12 = array[1];
 								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-								g.DrawString(MyFormBase.LT("<0>号店に移動します。", (long)(num12 + 1)), 95f, 200f);
+								g.DrawString(MyFormBase.LT("<0>号店に移動します。", (long)(num12 + 1)), 95, 200);
 							}
 							else if (array[0] == 1)
 							{
 								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-								g.DrawString("控室に移動します。", 95f, 200f);
+								g.DrawString("控室に移動します。", 95, 200);
 							}
 						}
 						else
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-							g.DrawString("タッチで配置できます。", 95f, 200f);
+							g.DrawString("タッチで配置できます。", 95, 200);
 						}
 					}
 				}
@@ -539,19 +539,19 @@ namespace form
 					b = 183;
 					int num17 = 215;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
-					g.DrawRect((float)a, (float)b, (float)num17, 45f);
+					g.DrawRect(a, b, num17, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
-					g.DrawRect((float)(a + 1), (float)(b + 1), (float)(num17 - 2), 43f);
+					g.DrawRect(a + 1, b + 1, num17 - 2, 43);
 					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
-					g.DrawRect((float)(a + 2), (float)(b + 2), (float)(num17 - 4), 41f);
+					g.DrawRect(a + 2, b + 2, num17 - 4, 41);
 					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
-					g.DrawRect((float)(a + 3), (float)(b + 3), 28f, 39f);
+					g.DrawRect(a + 3, b + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
-					g.FillRect((float)(a + 4), (float)(b + 4), 27f, 7f);
+					g.FillRect(a + 4, b + 4, 27, 7);
 					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
-					g.FillRect((float)(a + 4), (float)(b + 11), 27f, 31f);
+					g.FillRect(a + 4, b + 11, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect((float)(a + 32), (float)(b + 3), 181f, 40f);
+					g.FillRect(a + 32, b + 3, 181, 40);
 					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
 						if (num == -1)
@@ -570,7 +570,7 @@ namespace form
 						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
 						if (clerkData.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[91], (float)(a + 5), (float)(b + 32));
+							g.DrawImage(this.apdat_.resCom_.img[91], a + 5, b + 32);
 						}
 						int[] disp_v = clerkData.disp_v;
 						for (int i = 0; i < 4; i++)
@@ -580,7 +580,7 @@ namespace form
 								c = a + 56 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)d, 1);
+								g.DrawString(ClerkData.PARAM_STR[i], c, d, 1);
 								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52, d + 2, 0, 4);
 							}
 							else
@@ -590,7 +590,7 @@ namespace form
 								c = a + 56 - 7 + i % 2 * 77;
 								d = b + 10 + i / 2 * 15;
 								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-								g.DrawString(ClerkData.PARAM_STR[i], (float)c, (float)(d + vFontOffsetY), 1);
+								g.DrawString(ClerkData.PARAM_STR[i], c, d + vFontOffsetY, 1);
 								this.apdat_.DrawNumImage(g, 14, (long)disp_v[i], c + 52 + 18, d + 2, 0, 4);
 								MyFormBase.BackFontSize(g);
 							}
@@ -639,18 +639,18 @@ namespace form
 							{
 								str = "店員編成を行えます。";
 							}
-							g.DrawString(str, 60f, 200f);
+							g.DrawString(str, 60, 200);
 						}
 						else if (array[0] == 1)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 							if (this.p_data.clerks_stock.Size() == 0)
 							{
-								g.DrawString("控室に現在誰もいません。", 60f, 200f);
+								g.DrawString("控室に現在誰もいません。", 60, 200);
 							}
 							else
 							{
-								g.DrawString(MyFormBase.LT("控室に現在<0>人います。", (long)this.p_data.clerks_stock.Size()), 60f, 200f);
+								g.DrawString(MyFormBase.LT("控室に現在<0>人います。", (long)this.p_data.clerks_stock.Size()), 60, 200);
 							}
 						}
 					}
@@ -659,7 +659,7 @@ namespace form
 				{
 					int num19 = this.frame_ % 12 / 6;
 					this.apdat_.DrawSeb(g, 55, 220, this.apdat_.resCom_.seb[36], this.apdat_.resCom_.img[99], num19);
-					g.DrawImage(this.apdat_.resCom_.img[97], 38f, 196f);
+					g.DrawImage(this.apdat_.resCom_.img[97], 38, 196);
 				}
 				if (this.page2_ == 3)
 				{
@@ -694,11 +694,11 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
 					if (this.p_data.s1_page2 != 5)
 					{
-						g.DrawRect((float)a, (float)b, (float)num21, (float)(num22 * 3 + 1));
+						g.DrawRect(a, b, num21, num22 * 3 + 1);
 					}
 					else
 					{
-						g.DrawRect((float)a, (float)b, (float)num21, (float)(num22 * 2 + 1));
+						g.DrawRect(a, b, num21, num22 * 2 + 1);
 					}
 					c = a;
 					for (int num9 = 0; num9 < array2.Length; num9++)
@@ -707,17 +707,17 @@ namespace form
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
-							g.DrawRect((float)(c + 1), (float)(d + 1), (float)(num21 - 2), (float)(num22 - 1));
+							g.DrawRect(c + 1, d + 1, num21 - 2, num22 - 1);
 						}
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
-							g.FillRect((float)(c + 2), (float)(d + 2), (float)(num21 - 3), (float)(num22 - 2));
+							g.FillRect(c + 2, d + 2, num21 - 3, num22 - 2);
 						}
 						if (num9 == this.select_)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect((float)(c + 2), (float)(d + 3), (float)(num21 - 3), (float)(num22 - 4));
+							g.FillRect(c + 2, d + 3, num21 - 3, num22 - 4);
 						}
 						if (num9 <= 1 || this.p_data.s1_page2 != 5)
 						{
@@ -728,17 +728,17 @@ namespace form
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
 							if (MyFormBase.Jp())
 							{
-								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1), 2);
+								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1, 2);
 							}
 							else if (num9 <= 1)
 							{
-								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1), 2);
+								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1, 2);
 							}
 							else
 							{
 								int vFontOffsetY = 0;
 								PushFontSize(g, 11);
-								g.DrawString(array2[num9], (float)(c + (num21 / 2 - 1)), (float)(d + (num22 - 12) / 2 + 1 + vFontOffsetY), 2);
+								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1 + vFontOffsetY, 2);
 								MyFormBase.BackFontSize(g);
 							}
 						}
@@ -763,29 +763,29 @@ namespace form
 				{
 					this.apdat_.DrawSeb(g, 23, b - 3, this.apdat_.resCom_.seb[55], this.apdat_.resCom_.img[70], clerkData.nowStoreIndex);
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					g.DrawString(clerkData.name_, 47f, (float)b);
+					g.DrawString(clerkData.name_, 47, b);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-					g.DrawString("担当", 147f, (float)b);
+					g.DrawString("担当", 147, b);
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					g.DrawString(ClerkData.JOBINFO_STR[clerkData.jobInfo_], 183f, (float)b);
+					g.DrawString(ClerkData.JOBINFO_STR[clerkData.jobInfo_], 183, b);
 				}
 				else
 				{
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					g.DrawString(clerkData.name_, 47f, (float)b);
+					g.DrawString(clerkData.name_, 47, b);
 					if (MyFormBase.Jp())
 					{
-						g.DrawString("控室", 165f, (float)b);
+						g.DrawString("控室", 165, b);
 					}
 					else
 					{
-						g.DrawString("控室", 147f, (float)b);
+						g.DrawString("控室", 147, b);
 					}
 				}
 				if (clerkData.job_.id_ == job.id_)
 				{
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-					g.DrawString("現在の職業です", 120f, 202f, 2);
+					g.DrawString("現在の職業です", 120, 202, 2);
 				}
 				else if (job.temp_possibleJobChange)
 				{
@@ -794,7 +794,7 @@ namespace form
 				else
 				{
 					g.SetColor(MyFormBase.SC_WINDOW_RED);
-					g.DrawString("条件を満たしていません", 120f, 202f, 2);
+					g.DrawString("条件を満たしていません", 120, 202, 2);
 				}
 				b = 112;
 				int eg = 1;
@@ -813,11 +813,11 @@ namespace form
 				{
 					if (i == eh)
 					{
-						this.apdat_.resCom_.seb[28].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 3, -1);
+						this.apdat_.resCom_.seb[28].DrawFrame(g, 110 + i * 8, b - 13, this.apdat_.resCom_.img, 3, -1);
 					}
 					else
 					{
-						this.apdat_.resCom_.seb[28].DrawFrame(g, (float)(110 + i * 8), (float)(b - 13), this.apdat_.resCom_.img, 1, -1);
+						this.apdat_.resCom_.seb[28].DrawFrame(g, 110 + i * 8, b - 13, this.apdat_.resCom_.img, 1, -1);
 					}
 				}
 				b = 121;
@@ -825,16 +825,16 @@ namespace form
 				surface.GameView.AddTouch(g, 18, 50, b + 5, this.apdat_.resCom_.seb[28], 3, 16, TouchOption.Create().Margin(65, 15, 45, 45));
 				surface.GameView.AddTouch(g, 18, 199, b + 5, this.apdat_.resCom_.seb[28], 0, 18, TouchOption.Create().Margin(15, 65, 45, 45));
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-				g.DrawString(job.name_, 64f, (float)b);
+				g.DrawString(job.name_, 64, b);
 				if (clerkData.job_lv_[job.id_] == 0)
 				{
 					if (MyFormBase.Jp())
 					{
-						g.DrawImage(this.apdat_.resCom_.img[75], 165f, (float)(b - 2));
+						g.DrawImage(this.apdat_.resCom_.img[75], 165, b - 2);
 					}
 					else
 					{
-						g.DrawImage(this.apdat_.resCom_.img[75], 165f, (float)(b - 2 + 2));
+						g.DrawImage(this.apdat_.resCom_.img[75], 165, b - 2 + 2);
 					}
 				}
 				else
@@ -846,35 +846,35 @@ namespace form
 						en = -12;
 						vFontOffsetY = 2;
 					}
-					g.DrawString("Lv", (float)(166 + en), (float)b);
+					g.DrawString("Lv", 166 + en, b);
 					this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[job.id_], 179, b - 1 + vFontOffsetY);
 				}
 				b = 184;
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 				if (MyFormBase.Jp())
 				{
-					g.DrawString("固有ｽｷﾙ", 21f, (float)b);
+					g.DrawString("固有ｽｷﾙ", 21, b);
 					if (job.learn_skillId[0] == -1)
 					{
-						g.DrawString("なし", 120f, (float)b, 2);
+						g.DrawString("なし", 120, b, 2);
 					}
 					else
 					{
-						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, 120f, (float)b, 2);
+						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, 120, b, 2);
 					}
 				}
 				else
 				{
 					int vw = 90;
 					MyFormBase.PushFontSize(g, 11);
-					g.DrawString("固有ｽｷﾙ", 21f, (float)b);
+					g.DrawString("固有ｽｷﾙ", 21, b);
 					if (job.learn_skillId[0] == -1)
 					{
-						g.DrawString("なし", (float)vw, (float)b, 1);
+						g.DrawString("なし", vw, b, 1);
 					}
 					else
 					{
-						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, (float)vw, (float)b, 1);
+						g.DrawString(string.Empty + this.apdat_.skill_[job.learn_skillId[0]].dispName_, vw, b, 1);
 					}
 					MyFormBase.BackFontSize(g);
 				}
@@ -884,15 +884,15 @@ namespace form
 					c = 21 + ej % 2 * 99;
 					d = 144 + ej / 2 * 21;
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawRect((float)c, (float)d, 91f, 16f);
+					g.DrawRect(c, d, 91, 16);
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-					g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
+					g.FillRect(c + 1, d + 1, 40, 15);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(c + 1 + 40), (float)d, (float)(c + 1 + 40), (float)(d + 15), 1f);
+					g.DrawLine(c + 1 + 40, d, c + 1 + 40, d + 15, 1);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 					if (MyFormBase.Jp())
 					{
-						g.DrawString(ClerkData.PARAM_STR[ej], (float)(c + 1 + 20), (float)(d + 3), 2);
+						g.DrawString(ClerkData.PARAM_STR[ej], c + 1 + 20, d + 3, 2);
 					}
 					else
 					{
@@ -903,12 +903,12 @@ namespace form
 							num5 = 9;
 						}
 						MyFormBase.PushFontSize(g, num5);
-						g.DrawString(ClerkData.PARAM_STR[ej], (float)(c + 1 + 20), (float)(d + 3 + vFontOffsetY), 2);
+						g.DrawString(ClerkData.PARAM_STR[ej], c + 1 + 20, d + 3 + vFontOffsetY, 2);
 						MyFormBase.BackFontSize(g);
 					}
 					int el = game.GameUtil.RateConvert(dispValue[ej], 0, 999, 0, 49, true);
 					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
-					g.FillRect((float)(c + 42), (float)(d + 1), (float)el, 15f);
+					g.FillRect(c + 42, d + 1, el, 15);
 					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					if (job.clerkParam_rate_[ej] > 100)
 					{
@@ -942,16 +942,16 @@ namespace form
 				this.apdat_.DrawBox(g, 19, 170, 220, 211);
 				b = 60;
 				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-				g.DrawString(MyFormBase.LT("<0>さんが習得したｽｷﾙ", clerkData.name_), 120f, (float)b, 2);
+				g.DrawString(MyFormBase.LT("<0>さんが習得したｽｷﾙ", clerkData.name_), 120, b, 2);
 				g.SetColor(MyFormBase.SC_WINDOW_GRAY);
 				if (MyFormBase.Jp())
 				{
-					this.textLay_.Draw(g, 47f, 183f);
+					this.textLay_.Draw(g, 47, 183);
 				}
 				else
 				{
 					MyFormBase.PushFontSize(g, 11);
-					this.textLay_.Draw(g, 29f, 183f);
+					this.textLay_.Draw(g, 29, 183);
 					MyFormBase.BackFontSize(g);
 				}
 				a = 38;
@@ -971,11 +971,11 @@ namespace form
 						if (n == this.select_)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
-							g.FillRect((float)a, (float)d, 163f, 16f);
+							g.FillRect(a, d, 163, 16);
 						}
 						surface.GameView.AddTouch(g, 11, a, d, 163, 16, 131072 | n, TouchOption.Create(16).Margin(29, 29, 0, 0));
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-						g.DrawString(Skill.CATEGORY_NAME[skill.category_], (float)(a + 4), (float)(d + 2));
+						g.DrawString(Skill.CATEGORY_NAME[skill.category_], a + 4, d + 2);
 						int vFontOffsetX = 0;
 						int vFontOffsetY = 0;
 						int vw = 0;
@@ -988,7 +988,7 @@ namespace form
 							vFontOffsetY = 3;
 							vw = -3;
 						}
-						g.DrawString("Lv", (float)(a + 135 + vw), (float)(d + 4 + vFontOffsetY));
+						g.DrawString("Lv", a + 135 + vw, d + 4 + vFontOffsetY);
 						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN")
 						{
 							Font font3 = new Font();
@@ -1039,18 +1039,18 @@ namespace form
 				if (menu == null)
 				{
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					g.DrawString("設定なし", 120f, (float)(b + 6), 2);
+					g.DrawString("設定なし", 120, b + 6, 2);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-					g.DrawString("タッチで入れ替えができます", 120f, 196f, 2);
+					g.DrawString("タッチで入れ替えができます", 120, 196, 2);
 					return;
 				}
 				if (this.select_ == 0 || this.select_ == 1 || this.select_ == 2)
 				{
-					g.DrawImage(this.apdat_.resCom_.img[112], 41f, 67f, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
+					g.DrawImage(this.apdat_.resCom_.img[112], 41, 67, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					g.DrawString(menu.name_, 59f, 70f);
+					g.DrawString(menu.name_, 59, 70);
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-					g.DrawString("タッチで入れ替えができます", 120f, 202f, 2);
+					g.DrawString("タッチで入れ替えができます", 120, 202, 2);
 					this.Draw_star(g, 189, 69, menu.rank_, 6);
 				}
 				if (this.select_ == 0)
@@ -1064,29 +1064,29 @@ namespace form
 						c = 54;
 						d = 96 + num24 * 17;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawRect((float)c, (float)d, 131f, 16f);
+						g.DrawRect(c, d, 131, 16);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-						g.FillRect((float)(c + 1), (float)(d + 1), 40f, 15f);
+						g.FillRect(c + 1, d + 1, 40, 15);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(c + 1 + 40), (float)d, (float)(c + 1 + 40), (float)(d + 15), 1f);
+						g.DrawLine(c + 1 + 40, d, c + 1 + 40, d + 15, 1);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(c + 1 + 105), (float)d, (float)(c + 1 + 105), (float)(d + 15), 1f);
+						g.DrawLine(c + 1 + 105, d, c + 1 + 105, d + 15, 1);
 						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
-						g.FillRect((float)(c + 1 + 105 + 1), (float)(d + 1), 24f, 15f);
+						g.FillRect(c + 1 + 105 + 1, d + 1, 24, 15);
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
 						{
 							if (num24 == 0)
 							{
-								g.DrawString("価格", (float)(c + 23), (float)(d + 3), 2);
+								g.DrawString("価格", c + 23, d + 3, 2);
 							}
 							else if (num24 == 1)
 							{
-								g.DrawString("味", (float)(c + 23), (float)(d + 3), 2);
+								g.DrawString("味", c + 23, d + 3, 2);
 							}
 							else if (num24 == 2)
 							{
-								g.DrawString("魅力", (float)(c + 23), (float)(d + 3), 2);
+								g.DrawString("魅力", c + 23, d + 3, 2);
 							}
 						}
 						else
@@ -1095,15 +1095,15 @@ namespace form
 							MyFormBase.PushFontSize(g, 10);
 							if (num24 == 0)
 							{
-								g.DrawString("価格", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("価格", c + 23, d + 3 + vFontOffsetY, 2);
 							}
 							else if (num24 == 1)
 							{
-								g.DrawString("味", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("味", c + 23, d + 3 + vFontOffsetY, 2);
 							}
 							else if (num24 == 2)
 							{
-								g.DrawString("魅力", (float)(c + 23), (float)(d + 3 + vFontOffsetY), 2);
+								g.DrawString("魅力", c + 23, d + 3 + vFontOffsetY, 2);
 							}
 							MyFormBase.BackFontSize(g);
 						}
@@ -1152,8 +1152,8 @@ namespace form
 					if (MyFormBase.Jp())
 					{
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-						g.DrawString(MyFormBase.LT("", (long)num15), 102f, 155f, 4);
-						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 116f, 155f, 1);
+						g.DrawString(MyFormBase.LT("", (long)num15), 102, 155, 4);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 116, 155, 1);
 					}
 					else
 					{
@@ -1163,11 +1163,11 @@ namespace form
 						int vRightWidth = font.StringWidth(vRight);
 						int vWholeWidth = vLeftWidth + 4 + vRightWidth;
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-						g.DrawString(MyFormBase.LT("", (long)num15), (float)(120 - vWholeWidth / 2), 155f, 1);
-						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), (float)(120 + vWholeWidth / 2), 155f, 4);
+						g.DrawString(MyFormBase.LT("", (long)num15), 120 - vWholeWidth / 2, 155, 1);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 120 + vWholeWidth / 2, 155, 4);
 					}
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-					g.DrawString("仕入れ/月", 59f, 177f);
+					g.DrawString("仕入れ/月", 59, 177);
 					int menuCost = menu.GetMenuCost();
 					if (MyFormBase.Jp())
 					{
@@ -1209,7 +1209,7 @@ namespace form
 						}
 						this.apdat_.DrawNumImage(g, num25, (long)v_param_[vInfo], a + 77, d + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
-						g.DrawRect((float)(a - 6), (float)(d - 1), 85f, 13f);
+						g.DrawRect(a - 6, d - 1, 85, 13);
 					}
 				}
 				else if (this.select_ == 2)
