@@ -51,11 +51,11 @@ namespace form
 				g.DrawRect(a + 1, b + 1, 51, 128);
 				g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
 				g.FillRect(a + 2, b + 2, 50, 127);
-				int num2 = 0;
-				int num3 = -18;
-				int num4 = 12;
-				a = 46 + num2;
-				b = 86 + num3;
+				int offX = 0;
+				int offY = -18;
+				int rowGap = 12;
+				a = 46 + offX;
+				b = 86 + offY;
 				for (int n = 0; n < this.p_data.clerkM_menu.Size(); n++)
 				{
 					array = (int[])this.p_data.clerkM_menu.ElementAt(n);
@@ -68,7 +68,7 @@ namespace form
 					{
 						text = "控室";
 					}
-					d = b + (16 + num4) * n;
+					d = b + (16 + rowGap) * n;
 					if (MyFormBase.Jp())
 					{
 						if (this.page_ == n)
@@ -90,20 +90,20 @@ namespace form
 					}
 					else
 					{
-						int num5 = 10;
-						int num6 = 1;
+						int fontSize = 10;
+						int textOffY = 1;
 						if (array[0] != 0)
 						{
-							num5 = 8;
-							num6 = 2;
+							fontSize = 8;
+							textOffY = 2;
 						}
-						MyFormBase.PushFontSize(g, num5);
+						MyFormBase.PushFontSize(g, fontSize);
 						if (this.page_ == n)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(a - 23, d - 1, 44, 14);
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
-							g.DrawString(text, a, d + num6, 2);
+							g.DrawString(text, a, d + textOffY, 2);
 							if (this.page2_ == 0)
 							{
 								this.apdat_.resCom_.seb[31].Draw(g, a - 27, d + 6, this.apdat_.resCom_.img, -1);
@@ -112,15 +112,15 @@ namespace form
 						else
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-							g.DrawString(text, a, d + num6, 2);
+							g.DrawString(text, a, d + textOffY, 2);
 						}
 						MyFormBase.BackFontSize(g);
 					}
 					if (this.page2_ != 3)
 					{
-						int num7 = 50;
-						int num8 = 10;
-						surface.GameView.AddTouch(g, 27, a - 23 - num7 / 2 - 30, d - 1 - num8 / 2, 44 + num7, 14 + num8, 1114112 | 0 + n);
+						int addW = 50;
+						int addH = 10;
+						surface.GameView.AddTouch(g, 27, a - 23 - addW / 2 - 30, d - 1 - addH / 2, 44 + addW, 14 + addH, 1114112 | 0 + n);
 					}
 				}
 				array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
@@ -151,9 +151,9 @@ namespace form
 						}
 						if (this.page2_ != 3)
 						{
-							int num10 = 20;
-							int num11 = 20;
-							surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 100 + num9);
+							int addW = 20;
+							int addH = 20;
+							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 100 + num9);
 						}
 						int num12 = clerk_kitchen[num9];
 						if (num12 == -1)
@@ -242,9 +242,9 @@ namespace form
 						}
 						if (this.page2_ != 3)
 						{
-							int num10 = 20;
-							int num11 = 20;
-							surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 200 + num9);
+							int addW = 20;
+							int addH = 20;
+							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 200 + num9);
 						}
 						int num12 = clerk_hall[num9];
 						if (this.page2_ == 2 && num9 == this.select_ && this.p_data.s1_clerkId != -1)
@@ -354,9 +354,9 @@ namespace form
 							}
 							if (this.page2_ != 3)
 							{
-								int num10 = 20;
-								int num11 = 20;
-								surface.GameView.AddTouch(g, 27, c + 1 - num10 / 2, d + 1 - num11 / 2, 18 + num10, 23 + num11, 1048576 | 500 + n);
+								int addW = 20;
+								int addH = 20;
+								surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 500 + n);
 							}
 							if (num12 == -1)
 							{
@@ -897,12 +897,12 @@ namespace form
 					else
 					{
 						int vFontOffsetY = 1;
-						int num5 = 10;
+						int fontSize = 10;
 						if (ej == 3)
 						{
-							num5 = 9;
+							fontSize = 9;
 						}
-						MyFormBase.PushFontSize(g, num5);
+						MyFormBase.PushFontSize(g, fontSize);
 						g.DrawString(ClerkData.PARAM_STR[ej], c + 1 + 20, d + 3 + vFontOffsetY, 2);
 						MyFormBase.BackFontSize(g);
 					}
