@@ -166,7 +166,7 @@ namespace Game.Tests
 		/// <summary>
 		/// From the title, starts a new game in the first slot with the given first-menu style.
 		/// Unless guests is true, no guest may visit, so that window 79 does not cut into the tests
-		/// of other jobs.
+		/// of other windows.
 		/// </summary>
 		public GameDriver NewGame(string name = "テスト亭", int style = 0, bool guests = false)
 		{

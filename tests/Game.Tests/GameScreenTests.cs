@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs 4, 5 and 9: the game screen, the main menu tree and the system menu, events and message windows.</summary>
+	/// <summary>The game screen, the main menu tree and the system menu, events and message windows.</summary>
 	public class GameScreenTests
 	{
 		private const int OK = GameDriver.OK, DOWN = GameDriver.DOWN, LEFT = GameDriver.LEFT, RIGHT = GameDriver.RIGHT;

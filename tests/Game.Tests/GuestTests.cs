@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs 4, 16, 17 and 19: guests come to the store, order, eat, pay, rate it and leave.</summary>
+	/// <summary>Guests come to the store, order, eat, pay, rate it and leave.</summary>
 	public class GuestTests
 	{
 		private const int OK = GameDriver.OK, DOWN = GameDriver.DOWN, SOFT2 = GameDriver.SOFT2;

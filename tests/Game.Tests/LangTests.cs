@@ -7,8 +7,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Job 22 (other languages: the English settings, money in the chosen currency, the 説明 windows)
-	/// and job 23 (AppData's requests to the ranking server and its pure helpers).
+	/// Other languages (the English settings, money in the chosen currency, the 説明 windows)
+	/// and AppData's requests to the ranking server and its pure helpers.
 	/// </summary>
 	public class LangTests
 	{

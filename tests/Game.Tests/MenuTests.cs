@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs 11, 12 and 15: the menu set and strengthening, the menu development, the recipes.</summary>
+	/// <summary>The menu set and strengthening, the menu development, the recipes.</summary>
 	public class MenuTests
 	{
 		private const int OK = GameDriver.OK, UP = GameDriver.UP, DOWN = GameDriver.DOWN, LEFT = GameDriver.LEFT, RIGHT = GameDriver.RIGHT;

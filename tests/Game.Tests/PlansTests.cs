@@ -5,7 +5,7 @@ using static Game.Tests.GameDriver;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs 13 (management plans, 45 → 46 and their windows), 21 (tables, 47 → 48) and 16 (store information 84, 87, 23).</summary>
+	/// <summary>Management plans (45 → 46 and their windows), tables (47 → 48) and store information (84, 87, 23).</summary>
 	public class PlansTests
 	{
 		private const int OK = GameDriver.OK, UP = GameDriver.UP, DOWN = GameDriver.DOWN, LEFT = GameDriver.LEFT, RIGHT = GameDriver.RIGHT, SOFT1 = GameDriver.SOFT1, SOFT2 = GameDriver.SOFT2;

@@ -6,8 +6,8 @@ using static Game.Tests.GameDriver;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 14 (pumpkin shop, 80), 17 (guest list 61 and guest card 25), 18 (food search 56 → 57)
-	/// and 19 (salary 54, clear-point tally 17).
+	/// The pumpkin shop (80), the guest list (61) and guest card (25), food search (56 → 57),
+	/// salary (54) and the clear-point tally (17).
 	/// </summary>
 	public class ShopTests
 	{

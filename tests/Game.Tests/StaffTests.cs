@@ -4,9 +4,9 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Job 10, staff: the staff manager (29) with its picker (30), the clerk card (26/28), skill
+	/// Staff: the staff manager (29) with its picker (30), the clerk card (26/28), skill
 	/// choice (32), job change (31, 66, 67), job mastered (68) and the staff list (33).
-	/// Job 20, feeding a clerk: the dish list (89) and the meal (90).
+	/// Feeding a clerk: the dish list (89) and the meal (90).
 	/// A new game starts with 佐藤 and 高橋 in the kitchen and 鈴木 in the hall of store 1.
 	/// </summary>
 	public class StaffTests

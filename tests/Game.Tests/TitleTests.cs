@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs 1-3: the title, a new game, continue and delete; job 6 save; job 7 settings; job 8 how to play.</summary>
+	/// <summary>The title, a new game, continue and delete; save; settings; how to play.</summary>
 	public class TitleTests
 	{
 		private const int OK = GameDriver.OK, UP = GameDriver.UP, DOWN = GameDriver.DOWN, LEFT = GameDriver.LEFT, RIGHT = GameDriver.RIGHT;
@@ -99,7 +99,7 @@ namespace Game.Tests
 			Assert.IsType<form.TitleForm>(d.Top());
 		}
 
-		/// <summary>Job 6: セーブ writes the slot; after a restart 続きから shows the same state.</summary>
+		/// <summary>Save: セーブ writes the slot; after a restart 続きから shows the same state.</summary>
 		[Fact]
 		public void SaveAndContinueAfterARestartKeepTheGame()
 		{
@@ -135,7 +135,7 @@ namespace Game.Tests
 			Assert.Equal(before, Snapshot(d));
 		}
 
-		/// <summary>Job 7: rows change with left/right, the speed row stays locked until a clear, 戻る keeps the values.</summary>
+		/// <summary>Settings: rows change with left/right, the speed row stays locked until a clear, 戻る keeps the values.</summary>
 		[Fact]
 		public void SettingsChangeStayLockedAndAreKept()
 		{
@@ -184,7 +184,7 @@ namespace Game.Tests
 			Assert.Equal(chosen[13], d.App().sysSave_.ints[13]);
 		}
 
-		/// <summary>Job 8: the pages turn both ways and wrap; the money pages show the amounts; the last is the about page.</summary>
+		/// <summary>How to play: the pages turn both ways and wrap; the money pages show the amounts; the last is the about page.</summary>
 		[Fact]
 		public void HowToPlayPagesWrapAndEndOnTheAboutPage()
 		{
