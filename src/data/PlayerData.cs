@@ -783,7 +783,7 @@ namespace data
 					order[k++] = i;
 				}
 			}
-			bool hallFirst = c.jobInfo_ == 1;
+			bool hallFirst = c.jobInfo_ == ClerkData.TYPE_HALL;
 			for (int pass = 0; pass < 2; pass++)
 			{
 				bool hall = (pass == 0) == hallFirst;
@@ -1626,17 +1626,17 @@ namespace data
 				int owned = OwnedSlot(ap.store_[i].id_);
 				if (owned != -1)
 				{
-					g.DrawString(form.MyFormBase.LT("<0>号店", owned + 1), x, y + 10, 2);
+					g.DrawString(form.MyFormBase.LT("<0>号店", owned + 1), x, y + 10, Graphics.HCENTER);
 				}
 			}
 			Store store = ap.store_[sel];
 			ap.DrawBox(g, 15, 144, 224, 202);
 			g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
-			g.DrawString(form.MyFormBase.LT(store.name_), 120, 150, 2);
+			g.DrawString(form.MyFormBase.LT(store.name_), 120, 150, Graphics.HCENTER);
 			int slot = OwnedSlot(store.id_);
 			if (slot != -1)
 			{
-				g.DrawString(form.MyFormBase.LT("<0>号店（営業中）", slot + 1), 120, 168, 2);
+				g.DrawString(form.MyFormBase.LT("<0>号店（営業中）", slot + 1), 120, 168, Graphics.HCENTER);
 			}
 			else
 			{
@@ -1646,9 +1646,9 @@ namespace data
 				{
 					cost /= 2;
 				}
-				g.DrawString(form.MyFormBase.LT("出店費用 <0>", form.MyFormBase.YEN("円", cost)), 120, 168, 2);
+				g.DrawString(form.MyFormBase.LT("出店費用 <0>", form.MyFormBase.YEN("円", cost)), 120, 168, Graphics.HCENTER);
 			}
-			g.DrawString("決定で選択", 120, 186, 2);
+			g.DrawString("決定で選択", 120, 186, Graphics.HCENTER);
 		}
 
 		private int OwnedSlot(int areaId)

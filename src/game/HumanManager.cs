@@ -120,7 +120,7 @@ namespace game
 			h.map_id = store;
 			h.jobInfo = jobInfo;
 			h.state = Human.ST_WORK;
-			if (jobInfo == 1)
+			if (jobInfo == data.ClerkData.TYPE_HALL)
 			{
 				h.SetPos(HALL_X + sameArea * CLERK_STEP, HALL_Y);
 			}

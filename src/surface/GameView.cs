@@ -131,7 +131,7 @@ namespace surface
 
 		public static void AddTouch(Graphics g, int kind, int x, int y, int w, int h, int value, TouchOption option)
 		{
-			Add(kind, (int)g.GetOriginX() + x, (int)g.GetOriginY() + y, w, h, value, option);
+			Add(kind, g.GetOriginX() + x, g.GetOriginY() + y, w, h, value, option);
 		}
 
 		/// <summary>The area of a sprite frame drawn at (x, y).</summary>
