@@ -473,13 +473,13 @@ namespace game
 		}
 
 		/// <summary>Draws a guest figure (frame = guest id) at (x, y).</summary>
-		public static void Draw_human(Graphics g, Human tmp, int x, int y, int guestId, int anim, int dir, bool flag, object extra, int opt)
+		public static void Draw_human(Graphics g, Human human, int x, int y, int guestId, int anim, int dir, bool flag, object extra, int opt)
 		{
 			DrawFigure(g, Human.SEB_GUEST, x, y, guestId);
 		}
 
 		/// <summary>Draws a clerk figure (frame = clerk id, or the job's id plus 100 for a figure of no clerk) at (x, y).</summary>
-		public static void Draw_clerk(Graphics g, Human tmp, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job)
+		public static void Draw_clerk(Graphics g, Human human, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job)
 		{
 			int frame = clerkId;
 			if (clerkId < 0)
@@ -489,14 +489,14 @@ namespace game
 			DrawFigure(g, Human.SEB_CLERK, x, y, frame);
 		}
 
-		public static void Draw_clerk(Graphics g, Human tmp, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job, int sex)
+		public static void Draw_clerk(Graphics g, Human human, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job, int sex)
 		{
-			Draw_clerk(g, tmp, x, y, clerkId, anim, dir, jobInfo, big, job);
+			Draw_clerk(g, human, x, y, clerkId, anim, dir, jobInfo, big, job);
 		}
 
-		public static void Draw_clerk(Graphics g, Human tmp, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job, int sex, int faceImgId)
+		public static void Draw_clerk(Graphics g, Human human, int x, int y, int clerkId, int anim, int dir, int jobInfo, bool big, data.Job job, int sex, int faceImgId)
 		{
-			Draw_clerk(g, tmp, x, y, clerkId, anim, dir, jobInfo, big, job);
+			Draw_clerk(g, human, x, y, clerkId, anim, dir, jobInfo, big, job);
 		}
 
 		private static void DrawFigure(Graphics g, int seb, int x, int y, int frame)
