@@ -12,7 +12,7 @@ namespace data
 	{
 		/// <summary>A store's menu_set slot holding this value is empty.</summary>
 		private const int SLOT_EMPTY = 99;
-		private const int HAVE_MAX = 99;
+		public const int HAVE_MAX = 99;
 		/// <summary>Food ids stay below this; compatibility rows are at least this long.</summary>
 		private const int FOOD_ID_MAX = 100;
 		/// <summary>Number of elements in v_param_ (健康, 頭, 食感, 香り, 豪華, ボリューム, 珍しさ, カリスマ).</summary>

@@ -240,12 +240,12 @@ namespace data
 			return r;
 		}
 
-		private static int[][] NewInts(int a, int b)
+		private static int[][] NewInts(int count, int length)
 		{
-			int[][] r = new int[a][];
-			for (int i = 0; i < a; i++)
+			int[][] r = new int[count][];
+			for (int i = 0; i < count; i++)
 			{
-				r[i] = new int[b];
+				r[i] = new int[length];
 			}
 			return r;
 		}
@@ -544,7 +544,7 @@ namespace data
 				return;
 			}
 			Menu menu = App().menu_[menuId];
-			menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, MENU_EMPTY);
+			menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, Menu.HAVE_MAX);
 		}
 
 		/// <summary>The tables placed in slot's map go back to stock.</summary>
