@@ -26,28 +26,28 @@ void _draw2_2(Graphics g)
 	 FurnitureSet furSet=apdat_.furnitureSet_[furnitureSet_index];
 
 	 #region 机・椅子写真
-	 x=TYPE_MEDAL_GET;
-	 y=TYPE_REFORM;
+	 x=77;
+	 y=72;
 	 //「机・椅子　入手」テキスト
 	 g.DrawImage(apdat_.resCom_.img[130],30,y-4);
-	 g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN],x,y-2);
+	 g.DrawImage(apdat_.resCom_.img[73],x,y-2);
 
 	 if(frame_>anime_getTable[anime_getTable.Length-1])
 		{int ofs=0;
 		 // The % and * bind before <, so this is (frame_%6)*2<6. Frames 0–2 of every 6 give ofs 1
 		 // and frames 3–5 give 0, so the sprite blinks every 3 frames.
 		 if(frame_%6*2<6) ofs=1;
-		 apdat_.DrawSeb(g,x+110,y+TYPE_NEW_DISH,apdat_.resCom_.seb[TYPE_CLERK_ALL],apdat_.resCom_.img[200],ofs+3);
-		 apdat_.DrawSeb(g,x-22,y+TYPE_NEW_DISH,apdat_.resCom_.seb[TYPE_SETLAYOUT],apdat_.resCom_.img[199],ofs+3);
+		 apdat_.DrawSeb(g,x+110,y+69,apdat_.resCom_.seb[33],apdat_.resCom_.img[200],ofs+3);
+		 apdat_.DrawSeb(g,x-22,y+69,apdat_.resCom_.seb[62],apdat_.resCom_.img[199],ofs+3);
 		}
 	 else
-		{apdat_.DrawSeb(g,x+110,y+TYPE_NEW_DISH,apdat_.resCom_.seb[TYPE_CLERK_ALL],apdat_.resCom_.img[200],0);
-		 apdat_.DrawSeb(g,x-22,y+TYPE_NEW_DISH,apdat_.resCom_.seb[TYPE_SETLAYOUT],apdat_.resCom_.img[199],1);
+		{apdat_.DrawSeb(g,x+110,y+69,apdat_.resCom_.seb[33],apdat_.resCom_.img[200],0);
+		 apdat_.DrawSeb(g,x-22,y+69,apdat_.resCom_.seb[62],apdat_.resCom_.img[199],1);
 		}
 
 //家具セットの画像描画
 	 g.ClipRect(82,73,82,67,true);
-	 Draw_furnitureSet(g,x+TYPE_FOODSEARCH_LIST,y+20,furSet,null);
+	 Draw_furnitureSet(g,x+58,y+20,furSet,null);
 	 g.PopClip();
 
 	 y=176;
@@ -77,17 +77,17 @@ void _draw2_2(Graphics g)
 	 Guest guest=apdat_.guest_[guest_index];
 	 #region「お客さん獲得」
 
-	 x=TYPE_MEDAL_GET;
-	 y=TYPE_REFORM;
+	 x=77;
+	 y=72;
 	 //「お客さん　獲得」テキスト
 	 g.DrawImage(apdat_.resCom_.img[130],30,y-4);
-	 g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN],x,y-2);
+	 g.DrawImage(apdat_.resCom_.img[73],x,y-2);
 
 	 bool anime1=true;
 
 //お客さん
 	 y2=143;
-	 int[] guestTable={TYPE_PAYSALARY,188};
+	 int[] guestTable={54,188};
 	 for(int i=0 ; i<2 ; i++)
 		{int dy=0;
 		 // Before anime_getTable[1], -1 is passed as the frame and the figures stay still. After
@@ -104,12 +104,12 @@ void _draw2_2(Graphics g)
 
 //主役
 	HumanManager.Draw_human(g,tempDisp_human
-					,120,y+TYPE_TVNEWS
+					,120,y+51
 					,guest.id_,0,2,true
 					,null,0);
 
 	 y=168;
-	 int n=GameUtil.RateConvert(frame_,anime_getTable[0],anime_getTable[1],0,TYPE_CLERK_MANAGER,true);
+	 int n=GameUtil.RateConvert(frame_,anime_getTable[0],anime_getTable[1],0,29,true);
 	 g.SetColor(SC_WINDOW_BLACK);
 	 g.ClipRect(0,y,240,n,true);
 	 g.DrawString(LT("<0>さんが",guest.name_),120,y,Graphics.HCENTER);
@@ -124,15 +124,15 @@ void _draw2_2(Graphics g)
 	 Menu menu=apdat_.menu_[menu_index];
 	 #region「新メニュー　獲得」
 
-	 x=TYPE_MEDAL_GET;
-	 y=TYPE_REFORM;
+	 x=77;
+	 y=72;
 	 g.DrawImage(apdat_.resCom_.img[130],30,y-4);
-	 g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN],x,y-2);
+	 g.DrawImage(apdat_.resCom_.img[73],x,y-2);
 
 	 bool anime1=true;
 
 	 y2=143;
-	 int[] guestTable={TYPE_PAYSALARY,188};
+	 int[] guestTable={54,188};
 	 for(int i=0 ; i<2 ; i++)
 		{int dy=0;
 		 if(frame_<anime_getTable[1])
@@ -147,12 +147,12 @@ void _draw2_2(Graphics g)
 
 //メニュー
 	 g.DrawImage(	apdat_.resCom_.img[112],
-					112,y+TYPE_TVNEWS-16,
+					112,y+51-16,
 					menu.icon_%15*16,menu.icon_/15*16,16,16
 					);
 
 	 y=168;
-	 int n=GameUtil.RateConvert(frame_,anime_getTable[0],anime_getTable[1],0,TYPE_CLERK_MANAGER,true);
+	 int n=GameUtil.RateConvert(frame_,anime_getTable[0],anime_getTable[1],0,29,true);
 	 g.SetColor(SC_WINDOW_BLACK);
 	 g.ClipRect(0,y,240,n,true);
 	 g.DrawString(LT("<0>を",menu.name_),120,y,Graphics.HCENTER);
@@ -167,18 +167,18 @@ void _draw2_2(Graphics g)
 
 	 apdat_.DrawWindow(g,222,169,0,"イベント");
 	 apdat_.DrawBox(g,15,141,224,187);
-	 y=TYPE_CLERK_LIST;
+	 y=71;
 
 	 g.DrawImage(apdat_.resCom_.img[130],30,y);
 	 HumanManager.Draw_clerk(g,tempDisp_human
-					,120,y+TYPE_CLERK_LIST
+					,120,y+71
 					,cl.id_,13,2
 					,cl.jobInfo_,false,cl.job_);
 
 	 #region「しょくしゅ」表示
 
-		int centerX=120;int centerY=y+TYPE_CLERK_LIST;
-		int imgW=TYPE_GUEST_INFO_FROM_G;
+		int centerX=120;int centerY=y+71;
+		int imgW=25;
 		int addBomH=4;
 		// Phases of the job-change board. Before [0] nothing is drawn. From [0] to [1] the top
 		// grows from 3 to 25 px high. From [1] to [2] it shakes sideways. From [2] to [3] it
@@ -188,28 +188,28 @@ void _draw2_2(Graphics g)
 		 }
 		else if(frame_<anime_jobChange[1])
 		 {int n=GameUtil.RateConvert(frame_,anime_jobChange[0],anime_jobChange[1],0,22,true);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-addBomH,
-						0,TYPE_GUEST_INFO_FROM_G,imgW,addBomH);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-addBomH-3-n,
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-addBomH,
+						0,25,imgW,addBomH);
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-addBomH-3-n,
 						0,0,imgW,3+n);
 		 }
 		else if(frame_<anime_jobChange[2])
-		 {int danmen=(frame_-anime_jobChange[1])%TYPE_GUEST_INFO_FROM_G/5;
+		 {int danmen=(frame_-anime_jobChange[1])%25/5;
 		  int gen=0;
 		  if(danmen==1) gen=-1;
 		  else if(danmen==3) gen=1;
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-addBomH,
-						0,TYPE_GUEST_INFO_FROM_G,imgW,addBomH);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-TYPE_CLERK_MANAGER,
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-addBomH,
+						0,25,imgW,addBomH);
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-29,
 						0,0,imgW,3);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2+gen,centerY-TYPE_CLERK_INFO,
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2+gen,centerY-26,
 						0,3,imgW,22);
 		 }
 		else if(frame_<anime_jobChange[3])
 		 {int n=GameUtil.RateConvert(frame_,anime_jobChange[2],anime_jobChange[3],22,0,true);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-addBomH,
-						0,TYPE_GUEST_INFO_FROM_G,imgW,addBomH);
-		  g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO],centerX-imgW/2,centerY-addBomH-3-n,
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-addBomH,
+						0,25,imgW,addBomH);
+		  g.DrawImage(apdat_.resCom_.img[76],centerX-imgW/2,centerY-addBomH-3-n,
 						0,0,imgW,3+n);
 		 }
 
@@ -217,16 +217,16 @@ void _draw2_2(Graphics g)
 		if(frame_>=(anime_jobChange[3]+anime_jobChange[4])/2)
 		{if(Jp())
 		{int w_koumoku=60;
-		 y=TYPE_STORE_POPULAR;
-		 apdat_.DrawSeb(g,120-w_koumoku/2-6,y,apdat_.resCom_.seb[TYPE_MAPCHANGE],apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH],0);
-		 apdat_.DrawSeb(g,120+w_koumoku/2,y,apdat_.resCom_.seb[TYPE_MAPCHANGE],apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH],1);
-		 g.DrawImage(apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH],120-w_koumoku/2,y,TYPE_MENU_DEVELOP-w_koumoku/2,0,w_koumoku,21);
+		 y=87;
+		 apdat_.DrawSeb(g,120-w_koumoku/2-6,y,apdat_.resCom_.seb[23],apdat_.resCom_.img[37],0);
+		 apdat_.DrawSeb(g,120+w_koumoku/2,y,apdat_.resCom_.seb[23],apdat_.resCom_.img[37],1);
+		 g.DrawImage(apdat_.resCom_.img[37],120-w_koumoku/2,y,36-w_koumoku/2,0,w_koumoku,21);
 		 g.SetColor(SC_WINDOW_BLACK);
 		 g.DrawString("がんばるぞ",120,y+3,Graphics.HCENTER);
 		 }
 		else
 			{
-			y=TYPE_STORE_POPULAR;
+			y=87;
 		 apdat_.Draw_fukidashi(g,"がんばるぞ",120,y);
 			}
 		  }
@@ -247,7 +247,7 @@ void _draw2_2(Graphics g)
 		 g.SetColor(Graphics.GetColorOfRGB(191,239,243));
 		 g.FillRect(x2+1,y2+1,40,15);
 		 g.SetColor(Graphics.GetColorOfRGB(233,233,232));
-		 g.DrawLine(x2+1+TYPE_MDEV_CLERK_SELECT,y2,x2+1+TYPE_MDEV_CLERK_SELECT,y2+15,1);
+		 g.DrawLine(x2+1+40,y2,x2+1+40,y2+15,1);
 		 g.SetColor(SC_WINDOW_BLUE);
 		 if(Jp())
 			g.DrawString(ClerkData.PARAM_STR[i],x2+1+20,y2+3,Graphics.HCENTER);
@@ -262,13 +262,13 @@ void _draw2_2(Graphics g)
 
 		 int bar=0;
 		 // Stat 3 uses the range 3..MENUSET_TOPINDEX for its bar, and the other stats use 0..999.
-		 if(i==3) bar=GameUtil.RateConvert(values[i],3,MENUSET_TOPINDEX,0,TYPE_STORE_START,true);
-		 else bar=GameUtil.RateConvert(values[i],0,999,0,TYPE_STORE_START,true);
-		 g.SetColor(Graphics.GetColorOfRGB(133,214,TYPE_RECIPE_GET));
-		 g.FillRect(x2+TYPE_MENU_SELECT,y2+1,bar,15);
-		 g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN,TYPE_TVNEWS,TYPE_TVNEWS));
+		 if(i==3) bar=GameUtil.RateConvert(values[i],3,MENUSET_TOPINDEX,0,49,true);
+		 else bar=GameUtil.RateConvert(values[i],0,999,0,49,true);
+		 g.SetColor(Graphics.GetColorOfRGB(133,214,81));
+		 g.FillRect(x2+42,y2+1,bar,15);
+		 g.SetColor(Graphics.GetColorOfRGB(92,51,51));
 		 if(frame_>=anime_jobChange[anime_jobChange.Length-1])
-			apdat_.DrawNumImage(g,14,values[i],x2+TYPE_JOB_MASTER,y2+4,0,2);
+			apdat_.DrawNumImage(g,14,values[i],x2+68,y2+4,0,2);
 		}
 	 y=202;
 
@@ -285,13 +285,13 @@ void _draw2_2(Graphics g)
 	{	//ステータス
 	 ClerkData cl=apdat_.clerkData_[clerkData_index];
 	 apdat_.DrawWindow(g,222,159,0,"店員情報");
-	 apdat_.DrawBox(g,16,TYPE_GUESTOLDER_MENUSELECT,224,177);
-	 y=TYPE_STORE_EXTEND;
+	 apdat_.DrawBox(g,16,79,224,177);
+	 y=75;
 
 	 // A nowStoreIndex of -1 means the clerk is in the waiting room (控室), so no store badge or job
 	 // is shown.
 	 if(cl.nowStoreIndex!=-1){
- apdat_.DrawSeb(g,TYPE_MAPCHANGE,y-3,apdat_.resCom_.seb[TYPE_PAYSALARY_LIST],apdat_.resCom_.img[TYPE_NEW_DISH_INFO],cl.nowStoreIndex);
+ apdat_.DrawSeb(g,23,y-3,apdat_.resCom_.seb[55],apdat_.resCom_.img[70],cl.nowStoreIndex);
 	 g.SetColor(SC_WINDOW_BLACK);
 	 g.DrawString(cl.name_,48,y);
 
@@ -331,26 +331,26 @@ void _draw2_2(Graphics g)
 
 	 g.SetColor(SC_WINDOW_BLACK);	 //備え付け
 	 g.DrawString("装備スキル",120,95,Graphics.HCENTER);
-	 x=TYPE_STORE_START;if(En()) x+=7;
+	 x=49;if(En()) x+=7;
 		for(int i=0 ; i<3 ; i++)
-		{y=108+TYPE_GUEST_INFO_FROM_G*i;
-		 g.DrawImage(apdat_.resCom_.img[110],x,y,TYPE_FOODSEARCH_PLACE,0,145,TYPE_CLERK_INFO);
-		 int HOSEI=TYPE_MDEV_CLERK_SELECT;
+		{y=108+25*i;
+		 g.DrawImage(apdat_.resCom_.img[110],x,y,56,0,145,26);
+		 int HOSEI=40;
 		 // The touch ID carries the slot index in its low bits, with 0x20000 as the tag.
-		 surface.GameView.AddTouch(g,TYPE_CLERK_INFO_FROM_MAIN,x-HOSEI/2-10,y,145+HOSEI,TYPE_CLERK_INFO,0x20000|i);
+		 surface.GameView.AddTouch(g,27,x-HOSEI/2-10,y,145+HOSEI,26,0x20000|i);
 		 int skillId=cl.skill_equipId[i];
 		 Skill sk=null;
 		 // A skill ID of -1 marks an empty slot, which is shown as "設定なし".
 		 if(skillId!=-1) sk=apdat_.skill_[skillId];
 		 // Slot 0 gets a marker when the current job has a skill to learn.
 		 if(i==0 && cl.job_.learn_skillId[0]!=-1)
-		 {g.DrawImage(apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN],18,y+2);
+		 {g.DrawImage(apdat_.resCom_.img[90],18,y+2);
 		 }
 
 		 if(sk==null)
-		 {g.SetColor(SC_WINDOW_GRAY);g.DrawString("設定なし",x+TYPE_AREA_INFO,y+7,Graphics.HCENTER);}else
+		 {g.SetColor(SC_WINDOW_GRAY);g.DrawString("設定なし",x+52,y+7,Graphics.HCENTER);}else
 			{g.SetColor(SC_WINDOW_BLACK);
-			 g.DrawString(sk.dispName_,x+TYPE_AREA_INFO,y+7,Graphics.HCENTER);
+			 g.DrawString(sk.dispName_,x+52,y+7,Graphics.HCENTER);
 			}
 
 		 if(sk!=null)
@@ -386,7 +386,7 @@ void _draw2_2(Graphics g)
 	 g.DrawLine(x-1,108,x-1,183,1);
 
 	 // The cursor arrow follows select_ down the three slots.
-	 apdat_.resCom_.seb[30].Draw(g,x+150,113+TYPE_GUEST_INFO_FROM_G*select_+8,apdat_.resCom_.img,-1);
+	 apdat_.resCom_.seb[30].Draw(g,x+150,113+25*select_+8,apdat_.resCom_.img,-1);
 	}
  else if(type_==TYPE_JOB_MASTER)
 	{ClerkData cl=apdat_.clerkData_[clerkData_index];
@@ -394,16 +394,16 @@ void _draw2_2(Graphics g)
 	 apdat_.DrawWindow(g,222,170,0,"イベント");
 	 apdat_.DrawBox(g,15,139,224,202);
 
-	 y=TYPE_JOB_CHANGE_SETSKILL;
+	 y=67;
 
 	 g.DrawImage(apdat_.resCom_.img[130],30,y);
 
 		//重要になる矢印。
 	  int anim=frame_%12/6;
-	  apdat_.DrawSeb(g,120,y+TYPE_MENU_INFO,apdat_.resCom_.seb[TYPE_FOODSEARCH_LIST],apdat_.resCom_.img[TYPE_CLERK_LIST],anim);
+	  apdat_.DrawSeb(g,120,y+34,apdat_.resCom_.seb[58],apdat_.resCom_.img[71],anim);
 
 	 HumanManager.Draw_clerk(g,tempDisp_human
-					,120,y+TYPE_CLERK_LIST
+					,120,y+71
 					,cl.id_,13,1
 					,cl.jobInfo_,false,cl.job_);
 
@@ -424,10 +424,10 @@ void _draw2_2(Graphics g)
 	{apdat_.DrawWindow(g,222,170,0,"イベント");
 	 apdat_.DrawBox(g,15,139,224,202);
 
-	 y=TYPE_SETLAYOUT;
+	 y=62;
 	 //「メニュー開発」
 	 g.DrawImage(apdat_.resCom_.img[130],30,y+5);
-	 g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN],74,y+5+2);
+	 g.DrawImage(apdat_.resCom_.img[73],74,y+5+2);
 
 	 // Page 1 runs ja from 0 to 10 over frames 0–10, and page 2 runs it back from 10 to 0. While
 	 // ja is nonzero the clerk is drawn with pose 18 at the jump offset; at zero it stands still
@@ -449,13 +449,13 @@ void _draw2_2(Graphics g)
 		 // it is divided by 1000 when drawn. For example, ja=3 gives ofs = 3v + 6a.
 		 ofs=vStop*ja+aStop*ja*(ja+1)/2;
 		 HumanManager.Draw_clerk(g,tempDisp_human
-					,120,y+TYPE_CLERK_LIST+ofs/1000
+					,120,y+71+ofs/1000
 					,PlayerData.menuDev_selectClerk.id_,18,2
 					,PlayerData.menuDev_selectClerk.jobInfo_,false,PlayerData.menuDev_selectClerk.job_);
 		}
 	 else{
 		HumanManager.Draw_clerk(g,tempDisp_human
-					,120,y+TYPE_CLERK_LIST
+					,120,y+71
 					,PlayerData.menuDev_selectClerk.id_,13,2
 					,PlayerData.menuDev_selectClerk.jobInfo_,false,PlayerData.menuDev_selectClerk.job_);
 		}
@@ -475,22 +475,22 @@ void _draw2_2(Graphics g)
 		 Recipe recipe=Recipe.GetNewRecipe(PlayerData.menuDev_selectMenu,PlayerData.menuDev_selectFood[0],PlayerData.menuDev_selectFood[1]);
 		 Menu cookedM=apdat_.menu_[recipe.new_menu_];
 		 g.DrawImage(apdat_.resCom_.img[112],112
-			 ,y+TYPE_CLERK_INFO+ofs/1000
+			 ,y+26+ofs/1000
 			 ,cookedM.icon_%15*16,cookedM.icon_/15*16,16,16);
 		}
 	if(page_==2) 
-		{ja=frame_%TYPE_CLERK_INFO_FROM_ALL/7;
-		 apdat_.DrawSeb(g,120,y+TYPE_MENU_DEVELOP
-							,apdat_.resCom_.seb[TYPE_TVNEWS]
-							,apdat_.resCom_.img[TYPE_GET_GUEST]
+		{ja=frame_%28/7;
+		 apdat_.DrawSeb(g,120,y+36
+							,apdat_.resCom_.seb[51]
+							,apdat_.resCom_.img[64]
 							,ja);
 		 }
 	 x=129;
-	 y2=y+TYPE_MENUSTREN_FOODSELECT+TYPE_MAPCHANGE;
-	 g.DrawImage(apdat_.resCom_.img[122],x-TYPE_MDEV_FOOD_SELECT,y2-10);
-	 apdat_.DrawSeb(g,x,y2,apdat_.resCom_.seb[TYPE_MDEV_FOOD_SELECT],apdat_.resCom_.img[121],0);
-	 apdat_.DrawSeb(g,x+14,y2,apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT],apdat_.resCom_.img[120],0);
-	 apdat_.DrawSeb(g,x+14,y2-10,apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT],apdat_.resCom_.img[120],1);
+	 y2=y+43+23;
+	 g.DrawImage(apdat_.resCom_.img[122],x-39,y2-10);
+	 apdat_.DrawSeb(g,x,y2,apdat_.resCom_.seb[39],apdat_.resCom_.img[121],0);
+	 apdat_.DrawSeb(g,x+14,y2,apdat_.resCom_.seb[38],apdat_.resCom_.img[120],0);
+	 apdat_.DrawSeb(g,x+14,y2-10,apdat_.resCom_.seb[38],apdat_.resCom_.img[120],1);
 
 	 g.SetColor(SC_WINDOW_BLACK);
 	 textLay_.Draw(g,24,129);
@@ -505,11 +505,11 @@ void _draw2_2(Graphics g)
 
 	 apdat_.DrawWindow(g,222,170,0,"完成");
 	 if(page_==0){
-	 apdat_.DrawBox(g,15,TYPE_NEW_DISH_INFO,224,119);
+	 apdat_.DrawBox(g,15,70,224,119);
 	 apdat_.DrawBox(g,15,120,224,187);
 	}
 
-	 y=TYPE_JOB_CHANGE_SETSKILL;
+	 y=67;
 	 g.SetColor(SC_WINDOW_BLACK);
 	 g.DrawString("新メニューの完成!!",120,y,Graphics.HCENTER);
 
@@ -525,13 +525,13 @@ void _draw2_2(Graphics g)
 	 // The 15px clip shows only the top of the two clerks.
 	 g.ClipRect(0,y,240,15,true);
 	 HumanManager.Draw_clerk(g,tempDisp_human
-					,TYPE_MENU_SELECT
-					,y+TYPE_CLERK_INFO
+					,42
+					,y+26
 					,cl.id_,13,1
 					,cl.jobInfo_,false,cl.job_);
 	 HumanManager.Draw_clerk(g,tempDisp_human
 					,198
-					,y+TYPE_CLERK_INFO
+					,y+26
 					,cl2.id_,13,2
 					,cl2.jobInfo_,false,cl2.job_);
 	 g.PopClip();
@@ -539,49 +539,49 @@ void _draw2_2(Graphics g)
 	if(page_==0)
 {
 	 x=30;
-	 y=TYPE_CHANGE_NOWSTOREINDEX;
+	 y=86;
 
 	 g.SetColor(Graphics.GetColorOfRGB(220,225,228));
-	 g.FillRect(x+TYPE_PAYSALARY,y+9,24,24);
-	 g.DrawImage(apdat_.resCom_.img[112],x+TYPE_FOODSEARCH_LIST,y+13,m.icon_%15*16,m.icon_/15*16,16,16);
+	 g.FillRect(x+54,y+9,24,24);
+	 g.DrawImage(apdat_.resCom_.img[112],x+58,y+13,m.icon_%15*16,m.icon_/15*16,16,16);
 	//タイトルの文字
 	 g.SetColor(SC_WINDOW_BLACK);
 	 g.DrawString(m.name_,119,y+10);
-	 Draw_star(g,x+TYPE_STORE_POPULAR,y+TYPE_CLERK_INFO,m.rank_,6);
+	 Draw_star(g,x+87,y+26,m.rank_,6);
 
 		//アニメーションの右の文字
 	 int ofs=0;
 	 if(frame_%6*2<6)
 		ofs=1;
-	 apdat_.DrawSeb(g,x+166,y+TYPE_MENU_SET,apdat_.resCom_.seb[TYPE_CLERK_ALL],apdat_.resCom_.img[200],ofs+3);
+	 apdat_.DrawSeb(g,x+166,y+41,apdat_.resCom_.seb[33],apdat_.resCom_.img[200],ofs+3);
 	 // Flip mode is turned on only for the left sprite. It must go back to FLIP_NONE before
 	 // anything else is drawn, or later images come out mirrored.
 	 g.SetFlipMode(Graphics.FLIP_H);
 
 		//アニメーションの左の文字
-	 apdat_.DrawSeb(g,x+14,y+TYPE_MENU_SET,apdat_.resCom_.seb[TYPE_CLERK_ALL],apdat_.resCom_.img[200],ofs+5);
+	 apdat_.DrawSeb(g,x+14,y+41,apdat_.resCom_.seb[33],apdat_.resCom_.img[200],ofs+5);
 	 g.SetFlipMode(Graphics.FLIP_NONE);
 
 	 // 0xD0000|1 is the arrow to the next page. Page 1 registers 0xD0000 for the way back.
-	 surface.GameView.AddTouch(g,TYPE_CLERK_SKILL_SELECT,223,131,apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],0,0xD0000|1
-		,TouchOption.Create().Margin(30,TYPE_AREA_START,30,30));
+	 surface.GameView.AddTouch(g,32,223,131,apdat_.resCom_.seb[28],0,0xD0000|1
+		,TouchOption.Create().Margin(30,50,30,30));
 
 	 x=60;
 	 y=141;
 	 g.SetColor(SC_WINDOW_BLUE);
 	 g.DrawString("販売価格",x,y,Graphics.HCENTER);
 	 g.DrawString("味",x,y+19,Graphics.HCENTER);
-	 g.DrawString("魅力",x,y+TYPE_MDEV_MENU_SELECT,Graphics.HCENTER);
+	 g.DrawString("魅力",x,y+38,Graphics.HCENTER);
 	 g.SetColor(SC_WINDOW_BLACK);
 
 	 x2=x+140;
 	 y2=y;
 	 int grade=Menu.GetPriceGrade(m.GetMenuPrice());
-	 apdat_.DrawSeb(g,x2,y2+12,apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],apdat_.resCom_.img[TYPE_PAYSALARY_LIST],grade);
+	 apdat_.DrawSeb(g,x2,y2+12,apdat_.resCom_.seb[43],apdat_.resCom_.img[55],grade);
 	 grade=Menu.GetMenuPGrade(p_data.study_pt_taste);
-	 apdat_.DrawSeb(g,x2,y2+12+19,apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],apdat_.resCom_.img[TYPE_PAYSALARY_LIST],grade);
+	 apdat_.DrawSeb(g,x2,y2+12+19,apdat_.resCom_.seb[43],apdat_.resCom_.img[55],grade);
 	 grade=Menu.GetMenuPGrade(p_data.study_pt_charm);
-	 apdat_.DrawSeb(g,x2,y2+12+TYPE_MDEV_MENU_SELECT,apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],apdat_.resCom_.img[TYPE_PAYSALARY_LIST],grade);
+	 apdat_.DrawSeb(g,x2,y2+12+38,apdat_.resCom_.seb[43],apdat_.resCom_.img[55],grade);
 
 	 x2=x+95;
 	 y2=y+19;
@@ -599,21 +599,21 @@ void _draw2_2(Graphics g)
 		 apdat_.DrawMoney_en(g,6,m.GetMenuPrice(),x2-9+8,y2,0,0,4);
 	}
 else if(page_==1){
-	 apdat_.DrawBox(g,14,TYPE_CLERK_LIST,134,186);
+	 apdat_.DrawBox(g,14,71,134,186);
 	 x=-2;y=11;
 	 DrawGraph_menuElement(g,x,y,PlayerData.mdev_graphParam1
 					,PlayerData.mdev_graphParam2,frame2_);
-	 surface.GameView.AddTouch(g,TYPE_CLERK_SKILL_SELECT,19,129,apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],3,0xD0000
-		,TouchOption.Create().Margin(TYPE_AREA_START,30,30,30));
+	 surface.GameView.AddTouch(g,32,19,129,apdat_.resCom_.seb[28],3,0xD0000
+		,TouchOption.Create().Margin(50,30,30,30));
 
-	 apdat_.DrawBox(g,136,TYPE_CLERK_LIST,227,186);
-	 x=144;y=TYPE_CHANGE_NOWSTOREINDEX;
+	 apdat_.DrawBox(g,136,71,227,186);
+	 x=144;y=86;
 	 int[] param=m.v_param_;
 	 for(int i=0;i<8;i++)
 		{y2=y+14*i;
 		 apdat_.DrawSeb(g,x-2,y2
-							,apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN]
-							,apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY]
+							,apdat_.resCom_.seb[57]
+							,apdat_.resCom_.img[82]
 							,i);
 		 g.SetColor(SC_WINDOW_BLACK);
 		 int color;
@@ -626,7 +626,7 @@ else if(page_==1){
 			==PlayerData.mdev_graphParam1[i])
 			color=14;
 		 else color=12;
-		 apdat_.DrawNumImage(g,color,param[i],x+TYPE_MEDAL_GET,y2+1,0,4);
+		 apdat_.DrawNumImage(g,color,param[i],x+77,y2+1,0,4);
 		 g.SetColor(Graphics.GetColorOfRGB(225,222,255));
 		 g.DrawRect(x-6,y2-1,85,13);
 		}
@@ -638,9 +638,9 @@ else if(page_==1){
  else if(type_==TYPE_CLERK_LIST)
 	{apdat_.DrawWindow(g,230,192
 		,0,"給料");
-	 apdat_.DrawBox(g,13,TYPE_GET_NEWMENU
+	 apdat_.DrawBox(g,13,65
 		,228,199);
-	 x=TYPE_AREA_START;y=TYPE_AREA_START;
+	 x=50;y=50;
 	 // Rows are drawn from scrollValue_ to the end of ary1 with no limit on visible rows.
 	 for(int i=scrollValue_ ; i<((Vector<object>)ary1).Size() ; i++)
 		{int pos_y=i-scrollValue_;
@@ -728,13 +728,13 @@ GameUtil.RateConvert(frame_,na-FADE_TIME_V,na,255,0,true);
 	 apdat_.DrawWindow(g,222,170,0,
 		 LT("求人募集 <0>/<1>",(page_+1)+"\t"+((Vector<object>)ary1).Size()));
 
-	 apdat_.DrawBox(g,TYPE_MENU_INFO,104,212,126);
+	 apdat_.DrawBox(g,34,104,212,126);
 	 apdat_.DrawBox(g,15,128,224,187);
 
 	 // The arrows bob outward by 0–3px on a 20-frame cycle, with the left one moving left and the
 	 // right one moving right.
-	 surface.GameView.AddTouch(g,1,TYPE_STORE_START-frame_%20/5,TYPE_PAYSALARY,apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],3,16);
-	 surface.GameView.AddTouch(g,1,188+frame_%20/5,TYPE_PAYSALARY,apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],0,18);
+	 surface.GameView.AddTouch(g,1,49-frame_%20/5,54,apdat_.resCom_.seb[28],3,16);
+	 surface.GameView.AddTouch(g,1,188+frame_%20/5,54,apdat_.resCom_.seb[28],0,18);
 
 	 y=121;
 	 g.SetColor(SC_WINDOW_BLACK);
@@ -758,15 +758,15 @@ GameUtil.RateConvert(frame_,na-FADE_TIME_V,na,255,0,true);
 		 g.SetColor(Graphics.GetColorOfRGB(191,239,243));
 		 g.FillRect(x2+1,y2+1,40,15);
 		 g.SetColor(Graphics.GetColorOfRGB(233,233,232));
-		 g.DrawLine(x2+1+TYPE_MDEV_CLERK_SELECT,y2,x2+1+TYPE_MDEV_CLERK_SELECT,y2+15,1);
+		 g.DrawLine(x2+1+40,y2,x2+1+40,y2+15,1);
 		 g.SetColor(SC_WINDOW_BLUE);
 		 g.DrawString(ClerkData.PARAM_STR[i],x2+1+20,y2+3,Graphics.HCENTER);
 
-		 int hosei=GameUtil.RateConvert(values[i],0,999,0,TYPE_STORE_START,true);
-		 g.SetColor(Graphics.GetColorOfRGB(133,214,TYPE_RECIPE_GET));
-		 g.FillRect(x2+TYPE_MENU_SELECT,y2+1,hosei,15);
-		 g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN,TYPE_TVNEWS,TYPE_TVNEWS));
-		 g.DrawString(""+values[i],x2+TYPE_JOB_MASTER,y2+3,Graphics.HCENTER);
+		 int hosei=GameUtil.RateConvert(values[i],0,999,0,49,true);
+		 g.SetColor(Graphics.GetColorOfRGB(133,214,81));
+		 g.FillRect(x2+42,y2+1,hosei,15);
+		 g.SetColor(Graphics.GetColorOfRGB(92,51,51));
+		 g.DrawString(""+values[i],x2+68,y2+3,Graphics.HCENTER);
 		}
 	 #endregion
 	}
@@ -774,15 +774,15 @@ GameUtil.RateConvert(frame_,na-FADE_TIME_V,na,255,0,true);
 	{	//パンプキン商会
 	 apdat_.DrawWindow(g,222,165,0,"パンプキン商会");
 
-	 apdat_.DrawBox(g,16,TYPE_STORE_EXTEND,224,177);
+	 apdat_.DrawBox(g,16,75,224,177);
 	 apdat_.DrawBox(g,16,178,224,200);
 
 	 g.ClipRect(23,68,16,18,true);
-	 apdat_.DrawSeb(g,TYPE_CLERK_JOBSELECT,95,apdat_.resCom_.seb[TYPE_GET_NEWMENU],apdat_.resCom_.img[198],1);
+	 apdat_.DrawSeb(g,31,95,apdat_.resCom_.seb[65],apdat_.resCom_.img[198],1);
 	 g.PopClip();
 
 	 //// 商品一覧
-	 y=TYPE_CLERK_LIST;
+	 y=71;
 	 g.SetColor(SC_WINDOW_BLACK);
 	 if(Jp()){
 	 g.DrawString("名称",51,y);
@@ -795,7 +795,7 @@ GameUtil.RateConvert(frame_,na-FADE_TIME_V,na,255,0,true);
 	 }
 
 	 x=20;
-	 y=TYPE_MENUPROVIDE_MAIN;
+	 y=90;
 		for(int i=0;i<((Vector<object>)p_data.pumpkin_sellItem).Size();i++)
 		{
 		 int pos_Y=i-scrollValue_;
@@ -862,12 +862,12 @@ BackFontSize(g);
 		 // The mark is drawn for foods whose state_ and haveNum_ are both 0.
 		 if(food.state_==0 && food.haveNum_==0)
 			{
-			 g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY],x-3,y2+6);
+			 g.DrawImage(apdat_.resCom_.img[91],x-3,y2+6);
 			}
 		}
 
 	 apdat_.DrawVerticalScroll2(g
-		,225,TYPE_STORE_POPULAR,4,103,scrollValue_
+		,225,87,4,103,scrollValue_
 		,((Vector<object>)p_data.pumpkin_sellItem).Size()-1,6);
 
 	 // select_ must index an entry of pumpkin_sellItem, so the list cannot be empty here.
@@ -884,7 +884,7 @@ BackFontSize(g);
 	{	//タマゴサンド 作り方を獲得
 	 apdat_.DrawWindow(g,222,140,0,"新規レシピ");
 
-	 apdat_.DrawBox(g,12,TYPE_STORE_POPULAR,228,172);
+	 apdat_.DrawBox(g,12,87,228,172);
 
 	 Recipe recipe=apdat_.recipe_[recipe_index];
 	 Menu cookedM=apdat_.menu_[recipe.new_menu_];
@@ -897,7 +897,7 @@ BackFontSize(g);
 
 	 int hosei=1;
 	 PushFontSize(g,10);
-	 y=TYPE_RECIPE_GET;
+	 y=81;
 	 string hyougen=LT("<0>の作り方",cookedM.name_);
 	 // 18 is the 16px icon plus a 2px gap, so icon and text are centred together on x=120. For
 	 // example, a 100px text gives haba 118, with the icon at 61 and the text at 79.
@@ -913,16 +913,16 @@ BackFontSize(g);
 
 	 if(recipe.new_)
 	 {if(Jp())
-		g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY],28,y+3);
+		g.DrawImage(apdat_.resCom_.img[91],28,y+3);
 	  else
-		g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY],120-haba/2-TYPE_CLERK_INFO,y+3);
+		g.DrawImage(apdat_.resCom_.img[91],120-haba/2-26,y+3);
 	 }
 
-	 x=TYPE_CLERK_JOBSELECT;
+	 x=31;
 	 y=109;
 	 for(int i=0;i<3;i++)
 		 {
-		y2=y+TYPE_GUEST_INFO_FROM_G*i;
+		y2=y+25*i;
 		// The food rows are skipped when the recipe has no foodA_ or foodB_ (-1).
 		if(i==1)
 			{
@@ -932,7 +932,7 @@ BackFontSize(g);
 			{if(srcF2==null) continue;}
 		// Rows after the first get a joining mark drawn above them.
 		if(i!=0)
-		{apdat_.DrawSeb(g,x+4,y2+15-TYPE_GUEST_INFO_FROM_G,apdat_.resCom_.seb[6],apdat_.resCom_.img[13],14);}
+		{apdat_.DrawSeb(g,x+4,y2+15-25,apdat_.resCom_.seb[6],apdat_.resCom_.img[13],14);}
 
 		 bool have=false;
 		 if(i==0)
