@@ -23,11 +23,11 @@ namespace form
 			if (type_ == TYPE_TABLE_CHANGE)
 			{
 				apdat_.DrawWindow(g, 216, 200, 0, "ﾃｰﾌﾞﾙ入れ替え");
-				t1 = TYPE_LEADER_STUDY2;
-				t2 = TYPE_STORE_MOVE;
-				apdat_.DrawBox(g, 18, TYPE_MENU_SET, 115, 124);
+				t1 = 46;
+				t2 = 74;
+				apdat_.DrawBox(g, 18, 41, 115, 124);
 				apdat_.DrawBox(g, 18, 125, 115, 201);
-				apdat_.DrawBox(g, 118, TYPE_MENU_SET, 218, 201);
+				apdat_.DrawBox(g, 118, 41, 218, 201);
 				SetMath sm = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[setMath_index];
 				int furniId = ((java.lang.JInteger)ary1.ElementAt(select_)).IntValue();
 				FurnitureSet furni = null;
@@ -58,32 +58,32 @@ namespace form
 				}
 				if (furni != null)
 				{
-					t1 = TYPE_PUMPKIN;
-					t2 = TYPE_JOB_MASTER;
+					t1 = 80;
+					t2 = 68;
 					g.ClipRect(25, 57, 81, 53);
 					Draw_furnitureSet(g, t1, t2, furni, sm);
 					g.PopClip();
 					int centerPadSizeWidth = 30;
 					int centerPadSizeHeight = 20;
-					surface.GameView.AddTouch(g, 4, TYPE_GUEST_INFO_FROM_G - centerPadSizeWidth / 2, TYPE_FOODSEARCH_MAIN - centerPadSizeHeight / 2, TYPE_RECIPE_GET + centerPadSizeWidth, TYPE_AREA_INFO_FROM_M + centerPadSizeHeight + 20, 20);
+					surface.GameView.AddTouch(g, 4, 25 - centerPadSizeWidth / 2, 57 - centerPadSizeHeight / 2, 81 + centerPadSizeWidth, 53 + centerPadSizeHeight + 20, 20);
 					int haveNum = furni.haveNum_;
 					string haveNumStr = java.lang.JString.ValueOf(haveNum);
-					t3 = t1 + TYPE_CLERK_INFO_FROM_MAIN;
-					t0 = t2 + TYPE_MENU_DEVELOP;
+					t3 = t1 + 27;
+					t0 = t2 + 36;
 					if (Jp())
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENU_EXPLAIN], t3 - TYPE_MENUSTREN_UP, t0 + 3);
+						g.DrawImage(apdat_.resCom_.img[92], t3 - 44, t0 + 3);
 						apdat_.DrawNumImage(g, 13, haveNum, t3 - 4, t0 + 5, 0, 4);
-						g.DrawImage(apdat_.resCom_.img[118], t3 - 2, t0 + 6, TYPE_CLERK_MANAGER, 0, 6, 8);
+						g.DrawImage(apdat_.resCom_.img[118], t3 - 2, t0 + 6, 29, 0, 6, 8);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENU_EXPLAIN], t3 - TYPE_MENUSTREN_UP - 13, t0 + 3);
+						g.DrawImage(apdat_.resCom_.img[92], t3 - 44 - 13, t0 + 3);
 						apdat_.DrawNumImage(g, 13, haveNum, t3 - 4 + 2, t0 + 5, 0, 4);
 					}
 					if (haveNum == 0)
 					{
-						g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_GRAPH, 7, 247, 128));
+						g.SetColor(Graphics.GetColorOfRGB(35, 7, 247, 128));
 						g.FillRect(t1 - 60, t2 + 5 - 16, 93, 17);
 						g.SetColor(Graphics.GetColorOfRGB(254, 229, 219));
 						if (Jp())
@@ -92,10 +92,10 @@ namespace form
 						}
 						else
 						{
-							g.DrawString("タッチで購入", t1 - 60 + 9 + TYPE_MENU_DEVELOP, t2 + 7 - 16, 2);
+							g.DrawString("タッチで購入", t1 - 60 + 9 + 36, t2 + 7 - 16, 2);
 						}
 					}
-					t1 = TYPE_MAPCHANGE;
+					t1 = 23;
 					t2 = 120;
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp())
@@ -113,7 +113,7 @@ namespace form
 				}
 				if (furni != null)
 				{
-					t1 = TYPE_FOODSEARCH_PLACE;
+					t1 = 56;
 					t2 = 141;
 					g.SetColor(SC_WINDOW_BLUE);
 					if (Jp())
@@ -131,13 +131,13 @@ namespace form
 						{
 							continue;
 						}
-						t3 = t1 - TYPE_MDEV_MENU_SELECT;
+						t3 = t1 - 38;
 						t0 = t2 + 15 + 17 * i;
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						g.DrawLine(t3 + 1, t0, t3 + 94, t0);
 						g.DrawLine(t3 + 1, t0 + 17, t3 + 94, t0 + 17);
 						g.DrawLine(t1 + 21, t0, t1 + 21, t0 + 17 - 1);
-						apdat_.DrawSeb(g, t3 + 3, t0 + 1, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], genAry[i]);
+						apdat_.DrawSeb(g, t3 + 3, t0 + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genAry[i]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp())
 						{
@@ -149,12 +149,12 @@ namespace form
 							g.DrawString(Generation.NAME[genAry[i]], t3 + 3 + 17, t0 + 3 + 1);
 							BackFontSize(g);
 						}
-						Draw_heart(g, t3 + 3 + TYPE_MASKCLERK, t0 + 5, furni.popular_[genAry[i]]);
+						Draw_heart(g, t3 + 3 + 59, t0 + 5, furni.popular_[genAry[i]]);
 					}
 				}
-				apdat_.DrawVerticalScroll2(g, 220, TYPE_PAYSALARY, 4, 159, scrollValue_, ary1.Size() - 1, 9);
+				apdat_.DrawVerticalScroll2(g, 220, 54, 4, 159, scrollValue_, ary1.Size() - 1, 9);
 				t1 = 131;
-				t2 = TYPE_GET_NEWMENU;
+				t2 = 65;
 				for (int i = scrollValue_; i < ary1.Size(); i++)
 				{
 					int t4 = i - scrollValue_;
@@ -168,7 +168,7 @@ namespace form
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect(t1 - 7, t0 - 3, 89, 17);
 					}
-					GameView.AddTouch(g, 11, t1 - 7, t0 - 3, TYPE_MENUPROVIDE, 17, 131072 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
+					GameView.AddTouch(g, 11, t1 - 7, t0 - 3, 89, 17, 131072 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
 					g.SetColor(SC_WINDOW_BLACK);
 					int rowFurniId = ((java.lang.JInteger)ary1.ElementAt(i)).IntValue();
 					if (rowFurniId == -1)
@@ -199,12 +199,12 @@ namespace form
 						}
 						if (rowFurni.new_)
 						{
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], t1 + TYPE_GUEST_INFOALL, t0);
+							g.DrawImage(apdat_.resCom_.img[91], t1 + 61, t0);
 						}
 					}
 					if (i == select_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, t1 + TYPE_STORE_POPULAR, t0 + 5, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, t1 + 87, t0 + 5, apdat_.resCom_.img, -1);
 					}
 				}
 			}
@@ -219,24 +219,24 @@ namespace form
 			else if (type_ == TYPE_PAYSALARY)
 			{
 				apdat_.DrawWindow(g, 222, 159, 0, "給料");
-				t1 = TYPE_LEADER_STUDY2;
-				apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
-				g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 191, 160);
+				t1 = 46;
+				apdat_.DrawBox(g, 20, 82, 220, 150);
+				g.DrawImage(apdat_.resCom_.img[41], 191, 160);
 
 				t1 = 206;
 				t2 = 190;
-				apdat_.DrawSeb(g, t1, t2, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
+				apdat_.DrawSeb(g, t1, t2, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
 
-				t2 = TYPE_STORE_EXTEND;
+				t2 = 75;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(LT("<0>年目 給料支払い", apdat_.save_.ints[1]), 120, t2, 2);
 
-				t1 = TYPE_CLERK_INFO;
+				t1 = 26;
 				t2 = 100;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("今期は総額", t1, t2, 1);
 				g.DrawString(YEN("円", value1_), 120, t2 + 22, 2);
-				g.DrawString("を支払いました。", 214, t2 + TYPE_MENUSTREN_FOODSELECT, 4);
+				g.DrawString("を支払いました。", 214, t2 + 43, 4);
 
 				t2 = 172;
 				string yy = "了解";
@@ -251,31 +251,31 @@ namespace form
 					yy_w = font.StringWidth(kk) + 12;
 				}
 				g.SetColor(SC_WINDOW_SELECT);
-				g.FillRect(120 - yy_w / 2, t2 - 2 + TYPE_MAPCHANGE * select_, yy_w, 16);
-				apdat_.resCom_.seb[30].Draw(g, 120 + yy_w / 2 + 12, t2 - 2 + 8 + TYPE_MAPCHANGE * select_, apdat_.resCom_.img, -1);
+				g.FillRect(120 - yy_w / 2, t2 - 2 + 23 * select_, yy_w, 16);
+				apdat_.resCom_.seb[30].Draw(g, 120 + yy_w / 2 + 12, t2 - 2 + 8 + 23 * select_, apdat_.resCom_.img, -1);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(yy, 120, t2, 2);
-				g.DrawString(kk, 120, t2 + TYPE_MAPCHANGE, 2);
+				g.DrawString(kk, 120, t2 + 23, 2);
 				int centerPadSizeWidth = 60;
-				int centerPadSizeHeight = TYPE_MDEV_CLERK_SELECT;
+				int centerPadSizeHeight = 40;
 
 				for (int i = 0; i < 2; i++)
 				{
-					GameView.AddTouch(g, 10, 102 - centerPadSizeWidth / 2, t2 - 2 + TYPE_MAPCHANGE * i - centerPadSizeHeight / 2, TYPE_MENU_DEVELOP + centerPadSizeWidth, 16 + centerPadSizeHeight, 131072 | i);
+					GameView.AddTouch(g, 10, 102 - centerPadSizeWidth / 2, t2 - 2 + 23 * i - centerPadSizeHeight / 2, 36 + centerPadSizeWidth, 16 + centerPadSizeHeight, 131072 | i);
 				}
 			}
 			else if (type_ == TYPE_PAYSALARY_LIST)
 			{
 				apdat_.DrawWindow(g, 222, 159, 0, "給料");
-				t1 = TYPE_LEADER_STUDY2;
-				apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
+				t1 = 46;
+				apdat_.DrawBox(g, 20, 82, 220, 150);
 			}
 			else if (type_ == TYPE_FOODSEARCH_PLACE)
 			{
 				apdat_.DrawWindow(g, 222, 187, 0, "食材を探す");
-				apdat_.DrawBox(g, 15, TYPE_GET_GUEST, 224, 195);
+				apdat_.DrawBox(g, 15, 64, 224, 195);
 
-				t2 = TYPE_GUEST_INFOALL;
+				t2 = 61;
 
 				if (page_ == 1)
 				{
@@ -318,19 +318,19 @@ namespace form
 					break;
 				}
 				g.DrawString(LT("", persons_in_town), 96, t2);
-				apdat_.DrawSeb(g, TYPE_STORE_MOVE, t2 - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], belong_store_id);
+				apdat_.DrawSeb(g, 74, t2 - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], belong_store_id);
 				ClerkData cld1 = apdat_.clerkData_[((java.lang.JInteger)p_data.clerks.ElementAt(p_data.subWin_topClerkId)).IntValue()];
 				ClerkData cld2 = apdat_.clerkData_[((java.lang.JInteger)p_data.clerks.ElementAt(p_data.subWin_topClerkId + 1)).IntValue()];
 
 				g.ClipRect(0, t2 - 5, 240, 20, true);
 
-				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, t2 + TYPE_GUEST_INFO, cld1.id_, 13, 1, cld1.jobInfo_, false, cld1.job_);
-				HumanManager.Draw_clerk(g, tempDisp_human, 198, t2 + TYPE_GUEST_INFO, cld2.id_, 13, 2, cld2.jobInfo_, false, cld2.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 42, t2 + 24, cld1.id_, 13, 1, cld1.jobInfo_, false, cld1.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 198, t2 + 24, cld2.id_, 13, 2, cld2.jobInfo_, false, cld2.job_);
 
 				g.PopClip();
 
-				t1 = TYPE_MENUSTREN_FOODSELECT;
-				t2 = TYPE_GUESTOLDER_MENUSELECT;
+				t1 = 43;
+				t2 = 79;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (Jp())
 				{
@@ -340,7 +340,7 @@ namespace form
 				{
 					g.DrawString("場所", t1 + 12, t2, 2);
 				}
-				g.DrawString("費用", t1 + TYPE_RECIPE_DICTIONARY, t2, 2);
+				g.DrawString("費用", t1 + 82, t2, 2);
 				g.DrawString("お宝", t1 + 147, t2, 2);
 
 				t1 = 20;
@@ -387,7 +387,7 @@ namespace form
 						apdat_.DrawMoneyK_en(g, 6, fs.cost_ / 10000, t1 + 113 + 16, y + 1, 0, 0, 4, true);
 					}
 					Draw_treasure(g, t1 + 142, y - 2, fs);
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_INFO], t1 + 140, y + 9, 0, 0, TYPE_AREA_INFO, 3);
+					g.DrawImage(apdat_.resCom_.img[52], t1 + 140, y + 9, 0, 0, 52, 3);
 
 					int mm = fs.GetMeterLength();
 					if (mm == -1)
@@ -395,15 +395,15 @@ namespace form
 						mm = fs.conquestMeterMax_;
 
 					}
-					int w = GameUtil.RateConvert(mm, 0, fs.conquestMeterMax_, 0, TYPE_AREA_START, true);
+					int w = GameUtil.RateConvert(mm, 0, fs.conquestMeterMax_, 0, 50, true);
 
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_INFO], t1 + 140 + 1, y + 9 + 1, 1, 3, w, 1);
+					g.DrawImage(apdat_.resCom_.img[52], t1 + 140 + 1, y + 9 + 1, 1, 3, w, 1);
 				}
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 				g.DrawLine(17, 92, 221, 92, 1);
 				g.DrawLine(94, 78, 94, 204, 1);
 				g.DrawLine(157, 78, 157, 204, 1);
-				apdat_.DrawVerticalScroll2(g, 225, TYPE_MEDAL_INFO, 4, 132, scrollValue_, ary1.Size() - 1, 7);
+				apdat_.DrawVerticalScroll2(g, 225, 76, 4, 132, scrollValue_, ary1.Size() - 1, 7);
 
 				int actual_select = select_ - scrollValue_;
 
@@ -432,7 +432,7 @@ namespace form
 				apdat_.DrawWindow(g, 222, 170, 0, "食材を探す");
 				FoodSeach fs = apdat_.fs_[p_data.selectFs_index];
 
-				t2 = TYPE_JOB_CHANGE_SETSKILL;
+				t2 = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp())
 				{
@@ -446,18 +446,18 @@ namespace form
 
 				}
 				g.SetColor(SC_WINDOW_BLACK);
-				apdat_.DrawBox(g, 15, TYPE_NEW_DISH, 130, 150);
+				apdat_.DrawBox(g, 15, 69, 130, 150);
 
 				g.SetColor(Graphics.GetColorOfRGB(165, 133, 136));
 				g.DrawString("合計", 58, 87);
-				t1 = TYPE_CLERK_INFO_FROM_MAIN;
+				t1 = 27;
 				t2 = 105;
 				if (p_data.getFsItem_now[0] > 0)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[111], t1, t2, 0, 0, 16, 16);
 					g.DrawString("食材", t1 + 16 + 2, t2 + 2);
-					g.DrawString(LT("<0>個", p_data.getFsItem_now[0]), t1 + TYPE_RECIPE_DICTIONARY, t2 + 2, 4);
+					g.DrawString(LT("<0>個", p_data.getFsItem_now[0]), t1 + 82, t2 + 2, 4);
 				}
 				t2 += 16;
 				if (p_data.getFsItem_now[1] > 0)
@@ -465,7 +465,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[112], t1, t2, 0, 0, 16, 16);
 					g.DrawString("ﾒﾆｭｰ", t1 + 16 + 2, t2 + 2);
-					g.DrawString(LT("<0>個", p_data.getFsItem_now[1]), t1 + TYPE_RECIPE_DICTIONARY, t2 + 2, 4);
+					g.DrawString(LT("<0>個", p_data.getFsItem_now[1]), t1 + 82, t2 + 2, 4);
 				}
 				t2 += 19;
 				if (p_data.getFsItem_now[2] > 0)
@@ -476,10 +476,10 @@ namespace form
 				}
 
 				t1 = 137;
-				t2 = TYPE_STORE_REPORT;
+				t2 = 83;
 
-				g.DrawImage(apdat_.resCom_.img[TYPE_GUEST_STOREEVA + fs.backImgId_], t1 + 1, t2 + 1);
-				g.DrawImage(apdat_.resCom_.img[TYPE_GUEST_STOREEVA + fs.backImgId_], t1 + 1 + TYPE_MDEV_CLERK_SELECT, t2 + 1);
+				g.DrawImage(apdat_.resCom_.img[85 + fs.backImgId_], t1 + 1, t2 + 1);
+				g.DrawImage(apdat_.resCom_.img[85 + fs.backImgId_], t1 + 1 + 40, t2 + 1);
 
 				g.SetColor(Graphics.GetColorOfRGB(202, 169, 138));
 				g.DrawRect(t1, t2, 81, 76);
@@ -512,9 +512,9 @@ namespace form
 					g.DrawString("散策が終了しました。", 120, t2, 2);
 				}
 
-				if (p_data.fs_end == 2 && frame_ % TYPE_AREA_START < 30)
+				if (p_data.fs_end == 2 && frame_ % 50 < 30)
 				{
-					apdat_.DrawSeb(g, 213, 205, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+					apdat_.DrawSeb(g, 213, 205, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
 				}
 				apdat_.DrawEffectSubWin(g);
 				GameView.AddTouch(2, TouchOption.Create(2));
@@ -532,14 +532,14 @@ namespace form
 			{
 				apdat_.DrawWindow(g, 216, 168, 0, LT("客層一覧 <0>/<1>", (page_ + 1) + "\t" + 6));
 
-				apdat_.DrawBox(g, 19, TYPE_CLERK_LIST, 221, 202);
+				apdat_.DrawBox(g, 19, 71, 221, 202);
 				Generation gen = apdat_.generation_[page_];
 
 				string str2 = "世代";
 
 				int w = 18 + font.StringWidth(gen.name_) + 4 + font.StringWidth(str2);
 
-				t2 = TYPE_NEW_DISH;
+				t2 = 69;
 
 				if (select_ == MENUSET_TOPINDEX)
 				{
@@ -553,45 +553,45 @@ namespace form
 						g.FillRect(120 - (w + 10) / 2, t2 - 3, w + 10, 16);
 					}
 				}
-				GameView.AddTouch(g, 11, TYPE_GET_GUEST, t2 - 3, 127, 16, 131171);
+				GameView.AddTouch(g, 11, 64, t2 - 3, 127, 16, 131171);
 
 
 				if (Jp())
 				{
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_STORE_START - frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968 | (page_ - 1 + 6) % 6, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 188 + frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 851968 | (page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					GameView.AddTouch(g, 32, 49 - frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[28], 3, 851968 | (page_ - 1 + 6) % 6, TouchOption.Create().Margin(50, 30, 30, 30));
+					GameView.AddTouch(g, 32, 188 + frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[28], 0, 851968 | (page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 				else
 				{
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_FOOD_SELECT - frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968 | (page_ - 1 + 6) % 6, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 198 + frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 851968 | (page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					GameView.AddTouch(g, 32, 39 - frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[28], 3, 851968 | (page_ - 1 + 6) % 6, TouchOption.Create().Margin(50, 30, 30, 30));
+					GameView.AddTouch(g, 32, 198 + frame_ % 20 / 5, t2 + 4, apdat_.resCom_.seb[28], 0, 851968 | (page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 
 				if (Jp())
 				{
-					apdat_.DrawSeb(g, TYPE_CLERK_JOBOFFER, t2 - 3, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], gen.id_);
+					apdat_.DrawSeb(g, 78, t2 - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gen.id_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(gen.name_, 96, t2);
 					g.DrawString("世代", 138, t2);
 				}
 				else
 				{
-					apdat_.DrawSeb(g, 120 - w / 2, t2 - 3, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], gen.id_);
+					apdat_.DrawSeb(g, 120 - w / 2, t2 - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gen.id_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(gen.name_, 120 - w / 2 + 18, t2);
 					g.DrawString(str2, 120 + w / 2, t2, 4);
 				}
 
-				t1 = TYPE_MAPCHANGE;
-				t2 = TYPE_STORE_POPULAR;
+				t1 = 23;
+				t2 = 87;
 
 				for (int i = 0; i < 8; i++)
 				{
 					int x = t1 + 97 * (i / 4);
-					int y = t2 + TYPE_CLERK_JOBSELECT * (i % 4);
+					int y = t2 + 31 * (i % 4);
 					Guest guest = apdat_.guest_[8 * gen.id_ + i];
 
-					g.SetColor(Graphics.GetColorOfRGB(255, 191, TYPE_PUMPKIN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 191, 80));
 					g.FillRect(x, y, 23, 30);
 
 					g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
@@ -603,15 +603,15 @@ namespace form
 					}
 					else
 					{
-						GameView.AddTouch(g, 11, x + TYPE_PUMPKIN, y, 117, 30, 131072 | i);
+						GameView.AddTouch(g, 11, x + 80, y, 117, 30, 131072 | i);
 					}
 					if (guest.state_ == 0)
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_REFORM], x + 5, y + 10);
+						g.DrawImage(apdat_.resCom_.img[72], x + 5, y + 10);
 					}
 					else
 					{
-						HumanManager.Draw_human(g, tempDisp_human, x + 12, y + TYPE_CLERK_MANAGER, guest.id_, 0, 1, false, null, 0);
+						HumanManager.Draw_human(g, tempDisp_human, x + 12, y + 29, guest.id_, 0, 1, false, null, 0);
 						if (Jp())
 						{
 							g.SetColor(SC_WINDOW_BLACK);
@@ -623,8 +623,8 @@ namespace form
 							}
 							else
 							{
-								apdat_.DrawNumImage(g, 11, guest.storeEva_highScore, x + TYPE_REFORM, y + 19, 0, 4);
-								apdat_.DrawSeb(g, x + TYPE_REFORM, y + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
+								apdat_.DrawNumImage(g, 11, guest.storeEva_highScore, x + 72, y + 19, 0, 4);
+								apdat_.DrawSeb(g, x + 72, y + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
 							}
 						}
 						else
@@ -643,8 +643,8 @@ namespace form
 							}
 							else
 							{
-								apdat_.DrawNumImage(g, 11, guest.storeEva_highScore, x + TYPE_REFORM - 1, y + 19 - 1, 0, 4);
-								apdat_.DrawSeb(g, x + TYPE_REFORM, y + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
+								apdat_.DrawNumImage(g, 11, guest.storeEva_highScore, x + 72 - 1, y + 19 - 1, 0, 4);
+								apdat_.DrawSeb(g, x + 72, y + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
 							}
 
 						}
@@ -664,7 +664,7 @@ namespace form
 				else
 				{
 					int x = t1 + 97 * (select_ / 4) + 94;
-					int y = t2 + TYPE_CLERK_JOBSELECT * (select_ % 4) + 14;
+					int y = t2 + 31 * (select_ % 4) + 14;
 					apdat_.resCom_.seb[30].Draw(g, x, y, apdat_.resCom_.img, -1);
 				}
 			}
@@ -677,9 +677,9 @@ namespace form
 				for (int i = 0; i < 3; i++)
 				{
 					int x = 20;
-					int y = TYPE_MENU_GRAPH + TYPE_FOODSEARCH_PLACE * i;
-					apdat_.DrawBox(g, x, y, x + TYPE_CHANGE_NOWSTOREINDEX, y + TYPE_PAYSALARY_LIST);
-					apdat_.DrawBox(g, x + TYPE_NEWGAME, y, x + TYPE_NEWGAME + 112, y + TYPE_PAYSALARY_LIST);
+					int y = 35 + 56 * i;
+					apdat_.DrawBox(g, x, y, x + 86, y + 55);
+					apdat_.DrawBox(g, x + 88, y, x + 88 + 112, y + 55);
 					g.SetColor(Graphics.GetColorOfRGB(255, 190, 127));
 					g.FillRect(x + 3, y + 15, 80, 49);
 
@@ -689,8 +689,8 @@ namespace form
 					g.ClipRect(x + 3 + 1, y + 15 + 1, 78, 47);
 					if (i == 0)
 					{
-						t1 = TYPE_CLERK_SKILL_SELECT;
-						t2 = TYPE_SETLAYOUT;
+						t1 = 32;
+						t2 = 62;
 						int r1 = 3 + 100 * layout.category_;
 						apdat_.DrawSeb(g, t1, t2, apdat_.resChangeMapChip_.seb[0], apdat_.resChangeMapChip_.img[r1], 0);
 					}
@@ -698,8 +698,8 @@ namespace form
 					{
 						t1 = 22;
 						t2 = 129;
-						int r1 = TYPE_MENU_DEVELOP_FINISH + 100 * layout.category_;
-						int r2 = TYPE_MDEV_MENU_SELECT + 100 * layout.category_;
+						int r1 = 37 + 100 * layout.category_;
+						int r2 = 38 + 100 * layout.category_;
 						apdat_.DrawSeb(g, t1, t2, apdat_.resChangeMapChip_.seb[13], apdat_.resChangeMapChip_.img[r2], 0);
 						apdat_.DrawSeb(g, t1 + 30, t2 + 15, apdat_.resChangeMapChip_.seb[12], apdat_.resChangeMapChip_.img[r1], 0);
 					}
@@ -707,8 +707,8 @@ namespace form
 					{
 						t1 = 7;
 						t2 = 190;
-						int r2 = TYPE_MENU_GRAPH + 100 * layout.category_;
-						int r1 = TYPE_MENU_DEVELOP + 100 * layout.category_;
+						int r2 = 35 + 100 * layout.category_;
+						int r1 = 36 + 100 * layout.category_;
 						apdat_.DrawSeb(g, t1, t2, apdat_.resChangeMapChip_.seb[10], apdat_.resChangeMapChip_.img[r2], 0);
 						apdat_.DrawSeb(g, t1 + 30, t2 + 15, apdat_.resChangeMapChip_.seb[11], apdat_.resChangeMapChip_.img[r1], 0);
 					}
@@ -717,10 +717,10 @@ namespace form
 					if (page_ == i)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString((p_data.reform_index[i] + 1) + "/" + v1.Size(), x + TYPE_STORE_REPORT, y + 16, 4);
+						g.DrawString((p_data.reform_index[i] + 1) + "/" + v1.Size(), x + 83, y + 16, 4);
 					}
 
-					int ox = x + TYPE_MENU_EXPLAIN;
+					int ox = x + 92;
 					int oy = y + 16;
 					x = ox;
 					y = oy + 1;
@@ -733,18 +733,18 @@ namespace form
 					if (i == page_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(x + TYPE_CLERK_INFO + 2, y - 2, 57, 14);
+						g.FillRect(x + 26 + 2, y - 2, 57, 14);
 					}
-					GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, x + TYPE_CLERK_INFO + 2 - 5, y - 2 - 5, TYPE_JOB_CHANGE_SETSKILL, TYPE_GUEST_INFO, 851968 | i, TouchOption.Create(2));
+					GameView.AddTouch(g, 27, x + 26 + 2 - 5, y - 2 - 5, 67, 24, 851968 | i, TouchOption.Create(2));
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp())
 					{
-						g.DrawString(layout.name_, x + TYPE_FOODSEARCH_MAIN, y, 2);
+						g.DrawString(layout.name_, x + 57, y, 2);
 					}
 					else
 					{
 						PushFontSize(g, 11);
-						g.DrawString(layout.name_, x + TYPE_FOODSEARCH_MAIN, y, 2);
+						g.DrawString(layout.name_, x + 57, y, 2);
 						BackFontSize(g);
 					}
 					int[] genAry = Layout.GetGenerationAry(layout);
@@ -758,7 +758,7 @@ namespace form
 						y = oy + 13 + 17 * j;
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						g.DrawLine(x, y, x + 94, y);
-						apdat_.DrawSeb(g, x + 1, y + 1, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], genAry[j]);
+						apdat_.DrawSeb(g, x + 1, y + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genAry[j]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp())
 						{
@@ -770,17 +770,17 @@ namespace form
 							g.DrawString(Generation.NAME[genAry[j]], x + 18, y + 3 + 1);
 							BackFontSize(g);
 						}
-						Draw_heart(g, x + TYPE_MASKCLERK, y + 5, layout.popular_[genAry[j]]);
+						Draw_heart(g, x + 59, y + 5, layout.popular_[genAry[j]]);
 
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						g.DrawRect(x, y, 94, 17);
-						g.DrawLine(x + TYPE_FOODSEARCH_MAIN, y, x + TYPE_FOODSEARCH_MAIN, y + 17 - 1);
+						g.DrawLine(x + 57, y, x + 57, y + 17 - 1);
 					}
 
 					x = ox;
 					y = oy;
-					GameView.AddTouch(g, 30, 132, y + 4 + 1, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 1179648 | (100 + i * 10), TouchOption.Create().Margin(TYPE_AREA_START, 5, 30, 30));
-					GameView.AddTouch(g, 30, 200, y + 4 + 1, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 1179648 | (100 + i * 10 + 1), TouchOption.Create().Margin(5, TYPE_AREA_START, 30, 30));
+					GameView.AddTouch(g, 30, 132, y + 4 + 1, apdat_.resCom_.seb[28], 3, 1179648 | (100 + i * 10), TouchOption.Create().Margin(50, 5, 30, 30));
+					GameView.AddTouch(g, 30, 200, y + 4 + 1, apdat_.resCom_.seb[28], 0, 1179648 | (100 + i * 10 + 1), TouchOption.Create().Margin(5, 50, 30, 30));
 
 					if (i == page_)
 					{
@@ -824,7 +824,7 @@ namespace form
 					g.SetColor(SC_WINDOW_SELECT);
 				}
 				g.FillRect(t1 + 1, t2 + 1, 63, 15);
-				int buttonWidth = TYPE_JOB_CHANGE;
+				int buttonWidth = 66;
 				TouchOption opt1 = TouchOption.Create(18);
 				opt1.Margin(10, 10, 10, 10);
 				GameView.AddTouch(g, 10, t1, t2, buttonWidth, 18, 851971, opt1);
@@ -835,11 +835,11 @@ namespace form
 				}
 				else
 				{
-					g.DrawString("決定", t1 + TYPE_MENU_INFO - 2, t2 + 3, 2);
+					g.DrawString("決定", t1 + 34 - 2, t2 + 3, 2);
 				}
 				if (page_ == 3)
 				{
-					apdat_.resCom_.seb[30].Draw(g, t1 + 22 + TYPE_MDEV_CLERK_SELECT + 2, t2 + 3 - 3 + 9, apdat_.resCom_.img, -1);
+					apdat_.resCom_.seb[30].Draw(g, t1 + 22 + 40 + 2, t2 + 3 - 3 + 9, apdat_.resCom_.img, -1);
 				}
 
 			}
