@@ -12,14 +12,14 @@ namespace form {
             Font font1 = g.GetFont(null);
             if ((this.type_ == TYPE_RECIPE_DICTIONARY)) {
                 this.apdat_.DrawWindow(g, 222, 140, 0, MyFormBase.LT("レシピ辞典 <0>/<1>", ((this.p_data.subWindow_recipeSelect_ + 1) + ("\t" + ((Vector<object>)(this.ary1)).Size()))));
-                this.apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
-                surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
-                                / 5)), TYPE_NEW_DISH_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                this.apdat_.DrawBox(g, 12, 87, 228, 172);
+                surface.GameView.AddTouch(g, 1, (49 - ((this.frame_ % 20) 
+                                / 5)), 70, this.apdat_.resCom_.seb[28], 3, 16);
                 surface.GameView.AddTouch(g, 1, (188 
                                 + ((this.frame_ % 20) 
-                                / 5)), TYPE_NEW_DISH_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                                / 5)), 70, this.apdat_.resCom_.seb[28], 0, 18);
                 surface.GameView.AddTouch(2, TouchOption.Create(2));
-                int num1 = TYPE_CLERK_JOBSELECT;
+                int num1 = 31;
                 int y;
                 data.Recipe recipe1 = ((data.Recipe)(((Vector<object>)(this.ary1)).ElementAt(this.p_data.subWindow_recipeSelect_)));
                 data.Menu menu1 = this.apdat_.menu_[recipe1.new_menu_];
@@ -34,7 +34,7 @@ namespace form {
                 }
                 int num2 = 1;
                 MyFormBase.PushFontSize(g, 10);
-                y = TYPE_RECIPE_GET;
+                y = 81;
                 string str1 = MyFormBase.LT("<0>の作り方", menu1.name_);
                 int x = (18 + font1.StringWidth(str1));
                 g.DrawImage(this.apdat_.resCom_.img[112], ((float)((120 - (x / 2))))
@@ -47,17 +47,17 @@ namespace form {
                 MyFormBase.BackFontSize(g);
                 if (recipe1.new_) {
                     if (MyFormBase.Jp()) {
-                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], ((float)(28)), 
+                        g.DrawImage(this.apdat_.resCom_.img[91], ((float)(28)), 
                             ((float)((y + 3))));
                     }
                     else {
-                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], ((float)((120 - (x / 2)) 
-                                        - TYPE_CLERK_INFO)), ((float)((y + 3))));
+                        g.DrawImage(this.apdat_.resCom_.img[91], ((float)((120 - (x / 2)) 
+                                        - 26)), ((float)((y + 3))));
                     }
                 }
                 y = 109;
                 for (int i1 = 0; (i1 < 3); i1 = (i1 + 1)) {
-                    int y2 = (y + (TYPE_GUEST_INFO_FROM_G * i1));
+                    int y2 = (y + (25 * i1));
                     if ((i1 == 1)) {
                         if ((food1 == null)) {
                             continue;
@@ -68,7 +68,7 @@ namespace form {
                         continue;
                     }
                     if ((i1 != 0)) {
-                        this.apdat_.DrawSeb(g, (num1 + 4), ((y2 + 15) - TYPE_GUEST_INFO_FROM_G), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                        this.apdat_.DrawSeb(g, (num1 + 4), ((y2 + 15) - 25), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                     }
                     bool flag1 = false;
                     if ((i1 == 0)) {
@@ -189,16 +189,16 @@ namespace form {
                 this.apdat_.DrawWindow(g, 221, 176, 0, MyFormBase.LT("店舗情報 <0>/<1>", (((this.page_ + 1) 
                                         + ("\t" + 
                                         num7)))));
-                this.apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, 223, 188);
-                surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
-                                / 5)), TYPE_TVNEWS, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                this.apdat_.DrawBox(g, 16, 67, 223, 188);
+                surface.GameView.AddTouch(g, 1, (49 - ((this.frame_ % 20) 
+                                / 5)), 51, this.apdat_.resCom_.seb[28], 3, 16);
                 surface.GameView.AddTouch(g, 1, (188 
                                 + ((this.frame_ % 20) 
-                                / 5)), TYPE_TVNEWS, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                                / 5)), 51, this.apdat_.resCom_.seb[28], 0, 18);
                 if (((this.select_ == 0) 
                             && (this.page_ != 0))) {
                     this.Draw_storePopularBar(g, (this.page_ - 1));
-                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
                     return;
                 }
                 if ((this.select_ == 1)) {
@@ -208,16 +208,16 @@ namespace form {
                     else {
                         this.Draw_storeIncomeGraph(g, (this.page_ - 1));
                     }
-                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
                     return;
                 }
                 if (((this.select_ == 2) 
                             || (this.select_ == 3))) {
                     this.Draw_storeReport(g);
-                    this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
                     return;
                 }
-                int y = TYPE_GET_GUEST;
+                int y = 64;
                 g.SetColor(SC_WINDOW_BLACK);
                 if (MyFormBase.Jp()) {
                     g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), ((float)(120)), ((float)(y)), 2);
@@ -233,15 +233,15 @@ namespace form {
                  .IntValue()];
                 g.ClipRect(0, ((float)((y - 5))), 240, 20, true);
                 if (MyFormBase.Jp()) {
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, 198, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 42, (y + 26), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 198, (y + 26), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
                 }
                 else {
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 36, (y + 26), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + 26), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
                 }
                 g.PopClip();
-                y = TYPE_STORE_POPULAR;
+                y = 87;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(MyFormBase.LT("創業 <0>年", (((long)(this.apdat_.save_.ints[1])) + 1)), ((float)(120)), ((float)(y)), 2);
                 y = 107;
@@ -318,19 +318,19 @@ namespace form {
                             , ((float)(216)), ((float)(y)), 4);
                     MyFormBase.BackFontSize(g);
                 }
-                this.apdat_.DrawVerticalScroll2(g, 224, TYPE_GUESTOLDER_MENUSELECT, 4, 122, this.select_, (num6 - 1), 1);
+                this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
             }
             else if ((this.type_ != TYPE_GUEST_STOREEVA)) {
                 if ((this.type_ == TYPE_CLERK_ALL)) {
                     this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("店員一覧 <0>/4", ((long)(((this.page_ + 1))))));
-                    this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
-                    surface.GameView.AddTouch(g, 1, (TYPE_STORE_START - ((this.frame_ % 20) 
-                                    / 5)), TYPE_AREA_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                    this.apdat_.DrawBox(g, 20, 69, 221, 205);
+                    surface.GameView.AddTouch(g, 1, (49 - ((this.frame_ % 20) 
+                                    / 5)), 52, this.apdat_.resCom_.seb[28], 3, 16);
                     surface.GameView.AddTouch(g, 1, (188 
                                     + ((this.frame_ % 20) 
-                                    / 5)), TYPE_AREA_INFO, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                                    / 5)), 52, this.apdat_.resCom_.seb[28], 0, 18);
                     int num12 = 0;
-                    int y = TYPE_JOB_CHANGE_SETSKILL;
+                    int y = 67;
                     g.SetColor(SC_WINDOW_BLACK);
                     if ((this.page_ == 0)) {
                         if (MyFormBase.Jp()) {
@@ -442,8 +442,8 @@ namespace form {
                             MyFormBase.BackFontSize(g);
                         }
                     }
-                    int x = TYPE_GUEST_INFO;
-                    y = TYPE_GUEST_STOREEVA;
+                    int x = 24;
+                    y = 85;
                     for (int i1 = this.scrollValue_; (i1 < ((Vector<object>)(this.p_data.clerks)).Size()); i1 = (i1 + 1)) {
                         int num14 = (i1 - this.scrollValue_);
                         if ((num14 >= 8)) {
@@ -457,14 +457,14 @@ namespace form {
                         surface.GameView.AddTouch(g, 11, x, num15, 190, 16, (131072 | i1));
                         data.ClerkData cdata3 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(i1))).IntValue()];
                         g.ClipRect((x + 3), ((float)(num15)), 16, 16, true);
-                        game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((num15 + TYPE_CLERK_INFO_FROM_MAIN) + 2)
+                        game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((num15 + 27) + 2)
                                 , cdata3.id_, 13, 1, cdata3.jobInfo_, false, cdata3.job_);
                         g.PopClip();
                         int[] disp_v = cdata3.disp_v;
                         if ((this.page_ == 0)) {
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString(cdata3.name_, ((float)((x + TYPE_GUEST_INFO_FROM_G))), ((float)(
+                                g.DrawString(cdata3.name_, ((float)((x + 25))), ((float)(
                                             (num15 + 2))));
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), (x + 121)
                                         , (num15 + 4), 0, 4);
@@ -474,7 +474,7 @@ namespace form {
                             else {
                                 num12 = 1;
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(cdata3.name_, ((float)((x + TYPE_GUEST_INFO_FROM_G))), ((float)((num15 + 2) 
+                                g.DrawString(cdata3.name_, ((float)((x + 25))), ((float)((num15 + 2) 
                                                 + num12)));
                                 MyFormBase.BackFontSize(g);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), ((x + 121) 
@@ -485,18 +485,18 @@ namespace form {
                         }
                         else if ((this.page_ == 1)) {
                             if (MyFormBase.Jp()) {
-                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), (x + TYPE_STORE_START)
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), (x + 49)
                                         , (num15 + 4), 0, 4);
-                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), (x + TYPE_MENU_EXPLAIN)
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), (x + 92)
                                         , (num15 + 4), 0, 4);
                                 this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 195, 
                                     (num15 + 4), 0, 0, 4);
                                 this.apdat_.DrawSeb(g, 195, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
                             }
                             else {
-                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), ((x + TYPE_STORE_START) 
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), ((x + 49) 
                                                 + 12), (num15 + 4), 0, 4);
-                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), ((x + TYPE_MENU_EXPLAIN) 
+                                this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), ((x + 92) 
                                                 + 16), (num15 + 4), 0, 4);
                                 if (MyFormBase.Jp()) {
                                     this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 197, (num15 + 4), 0, 0, 4);
@@ -514,14 +514,14 @@ namespace form {
                                     num16++;
                                 }
                             }
-                            this.apdat_.DrawNumImage(g, 6, ((long)(num16)), (x + TYPE_AREA_INFO)
+                            this.apdat_.DrawNumImage(g, 6, ((long)(num16)), (x + 52)
                                     , (num15 + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString("ヵ月", ((float)((x + TYPE_AREA_INFO))), ((float)((num15 + 3))));
+                                g.DrawString("ヵ月", ((float)((x + 52))), ((float)((num15 + 3))));
                             }
                             else {
-                                g.DrawString("ヵ月", ((float)(((x + TYPE_AREA_INFO) + 6)))
+                                g.DrawString("ヵ月", ((float)(((x + 52) + 6)))
                                         , ((float)((num15 + 3))));
                             }
                             if (MyFormBase.Jp()) {
@@ -534,9 +534,9 @@ namespace form {
                             }
                         }
                         else if ((this.page_ == 3)) {
-                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.job_lv_[cdata3.job_id_])), (x + TYPE_TABLE_CHANGE)
+                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.job_lv_[cdata3.job_id_])), (x + 48)
                                     , (num15 + 4), 0, 4);
-                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.lvUp_num_)), (x + TYPE_MENUPROVIDE_MAIN)
+                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.lvUp_num_)), (x + 90)
                                     , (num15 + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if ((cdata3.nowStoreIndex != -1)) {
@@ -549,31 +549,31 @@ namespace form {
                             }
                         }
                     }
-                    this.apdat_.DrawVerticalScroll2(g, 222, TYPE_RECIPE_GET, 4, 136, this.scrollValue_, (((Vector<object>)(this.p_data.clerks)).Size() - 1), 8);
+                    this.apdat_.DrawVerticalScroll2(g, 222, 81, 4, 136, this.scrollValue_, (((Vector<object>)(this.p_data.clerks)).Size() - 1), 8);
                 }
                 else if ((this.type_ == TYPE_STORE_POPULAR)) {
                     this.apdat_.DrawWindow(g, 221, 176, 0, "店舗情報");
-                    this.apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, 223, 188);
+                    this.apdat_.DrawBox(g, 16, 67, 223, 188);
                     this.Draw_storePopularBar(g, this.nowStore_index);
                     surface.GameView.AddTouch(2, TouchOption.Create(2));
                 }
                 else if ((this.type_ == TYPE_NEWGAME)) {
                     this.apdat_.DrawWindow(g, 221, 159, 0, "新規開店");
-                    this.apdat_.DrawBox(g, 18, TYPE_MEDAL_INFO, 226, 103);
+                    this.apdat_.DrawBox(g, 18, 76, 226, 103);
                     this.apdat_.DrawBox(g, 18, 105, 226, 179);
                     int num19;
-                    int y = TYPE_STORE_MOVE;
+                    int y = 74;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString("開店の準備", ((float)(120)), ((float)(y)), 2);
                     g.ClipRect(0, ((float)(70)), 240, 18, true);
                     if (MyFormBase.Jp()) {
-                        this.apdat_.DrawSeb(g, 185, (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
-                        this.apdat_.DrawSeb(g, TYPE_FOODSEARCH_PLACE, (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+                        this.apdat_.DrawSeb(g, 185, (y + 23), this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+                        this.apdat_.DrawSeb(g, 56, (y + 23), this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
                     }
                     else {
                         int num20 = 18;
-                        this.apdat_.DrawSeb(g, (185 + num20), (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
-                        this.apdat_.DrawSeb(g, (TYPE_FOODSEARCH_PLACE - num20), (y + TYPE_MAPCHANGE), this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+                        this.apdat_.DrawSeb(g, (185 + num20), (y + 23), this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+                        this.apdat_.DrawSeb(g, (56 - num20), (y + 23), this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
                     }
                     g.PopClip();
                     y = 96;
@@ -604,17 +604,17 @@ namespace form {
                         MyFormBase.BackFontSize(g);
                     }
                     surface.GameView.AddTouch(g, 18, 111, 
-                        (y + 4), this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16, 
+                        (y + 4), this.apdat_.resCom_.seb[28], 3, 16, 
                         TouchOption.Create().Margin(30, 5, 20, 20));
                     surface.GameView.AddTouch(g, 18, 212, 
-                        (y + 4), this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18, 
+                        (y + 4), this.apdat_.resCom_.seb[28], 0, 18, 
                         TouchOption.Create().Margin(5, 20, 20, 20));
                     if ((this.select_ == 1)) {
                         g.SetColor(SC_WINDOW_SELECT);
                         g.FillRect(129, (y - 2), 66, 17);
                     }
-                    surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, 119, 
-                        ((y - 2) - 5), TYPE_CHANGE_NOWSTOREINDEX, TYPE_CLERK_INFO_FROM_MAIN, 131073);
+                    surface.GameView.AddTouch(g, 27, 119, 
+                        ((y - 2) - 5), 86, 27, 131073);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(this.NEWGAME_BFORM_STR[this.p_data.initMenuSelect_], ((float)(162)), ((float)(y)), 2);
                     y = 141;
@@ -632,7 +632,7 @@ namespace form {
                                 g.DrawString(menu3.name_, ((float)(99)), ((float)(num19)));
                             }
                             else {
-                                int num23 = TYPE_MEDAL_GET;
+                                int num23 = 77;
                                 g.DrawImage(this.apdat_.resCom_.img[112], ((float)(num23))
                                     , ((float)(num19)), ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
@@ -659,7 +659,7 @@ namespace form {
                         g.FillRect(((float)((120 - ((width + 16) / 2))))
                             , ((float)(num19)), ((float)((width + 16))), 16);
                     }
-                    int num24 = TYPE_MDEV_CLERK_SELECT;
+                    int num24 = 40;
                     int num25 = 30;
                     surface.GameView.AddTouch(g, 11, (((120 - ((width + 16) / 2)) 
                                     + 6) - (num24 / 2)), ((num19 - 3) - (num25 / 2)), 
@@ -685,27 +685,27 @@ namespace form {
                     data.Menu menu4 = this.apdat_.menu_[this.menu_index];
                     this.apdat_.DrawWindow(g, 222, 169, 0, "イベント");
                     this.apdat_.DrawBox(g, 15, 141, 224, 187);
-                    int y = TYPE_CLERK_LIST;
+                    int y = 71;
                     g.DrawImage(this.apdat_.resCom_.img[130], ((float)(30))
                         , ((float)(y)));
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, 120, (y + TYPE_CLERK_LIST), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
-                    int num28 = (y + TYPE_CLERK_LIST);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 120, (y + 71), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
+                    int num28 = (y + 71);
                     if ((this.frame_ >= anime_menuProvide_fuki[0])) {
                         int num29 = 60;
-                        y = TYPE_STORE_POPULAR;
+                        y = 87;
                         if ((this.frame_ < anime_menuProvide_fuki[1])) {
                             this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
-                                            - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
-                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], ((float)((120 - (num29 / 2)))), ((float)(y)), (TYPE_MENU_DEVELOP - (num29 / 2)), 0, num29, 21);
+                                            - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
+                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (num29 / 2)))), ((float)(y)), (36 - (num29 / 2)), 0, num29, 21);
                             g.SetColor(SC_WINDOW_BLACK);
                             g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), ((float)(120)), ((float)((y + 3))), 2);
                         }
                         else if ((this.frame_ >= anime_menuProvide_fuki[2])) {
                             this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
-                                            - 6), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
-                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[TYPE_MAPCHANGE], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], ((float)((120 - (num29 / 2)))), ((float)(y)), (TYPE_MENU_DEVELOP - (num29 / 2)), 0, num29, 21);
+                                            - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
+                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (num29 / 2)))), ((float)(y)), (36 - (num29 / 2)), 0, num29, 21);
                             g.SetColor(SC_WINDOW_BLACK);
                             int num30 = 1;
                             if (((data.Menu.MENUPROVIDE_UPPARAM[2] > 0) 
@@ -720,9 +720,9 @@ namespace form {
                     }
                     if ((this.frame_ < 10)) {
                     }
-                    else if ((this.frame_ < TYPE_AREA_START)) {
+                    else if ((this.frame_ < 50)) {
                         int x1 = (this.frame_ - 10);
-                        num28 = game.GameUtil.RateConvert(x1, 0, 30, TYPE_FOOD_EXPLAIN, 135, true);
+                        num28 = game.GameUtil.RateConvert(x1, 0, 30, 93, 135, true);
                         g.DrawImage(this.apdat_.resCom_.img[112], ((float)(112)), 
                             ((float)((num28 - 16))), ((menu4.icon_ 
                                         % 15) 
@@ -730,11 +730,11 @@ namespace form {
                                         / 15) 
                                         * 16), 16, 16);
                     }
-                    else if ((this.frame_ < TYPE_SETLAYOUT)) {
-                        int num32 = (this.frame_ - TYPE_AREA_START);
+                    else if ((this.frame_ < 62)) {
+                        int num32 = (this.frame_ - 50);
                         int num33 = (num32 % 12);
                         int i5 = (num33 / 4);
-                        this.apdat_.DrawSeb(g, 120, 127, this.apdat_.resCom_.seb[TYPE_JOB_CHANGE], this.apdat_.resCom_.img[TYPE_STORE_INFO_TOP], i5);
+                        this.apdat_.DrawSeb(g, 120, 127, this.apdat_.resCom_.seb[66], this.apdat_.resCom_.img[84], i5);
                     }
                     y = 170;
                     g.SetColor(SC_WINDOW_BLACK);
@@ -787,9 +787,9 @@ namespace form {
                 else if (((this.type_ == TYPE_MENU_EXPLAIN) 
                             || (this.type_ == TYPE_FOOD_EXPLAIN))) {
                     this.apdat_.DrawWindow(g, 222, 140, 0, "説明");
-                    this.apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
+                    this.apdat_.DrawBox(g, 12, 87, 228, 172);
                     int num38 = 0;
-                    int y = TYPE_RECIPE_GET;
+                    int y = 81;
                     if ((this.type_ == TYPE_MENU_EXPLAIN)) {
                         data.Menu menu5 = this.apdat_.menu_[this.value1_];
                         string text2 = menu5.name_;
@@ -820,8 +820,8 @@ namespace form {
                     data.ClerkData cdata6 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
                      .IntValue()];
                     g.ClipRect(0, ((float)((y - 5))), 240, 23, true);
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, (y + TYPE_CLERK_INFO), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
-                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + TYPE_CLERK_INFO), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 36, (y + 26), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
+                    game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + 26), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
                     g.PopClip();
                     num38 = ENEXPLAIN_POS[0];
                     y = ENEXPLAIN_POS[1];
