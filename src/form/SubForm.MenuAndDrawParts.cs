@@ -19,7 +19,7 @@ namespace form
 			int numMenu = menus_.Length;
 			// The height counts one row pitch per entry plus 5 px for the frame, and is used only
 			// for clamping to the bottom edge.
-			int menuH = TYPE_CLERK_INFO_FROM_MAIN * numMenu + 5;
+			int menuH = 27 * numMenu + 5;
 			if (MyFormBase.Jp())
 			{
 				// The width table is refilled for the current language on every draw, so WIDTH
@@ -80,31 +80,31 @@ namespace form
 				}
 				if (type == 0)
 				{
-					apdat_.DrawSeb(g, x + 5, y + 6 + TYPE_CLERK_INFO_FROM_MAIN * i + ADD_TOP, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
+					apdat_.DrawSeb(g, x + 5, y + 6 + 27 * i + ADD_TOP, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
 				}
 				else if (type == 1)
 				{
-					apdat_.DrawSeb(g, x + 5, y + 5 + TYPE_CLERK_INFO * i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
+					apdat_.DrawSeb(g, x + 5, y + 5 + 26 * i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
 				}
 				else if (type == 2)
 				{
-					apdat_.DrawSeb(g, x + 5, y + 5 + TYPE_CLERK_INFO * i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
+					apdat_.DrawSeb(g, x + 5, y + 5 + 26 * i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ec, _ec);
 				}
 				if (type == 0)
 				{
 					int ic = MENU_ICON[mens[0]];
-					apdat_.DrawSeb(g, x + 9, y + 9 + TYPE_CLERK_INFO * i + shadow, apdat_.resCom_.seb[22], apdat_.resCom_.img, ic, _ec, _ec);
+					apdat_.DrawSeb(g, x + 9, y + 9 + 26 * i + shadow, apdat_.resCom_.seb[22], apdat_.resCom_.img, ic, _ec, _ec);
 				}
 				// A type 3 menu registers touch areas only when that condition holds. The touch
 				// value is 131072 ORed with the row index.
 				if (type_ == 3 && eu_leader)
 				{
 					//リーダー指示フォローの時
-					surface.GameView.AddTouch(g, 8, x, y + 6 + TYPE_CLERK_INFO_FROM_MAIN * i, menu_w, TYPE_CLERK_INFO_FROM_MAIN, 131072 | i);
+					surface.GameView.AddTouch(g, 8, x, y + 6 + 27 * i, menu_w, 27, 131072 | i);
 				}
 				else if (type_ != 3)
 				{
-					surface.GameView.AddTouch(g, 9, x, y + 5 + TYPE_CLERK_INFO_FROM_MAIN * i, menu_w, TYPE_CLERK_INFO_FROM_MAIN, 131072 | i);
+					surface.GameView.AddTouch(g, 9, x, y + 5 + 27 * i, menu_w, 27, 131072 | i);
 				}
 				int OM_EX = 0;
 				int mx = x + 18;
@@ -119,23 +119,23 @@ namespace form
 				int my;
 				if (type == 0)
 				{
-					my = y + 12 + TYPE_CLERK_INFO * i;
+					my = y + 12 + 26 * i;
 				}
 				else
 				{
-					my = y + 10 + TYPE_CLERK_INFO * i;
+					my = y + 10 + 26 * i;
 				}
 				int _x = mx;
 				int _y = my;
 				if (i == select_)
 				{
-					g.SetColor(Graphics.GetColorOfRGB(253, TYPE_SETLAYOUT, 0));
+					g.SetColor(Graphics.GetColorOfRGB(253, 62, 0));
 
 					if (MyFormBase.Jp())
 					{
 						if (type == 0)
 						{
-							g.FillRect(_x - 4, _y - 2 + shadow, TYPE_NEW_DISH_INFO + add_w, 16);
+							g.FillRect(_x - 4, _y - 2 + shadow, 70 + add_w, 16);
 						}
 						else
 						{
@@ -147,7 +147,7 @@ namespace form
 
 						if (type == 0)
 						{
-							g.FillRect(_x - 4, _y - 2 + shadow, TYPE_NEW_DISH_INFO + add_w + 10, 16);
+							g.FillRect(_x - 4, _y - 2 + shadow, 70 + add_w + 10, 16);
 						}
 						else
 						{
@@ -218,11 +218,11 @@ namespace form
 						{
 							if (MyFormBase.Jp())
 							{
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 4, my + 4 + shadow);
+								g.DrawImage(apdat_.resCom_.img[91], x + 4, my + 4 + shadow);
 							}
 							else
 							{
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 4 + TYPE_FOODSEARCH_PLACE, my + 4 + shadow);
+								g.DrawImage(apdat_.resCom_.img[91], x + 4 + 56, my + 4 + shadow);
 							}
 						}
 					}
@@ -245,11 +245,11 @@ namespace form
 						{
 							if (MyFormBase.Jp())
 							{
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 4, my + 4 + shadow);
+								g.DrawImage(apdat_.resCom_.img[91], x + 4, my + 4 + shadow);
 							}
 							else
 							{
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 4 + TYPE_FOODSEARCH_PLACE, my + 4 + shadow);
+								g.DrawImage(apdat_.resCom_.img[91], x + 4 + 56, my + 4 + shadow);
 							}
 						}
 					}
@@ -261,18 +261,18 @@ namespace form
 				if (type == 0)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
-					g.DrawRect(x + 4, y + 5, menu_w - 2, TYPE_CLERK_INFO_FROM_MAIN * menus_.Length + 2);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
-					g.DrawRect(x + 3, y + 4, menu_w, TYPE_CLERK_INFO_FROM_MAIN * menus_.Length + 4);
+					g.DrawRect(x + 4, y + 5, menu_w - 2, 27 * menus_.Length + 2);
+					g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
+					g.DrawRect(x + 3, y + 4, menu_w, 27 * menus_.Length + 4);
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
 					g.DrawLine(x + 5, y + 5, x + 5 + menu_w - 4, y + 5, 1);
 				}
 				else
 				{
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
-					g.DrawRect(x + 4, y + 5, menu_w - 2, TYPE_CLERK_INFO * menus_.Length + 1);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
-					g.DrawRect(x + 3, y + 4, menu_w, TYPE_CLERK_INFO * menus_.Length + 3);
+					g.DrawRect(x + 4, y + 5, menu_w - 2, 26 * menus_.Length + 1);
+					g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
+					g.DrawRect(x + 3, y + 4, menu_w, 26 * menus_.Length + 3);
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
 					g.DrawLine(x + 5, y + 5, x + 5 + menu_w - 4, y + 5, 1);
 				}
@@ -291,7 +291,7 @@ namespace form
 				}
 				if (find)
 				{
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 7, y + TYPE_GUEST_INFO_FROM_G - 1 + shadow);
+					g.DrawImage(apdat_.resCom_.img[91], x + 7, y + 25 - 1 + shadow);
 				}
 				find = false;
 				for (int i = 0;i < apdat_.mplan_.Length;i++)
@@ -304,7 +304,7 @@ namespace form
 				}
 				if (find)
 				{
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 7, y + TYPE_AREA_START - 1 + shadow);
+					g.DrawImage(apdat_.resCom_.img[91], x + 7, y + 50 - 1 + shadow);
 				}
 				find = false;
 				// The six-row main menu has an extra row, so the badges for the rows below it move
@@ -324,7 +324,7 @@ namespace form
 					}
 					if (su_new)
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 7, y + TYPE_STORE_EXTEND - 1 + shadow);
+						g.DrawImage(apdat_.resCom_.img[91], x + 7, y + 75 - 1 + shadow);
 					}
 				}
 				find = false;
@@ -342,9 +342,9 @@ namespace form
 					int ex = 0;
 					if (menus_.Length == 6)
 					{
-						ex = TYPE_GUEST_INFO_FROM_G;
+						ex = 25;
 					}
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 7, y + TYPE_STORE_EXTEND - 1 + ex + shadow);
+					g.DrawImage(apdat_.resCom_.img[91], x + 7, y + 75 - 1 + ex + shadow);
 				}
 				find = false;
 				for (int i = 0;i < apdat_.recipe_.Length;i++)
@@ -360,9 +360,9 @@ namespace form
 					int ex = 0;
 					if (menus_.Length == 6)
 					{
-						ex = TYPE_GUEST_INFO_FROM_G;
+						ex = 25;
 					}
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + 7, y + 100 - 1 + ex + shadow);
+					g.DrawImage(apdat_.resCom_.img[91], x + 7, y + 100 - 1 + ex + shadow);
 				}
 				//リーダー研究中
 				bool leaderStudy = false;
@@ -379,25 +379,25 @@ namespace form
 							int _ect = 1000 * (frame_) / (3);
 							int lightingH = 0;
 							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
-							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH + TYPE_CLERK_INFO_FROM_MAIN, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
+							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH + 27, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
 							if (frame_ >= 3)
 							{
 								g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 								g.DrawRect(studyX + 1, y + 5 + lightingH, menu_w - 2, 56);
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
+								g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
 								g.DrawRect(studyX, y + 4 + lightingH, menu_w, 58);
-								g.SetColor(Graphics.GetColorOfRGB(98, TYPE_AREA_INFO_FROM_M, 8));
-								g.DrawString(MyFormBase.LT("<0>を", PlayerData.menuDev_selectMenu.name_), studyX + TYPE_MASKCLERK, y + 13 + lightingH, 2);
-								g.DrawString("研究中…", studyX + TYPE_CLERK_MANAGER, y + TYPE_CLERK_SKILL_SELECT + lightingH);
+								g.SetColor(Graphics.GetColorOfRGB(98, 53, 8));
+								g.DrawString(MyFormBase.LT("<0>を", PlayerData.menuDev_selectMenu.name_), studyX + 59, y + 13 + lightingH, 2);
+								g.DrawString("研究中…", studyX + 29, y + 32 + lightingH);
 								ClerkData d = data.PlayerData.menuDev_selectClerk;
-								g.ClipRect(studyX, lightingH + TYPE_CLERK_INFO, 30, 24, true);
-								HumanManager.Draw_clerk(g, tempDisp_human, studyX + 16, y + TYPE_FOODSEARCH_LIST + lightingH, d.id_, 0, 1, d.jobInfo_, false, d.job_);
+								g.ClipRect(studyX, lightingH + 26, 30, 24, true);
+								HumanManager.Draw_clerk(g, tempDisp_human, studyX + 16, y + 58 + lightingH, d.id_, 0, 1, d.jobInfo_, false, d.job_);
 								g.PopClip();
 								// study_pt is mapped from 0..10000 onto 0..100 for the percentage
 								// shown. For example, 2500 shows as 25.
 								int pt = game.GameUtil.RateConvert(p_data.study_pt, 0, 10000, 0, 100, true);
-								apdat_.DrawNumImage(g, 10, pt, studyX + 101, y + TYPE_CLERK_ALL + lightingH, 0, 4);
-								apdat_.DrawSeb(g, studyX + 102, y + TYPE_CLERK_ALL + lightingH, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
+								apdat_.DrawNumImage(g, 10, pt, studyX + 101, y + 33 + lightingH, 0, 4);
+								apdat_.DrawSeb(g, studyX + 102, y + 33 + lightingH, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
 							}
 						}
 						else
@@ -408,38 +408,38 @@ namespace form
 							int lightingH = 0;
 							g.ClipRect(studyX, y + 4 + lightingH, studyW, 58, true);
 							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
-							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH + TYPE_CLERK_INFO_FROM_MAIN, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
+							apdat_.DrawSeb(g, studyX + 2, y + 6 + lightingH + 27, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, _ect, _ect);
 							g.PopClip();
 							if (frame_ >= 3)
 							{
 								g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 								g.DrawRect(studyX + 1, y + 5 + lightingH, studyW - 2 - 2, 56);
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
+								g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
 								g.DrawRect(studyX, y + 4 + lightingH, studyW - 2, 58);
-								g.SetColor(Graphics.GetColorOfRGB(98, TYPE_AREA_INFO_FROM_M, 8));
+								g.SetColor(Graphics.GetColorOfRGB(98, 53, 8));
 								PushFontSize(g, 9);
 								g.DrawString(MyFormBase.LT("<0>を", PlayerData.menuDev_selectMenu.name_), studyX + studyW / 2 - 14 - 6, y + 13 + lightingH + 1 + 1, 1);
 								BackFontSize(g);
 								PushFontSize(g, 8);
-								g.DrawString("研究中…", studyX + TYPE_CLERK_MANAGER - 20 - 3, y + TYPE_CLERK_SKILL_SELECT + lightingH + 2 + 6);
+								g.DrawString("研究中…", studyX + 29 - 20 - 3, y + 32 + lightingH + 2 + 6);
 								BackFontSize(g);
 								ClerkData d = data.PlayerData.menuDev_selectClerk;
-								g.ClipRect(studyX, lightingH + TYPE_CLERK_INFO - 20, 30, 24, true);
-								HumanManager.Draw_clerk(g, tempDisp_human, studyX + 16, y + TYPE_FOODSEARCH_LIST + lightingH - 20, d.id_, 0, 1, d.jobInfo_, false, d.job_);
+								g.ClipRect(studyX, lightingH + 26 - 20, 30, 24, true);
+								HumanManager.Draw_clerk(g, tempDisp_human, studyX + 16, y + 58 + lightingH - 20, d.id_, 0, 1, d.jobInfo_, false, d.job_);
 								g.PopClip();
 								int pt = game.GameUtil.RateConvert(p_data.study_pt, 0, 10000, 0, 100, true);
-								apdat_.DrawNumImage(g, 10, pt, studyX + studyW - 14, y + TYPE_CLERK_ALL + lightingH + 6, 0, 4);
-								apdat_.DrawSeb(g, studyX + studyW - 14 + 1, y + TYPE_CLERK_ALL + lightingH + 6, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
+								apdat_.DrawNumImage(g, 10, pt, studyX + studyW - 14, y + 33 + lightingH + 6, 0, 4);
+								apdat_.DrawSeb(g, studyX + studyW - 14 + 1, y + 33 + lightingH + 6, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
 							}
 						}
 					}
 				}
 				int offsetX = GameForm.VIEW_W - 114;
-				int offsetY = TYPE_MENU_INFO;
+				int offsetY = 34;
 				//提案表示(+リーダー研究)
 				if (leaderStudy)
 				{
-					offsetY += TYPE_CLERK_JOBSELECT;
+					offsetY += 31;
 				}
 				int itemH = 22;
 				// Stores that are null or have no leader instruction (-1) are skipped, but the row
@@ -457,16 +457,16 @@ namespace form
 					}
 					data.ManagePlan man = apdat_.mplan_[s.acting_leaderInstructId_];
 					// Progress is acting_cnt as a percentage of a total derived from term_.
-					int par = game.GameUtil.RateConvert(man.acting_cnt, man.term_ * 10800 / TYPE_GUEST_INFO, 0, 0, 100, true);
+					int par = game.GameUtil.RateConvert(man.acting_cnt, man.term_ * 10800 / 24, 0, 0, 100, true);
 					// The bar grows with the opening animation, reaching 113x18 when frame_ is 3.
 					int barW = game.GameUtil.RateConvert(frame_, 0, 3, 0, 113, true);
 					int barH = game.GameUtil.RateConvert(frame_, 0, 3, 0, 18, true);
-					g.DrawImage(apdat_.resCom_.img[TYPE_PUMPKIN], offsetX - 3, offsetY + 2 + (itemH - 1) * i, 0, 0, barW, barH);
+					g.DrawImage(apdat_.resCom_.img[80], offsetX - 3, offsetY + 2 + (itemH - 1) * i, 0, 0, barW, barH);
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 					g.DrawRect(offsetX - 4, offsetY + 1 + (itemH - 1) * i, barW + 1, barH + 1);
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
 					g.DrawLine(offsetX - 4, offsetY + 1 + (itemH - 1) * i, offsetX - 4 + barW + 1, offsetY + 1 + (itemH - 1) * i, 1);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_STORE_START, TYPE_CLERK_INFO_FROM_MAIN, 20));
+					g.SetColor(Graphics.GetColorOfRGB(49, 27, 20));
 					g.DrawRect(offsetX - 4 - 1, offsetY + 1 + (itemH - 1) * i - 1, barW + 3, barH + 3);
 					int mx = offsetX + 1;
 					int my = offsetY + 5 + i * (itemH - 1);
@@ -519,11 +519,11 @@ namespace form
 				// edge, and to its left otherwise.
 				if (g.GetOriginX() + x < 120)
 				{
-					apdat_.resCom_.seb[30].Draw(g, x + menu_w + mx + add_w, y + TYPE_CLERK_INFO * select_ + 19 + my, apdat_.resCom_.img);
+					apdat_.resCom_.seb[30].Draw(g, x + menu_w + mx + add_w, y + 26 * select_ + 19 + my, apdat_.resCom_.img);
 				}
 				else
 				{
-					apdat_.resCom_.seb[30].Draw(g, x - 2 + add_w, y + TYPE_CLERK_INFO * select_ + 19 + my, apdat_.resCom_.img);
+					apdat_.resCom_.seb[30].Draw(g, x - 2 + add_w, y + 26 * select_ + 19 + my, apdat_.resCom_.img);
 				}
 			}
 		}
@@ -618,12 +618,12 @@ namespace form
 			{
 				for (int i = star_num - 1; i >= 0; i--)
 				{
-					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 0);
 				}
 			}
 			else
 			{
-				apdat_.DrawSeb(g, dx, dy, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+				apdat_.DrawSeb(g, dx, dy, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 0);
 				g.SetColor(SC_WINDOW_BLACK);
 				apdat_.DrawNumImage(g, 9, star_num, dx + 12, dy + 1 + 1, 0, 1);
 			}
@@ -677,7 +677,7 @@ namespace form
 				// entry placed before a set one shifts which medals are drawn.
 				if (fs.conquest[i][0] == 2)
 				{
-					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[TYPE_MENU_SET], apdat_.resCom_.img[TYPE_TVNEWS], 1);
+					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[41], apdat_.resCom_.img[51], 1);
 				}
 			}
 
@@ -685,7 +685,7 @@ namespace form
 			{
 				if (fs.conquest[i][0] == 1)
 				{
-					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[TYPE_MENU_SET], apdat_.resCom_.img[TYPE_TVNEWS], 0);
+					apdat_.DrawSeb(g, dx + haba * i, dy, apdat_.resCom_.seb[41], apdat_.resCom_.img[51], 0);
 				}
 			}
 		}
@@ -717,15 +717,15 @@ namespace form
 				}
 				if (heart >= 2)
 				{
-					g.DrawImage(app.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + (i * 10), y, 0 + ox, 0, 9, 8);
+					g.DrawImage(app.resCom_.img[67], x + (i * 10), y, 0 + ox, 0, 9, 8);
 					heart -= 2;
 				}
 				else if (heart == 1)
 				{
 					// A half heart is made from the left 4 px of a full heart plus a 5 px piece
 					// taken from x=22 of the image.
-					g.DrawImage(app.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + (i * 10), y, 0 + ox, 0, 4, 8);
-					g.DrawImage(app.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + (i * 10) + 4, y, 22, 0, 5, 8);
+					g.DrawImage(app.resCom_.img[67], x + (i * 10), y, 0 + ox, 0, 4, 8);
+					g.DrawImage(app.resCom_.img[67], x + (i * 10) + 4, y, 22, 0, 5, 8);
 					return ;
 				}
 			}
@@ -817,14 +817,14 @@ namespace form
 					// set_offSize4_.
 					if (lt == 1 && furniture_num == 0)
 					{
-						if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, TYPE_CLERK_SKILL_SELECT))
+						if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, 32))
 						{
 							continue;
 						}
 					}
 					else if (lt == 1)
 					{
-						if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, TYPE_GET_GUEST))
+						if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
 						{
 							continue;
 						}
@@ -875,7 +875,7 @@ namespace form
 
 		private void  DrawMeter(Graphics g, int x, int y, int value, int max)
 		{
-			DrawMeter(g, x, y, value, max, TYPE_MDEV_CLERK_SELECT, false);
+			DrawMeter(g, x, y, value, max, 40, false);
 		}
 		
 		private void  DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum)
@@ -887,12 +887,12 @@ namespace form
 		{
 			// The value is clamped to 0..max first, so no lane can fill past its 4 px.
 			value = AppData.Clamp(value, 0, max);
-			x -= TYPE_CLERK_INFO_FROM_ALL;
+			x -= 28;
 			y -= 2;
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
-			g.FillRect(x + TYPE_CLERK_INFO_FROM_ALL, y + 2, scaleNum * 2 + 3, 8);
-			g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_GUEST, TYPE_GET_GUEST, TYPE_GET_GUEST));
-			g.FillRect(x + TYPE_CLERK_MANAGER, y + 3, scaleNum * 2 + 1, 6);
+			g.FillRect(x + 28, y + 2, scaleNum * 2 + 3, 8);
+			g.SetColor(Graphics.GetColorOfRGB(64, 64, 64));
+			g.FillRect(x + 29, y + 3, scaleNum * 2 + 1, 6);
 			// Each lane covers max / scaleNum of the value. If max is smaller than scaleNum, part
 			// is zero and the division below throws.
 			int part = max / scaleNum;
@@ -906,7 +906,7 @@ namespace form
 			}
 			for (int i = 0; i < scaleNum; i++)
 			{
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_SKILL_SELECT));
+				g.SetColor(Graphics.GetColorOfRGB(32, 32, 32));
 				g.FillRect(laneX, y + 4, 1, 4);
 				// Each lane is 4 px tall, scaled from the value still left. For example, max 100
 				// and scaleNum 10 give part 10, and value 25 gives lanes of 4, 4, then 2 px, with
@@ -914,7 +914,7 @@ namespace form
 				int miniH = AppData.ClampMax(miniValue * 4 / part, 4);
 				if (miniH > 0)
 				{
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_GUEST, 255, 128));
+					g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
 					g.FillRect(laneX, y + 4 + 4 - miniH, 1, miniH);
 				}
 				// The remainder can go negative, so later lanes get miniH <= 0 and only their grey
