@@ -47,7 +47,7 @@ public partial class SubForm : MyFormBase
 		{
 			x = ox+MENUGRAPH_RECTPOS[i][0] ;
 			y = oy+MENUGRAPH_RECTPOS[i][1] ;
-			apdat_.DrawSeb( g, x,y, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i+8 ) ;
+			apdat_.DrawSeb( g, x,y, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i+8 ) ;
 		}
 		
 		{
@@ -120,7 +120,7 @@ public partial class SubForm : MyFormBase
 			{
 				formMan_.Pop() ;
 				
-				apdat_.ExecEvent( TYPE_LEADER_STUDY, null, null ) ;
+				apdat_.ExecEvent( 45, null, null ) ;
 				return ;
 			}
 			int id_ = ( ( java.lang.JInteger )p_data.clerks_stock.ElementAt( page2_ ) ).IntValue() ;
@@ -238,7 +238,7 @@ public partial class SubForm : MyFormBase
 		g.SetColor( Graphics.GetColorOfRGB( 242,221,225 ) ) ;
 		g.DrawLine( 18, 154, 222, 154, 1 ) ;
 
-		g.DrawImage( apdat_.resCom_.img[TYPE_LEADER_STUDY2], 43, 136, 5, TYPE_MDEV_FOOD_SELECT, 157, 10 ) ;
+		g.DrawImage( apdat_.resCom_.img[46], 43, 136, 5, 39, 157, 10 ) ;
 		
 		int x, y ;
 		
@@ -246,7 +246,7 @@ public partial class SubForm : MyFormBase
 		// and the per-store arrays.
 		if( nowStore_index == -1 )
 		{
-			y = TYPE_GET_GUEST ;
+			y = 64 ;
 			g.SetColor( SC_WINDOW_BLACK ) ;
 			if( Jp() )
 			{
@@ -268,13 +268,13 @@ public partial class SubForm : MyFormBase
 			g.ClipRect( 0, y-5, FW, 20, true ) ;
 			if( Jp() )
 			{
-				HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_SELECT, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-				HumanManager.Draw_clerk( g, tempDisp_human, 198, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 42, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 198, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 			}
 			else
 			{
-				HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_DEVELOP, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-				HumanManager.Draw_clerk( g, tempDisp_human, 204, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 36, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 204, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 			}
 			g.PopClip() ;
 
@@ -282,7 +282,7 @@ public partial class SubForm : MyFormBase
 			// reads.
 			p_data.SetStoreIncomeGraph( nowStore_index ) ;
 
-			x = TYPE_FOODSEARCH_MAIN ;
+			x = 57 ;
 			y = 136;
 			int addNum = 0 ;
 			
@@ -332,7 +332,7 @@ public partial class SubForm : MyFormBase
 										
 					// Abs makes loss months as tall as gains. When storeIncome_min is nonzero the
 					// output range starts at 2 instead of 0.
-					int value = GameUtil.RateConvert( java.lang.JMath.Abs( p_data.storeIncome[t][i] ), p_data.storeIncome_min, p_data.storeIncome_max, addNum, TYPE_TABLE_CHANGE, false ) ;
+					int value = GameUtil.RateConvert( java.lang.JMath.Abs( p_data.storeIncome[t][i] ), p_data.storeIncome_min, p_data.storeIncome_max, addNum, 48, false ) ;
 
 					if( value<=0 )
 					{
@@ -343,12 +343,12 @@ public partial class SubForm : MyFormBase
 					// posY, then 14 px above it, from posY-40.
 					if( value>26 )
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )( posY-26 ), storeColor, 0, 9, 26 ) ;
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )( posY-26-( value-26 ) ), storeColor, 0, 9, value-26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )( posY-26 ), storeColor, 0, 9, 26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )( posY-26-( value-26 ) ), storeColor, 0, 9, value-26 ) ;
 					}
 					else
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )( posY-value ), storeColor, 0, 9, value ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )( posY-value ), storeColor, 0, 9, value ) ;
 					}
 					// Stacked bars: each store's segment starts where the previous one ended, so
 					// store order sets the stacking.
@@ -389,7 +389,7 @@ public partial class SubForm : MyFormBase
 					continue ;
 				}
 				
-				x = TYPE_GUEST_INFO_FROM_G+(i*TYPE_JOB_CHANGE);
+				x = 25+(i*66);
 				y = 201;
 				g.SetColor( Graphics.GetColorOfRGB( 242,221,225 ) ) ;
 				g.DrawRect( x, y, 58, 15 ) ;
@@ -421,11 +421,11 @@ public partial class SubForm : MyFormBase
 				
 				if( kairo.unity.util.Language.GetLanguageCode()=="en-US" )
 				{
-				g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], x+6-1, y+3, storeColor, 0, 9,9 ) ;
+				g.DrawImage( apdat_.resCom_.img[65], x+6-1, y+3, storeColor, 0, 9,9 ) ;
 				}
 				else
 				{
-				g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], x+6, y+3, storeColor, 0, 9,9 ) ;
+				g.DrawImage( apdat_.resCom_.img[65], x+6, y+3, storeColor, 0, 9,9 ) ;
 				}
 				
 				g.SetColor( SC_WINDOW_BLACK ) ;
@@ -447,7 +447,7 @@ public partial class SubForm : MyFormBase
 
 			// Draw.
 
-			y = TYPE_GET_GUEST ;
+			y = 64 ;
 			g.SetColor( SC_WINDOW_BLACK ) ;
 			if( Jp() )
 			{
@@ -466,19 +466,19 @@ public partial class SubForm : MyFormBase
 			g.ClipRect( 0, y-5, FW, 20, true ) ;
 			if( Jp() )
 			{
-				HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_SELECT, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-				HumanManager.Draw_clerk( g, tempDisp_human, 198, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 42, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 198, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 			}
 			else
 			{
-				HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_DEVELOP, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-				HumanManager.Draw_clerk( g, tempDisp_human, 204, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 36, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+				HumanManager.Draw_clerk( g, tempDisp_human, 204, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 			}
 			g.PopClip() ;
 
 			p_data.SetStoreIncomeGraph( nowStore_index ) ;
 
-			x = TYPE_FOODSEARCH_MAIN ;
+			x = 57 ;
 			y = 136;
 			int addNum = 0 ;
 			
@@ -492,7 +492,7 @@ public partial class SubForm : MyFormBase
 				int posX = x + ( i*12 ) ;
 				int posY = y ;
 				
-				int value = GameUtil.RateConvert( java.lang.JMath.Abs( p_data.storeIncome[nowStore_index][i] ), p_data.storeIncome_min, p_data.storeIncome_max, addNum, TYPE_TABLE_CHANGE, true ) ;
+				int value = GameUtil.RateConvert( java.lang.JMath.Abs( p_data.storeIncome[nowStore_index][i] ), p_data.storeIncome_min, p_data.storeIncome_max, addNum, 48, true ) ;
 
 				// Sign picks the image column: x 0 for zero or positive months, x 9 for negative
 				// ones. The height comes from the absolute value.
@@ -500,24 +500,24 @@ public partial class SubForm : MyFormBase
 				{
 					if( value>26 )
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-26), 0, 0, 9, 26 ) ;
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-26-(value-26)), 0, 0, 9, value-26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-26), 0, 0, 9, 26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-26-(value-26)), 0, 0, 9, value-26 ) ;
 					}
 					else
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-value), 0, 0, 9, value ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-value), 0, 0, 9, value ) ;
 					}
 				}
 				else
 				{
 					if( value>26 )
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-26), 9, 0, 9, 26 ) ;
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-26-(value-26)), 9, 0, 9, value-26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-26), 9, 0, 9, 26 ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-26-(value-26)), 9, 0, 9, value-26 ) ;
 					}
 					else
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_NEWMENU], ( float )posX, ( float )(posY-value), 9, 0, 9, value ) ;
+						g.DrawImage( apdat_.resCom_.img[65], ( float )posX, ( float )(posY-value), 9, 0, 9, value ) ;
 					}
 				}
 			}
@@ -549,7 +549,7 @@ public partial class SubForm : MyFormBase
 	{
 		int x, y ;
 		
-		y = TYPE_GET_GUEST ;
+		y = 64 ;
 		g.SetColor( SC_WINDOW_BLACK ) ;
 		if( Jp() )
 		{
@@ -568,17 +568,17 @@ public partial class SubForm : MyFormBase
 		g.ClipRect( 0, y-5, FW, 20, true ) ;
 		if( Jp() )
 		{
-			HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_SELECT, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-			HumanManager.Draw_clerk( g, tempDisp_human, 198, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+			HumanManager.Draw_clerk( g, tempDisp_human, 42, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+			HumanManager.Draw_clerk( g, tempDisp_human, 198, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 		}
 		else
 		{
-			HumanManager.Draw_clerk( g, tempDisp_human, TYPE_MENU_DEVELOP, y+TYPE_CLERK_INFO, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
-			HumanManager.Draw_clerk( g, tempDisp_human, 204, y+TYPE_CLERK_INFO, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
+			HumanManager.Draw_clerk( g, tempDisp_human, 36, y+26, cd_left.id_,  13,1,cd_left.jobInfo_ ,false, cd_left.job_ ) ;
+			HumanManager.Draw_clerk( g, tempDisp_human, 204, y+26, cd_right.id_, 13,2,cd_right.jobInfo_,false, cd_right.job_ ) ;
 		}
 		g.PopClip() ;
 
-		y = TYPE_GUEST_STOREEVA ;
+		y = 85 ;
 		int []col = { 29, 122, 168 } ;
 		g.SetColor( SC_WINDOW_BLACK ) ;
 		if( Jp() )
