@@ -20,7 +20,7 @@ namespace form {
 
             Store store = p_data.now_store[nowStore_index];
 
-            eva_offset = TYPE_GET_GUEST;
+            eva_offset = 64;
 
             g.SetColor(form.MyFormBase.SC_WINDOW_BLACK);
             if (form.MyFormBase.Jp())
@@ -42,16 +42,16 @@ namespace form {
             g.ClipRect(0, eva_offset - 5, 240, 20);
             if (form.MyFormBase.Jp())
             {
-                game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, eva_offset + TYPE_CLERK_INFO, clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
-                game.HumanManager.Draw_clerk(g, tempDisp_human, 198, eva_offset + TYPE_CLERK_INFO, clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
+                game.HumanManager.Draw_clerk(g, tempDisp_human, 42, eva_offset + 26, clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
+                game.HumanManager.Draw_clerk(g, tempDisp_human, 198, eva_offset + 26, clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
             } else
             {
-                game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, eva_offset + TYPE_CLERK_INFO, clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
-                game.HumanManager.Draw_clerk(g, tempDisp_human, 204, eva_offset + TYPE_CLERK_INFO, clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
+                game.HumanManager.Draw_clerk(g, tempDisp_human, 36, eva_offset + 26, clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
+                game.HumanManager.Draw_clerk(g, tempDisp_human, 204, eva_offset + 26, clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
             }
             g.PopClip();
 
-            eva_offset = TYPE_RECIPE_DICTIONARY;
+            eva_offset = 82;
             g.SetColor(form.MyFormBase.SC_WINDOW_BLUE);
             g.DrawString(("お客さんの人気"), 120, eva_offset, Graphics.HCENTER);
 
@@ -65,7 +65,7 @@ namespace form {
                 // 197, inside the frame drawn from y 95 with height 102.
                 y = ret_y + 1 + (i * 17);
                 x = 22;
-                apdat_.DrawSeb(g, x, y, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], i);
+                apdat_.DrawSeb(g, x, y, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], i);
                 g.SetColor(Graphics.GetColorOfRGB(221, 190, 195));
                 g.DrawLine(x, y + 16, x + 194, y + 16, 1);
 
@@ -81,23 +81,23 @@ namespace form {
                     form.MyFormBase.BackFontSize(g);
                 }
 
-                x += TYPE_MENU_SET;
+                x += 41;
                 Draw_heart(g, x, y + 1, 2);
                 Draw_heart(g, x + 4, y + 1 + 7, 2, false);
                 x += 14;
 
-                g.SetColor(Graphics.GetColorOfRGB(104, TYPE_MAPCHANGE, TYPE_MDEV_CLERK_SELECT));
+                g.SetColor(Graphics.GetColorOfRGB(104, 23, 40));
                 g.DrawRect(x, y + 5, 91, 5);
-                g.SetColor(Graphics.GetColorOfRGB(TYPE_LEADER_STUDY2, TYPE_GET_NEWMENU, TYPE_LEADER_STUDY2));
+                g.SetColor(Graphics.GetColorOfRGB(46, 65, 46));
                 g.FillRect(x + 1, y + 5 + 1, 90, 4);
-                int rate_a = game.GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, TYPE_MENUPROVIDE_MAIN);
-                int rate_b = game.GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, TYPE_MENUPROVIDE_MAIN);
+                int rate_a = game.GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90);
+                int rate_b = game.GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, 90);
                 // Both bars share one track. If their scaled sum passes the full width, the second
                 // bar is cut back to end at the track's end. The number on the right still shows
                 // the unclamped sum.
-                if (rate_a + rate_b > TYPE_MENUPROVIDE_MAIN)
+                if (rate_a + rate_b > 90)
                 {
-                    rate_b = TYPE_MENUPROVIDE_MAIN - rate_a;
+                    rate_b = 90 - rate_a;
                 }
                 g.SetColor(Graphics.GetColorOfRGB(170, 239, 170));
                 g.FillRect(x + 1, y + 5 + 1, rate_a, 4);
@@ -111,11 +111,11 @@ namespace form {
             y = ret_y;
             g.SetColor(Graphics.GetColorOfRGB(221, 190, 195));
             g.DrawRect(x, y, 195, 102);
-            g.DrawLine(x + TYPE_FOODSEARCH_MAIN, y, x + TYPE_FOODSEARCH_MAIN, y + 101, 1);
+            g.DrawLine(x + 57, y, x + 57, y + 101, 1);
 
             if (form.MyFormBase.Jp())
             {
-                x = TYPE_CLERK_ALL;
+                x = 33;
                 y = 202;
                 g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                 g.DrawRect(x, y, 74, 15);
@@ -236,7 +236,7 @@ namespace form {
                 // In debug builds, holding the key jumps straight to the end of the step. The
                 // points are still added because the end check comes after this.
                 if (kairo.common.cfg.Config.DEBUG_CMD &&
-                    canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    canvas_.CheckKeyState(64))
                 {
                     clearPoint_cnt = CLEARPOINT_ANIMETIME[clearPoint_mode];
                 }
@@ -389,7 +389,7 @@ namespace form {
             int x, y;
 
             apdat_.DrawWindow(g, 222, 155, 0, ("ｸﾘｱﾎﾟｲﾝﾄ発表"));
-            apdat_.DrawBox(g, 17, TYPE_RECIPE_GET, 224, 177);
+            apdat_.DrawBox(g, 17, 81, 224, 177);
 
             y = 105;
             g.DrawImage(apdat_.resCom_.img[130], 30, y);
@@ -406,13 +406,13 @@ namespace form {
                 {
                     rank_eye = 1;
                 }
-                apdat_.DrawSeb(g, 190, y, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], rank_eye + 3);
-                apdat_.DrawSeb(g, TYPE_TVNEWS, y, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], rank_eye + 3);
+                apdat_.DrawSeb(g, 190, y, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], rank_eye + 3);
+                apdat_.DrawSeb(g, 51, y, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], rank_eye + 3);
             }
             else
             {
-                apdat_.DrawSeb(g, 190, y, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
-                apdat_.DrawSeb(g, TYPE_TVNEWS, y, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], 1);
+                apdat_.DrawSeb(g, 190, y, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
+                apdat_.DrawSeb(g, 51, y, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], 1);
             }
 
             if (clearPoint_mode == 0)
@@ -434,9 +434,9 @@ namespace form {
                 // The modulo test makes it blink.
                 if (clearPoint_cnt == CLEARPOINT_ANIMETIME[clearPoint_mode])
                 {   // -- tap
-                    if (frame_ % TYPE_MDEV_CLERK_SELECT > 20)
+                    if (frame_ % 40 > 20)
                     {
-                        apdat_.DrawSeb(g, 213, 179, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+                        apdat_.DrawSeb(g, 213, 179, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
                     }
                 }
             }
@@ -514,9 +514,9 @@ namespace form {
                 }
                 if (clearPoint_cnt == CLEARPOINT_ANIMETIME[clearPoint_mode])
                 {   // -- tap
-                    if (frame_ % TYPE_MDEV_CLERK_SELECT > 20)
+                    if (frame_ % 40 > 20)
                     {
-                        apdat_.DrawSeb(g, 213, 179, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+                        apdat_.DrawSeb(g, 213, 179, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
                     }
                 }
             }
@@ -544,14 +544,14 @@ namespace form {
                 }
                 if (clearPoint_cnt == CLEARPOINT_ANIMETIME[clearPoint_mode])
                 {   // -- tap
-                    if (frame_ % TYPE_MDEV_CLERK_SELECT > 20)
+                    if (frame_ % 40 > 20)
                     {
-                        apdat_.DrawSeb(g, 213, 167, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+                        apdat_.DrawSeb(g, 213, 167, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
                     }
                 }
             }
 
-            y = TYPE_CLERK_JOBOFFER;
+            y = 78;
             g.SetColor(SC_WINDOW_BLACK);
             if (!En())
             {
@@ -582,7 +582,7 @@ namespace form {
                 {
                     continue;
                 }
-                if (data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1] >= TYPE_AREA_START)
+                if (data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1] >= 50)
                 {
                     // -- フラグ記録して通知
                     p_data.flg_storePopularOver50 = kairo.unity.util.BitUtil.On(p_data.flg_storePopularOver50, (1 << i));
@@ -626,25 +626,25 @@ namespace form {
             int width;
             int w;
 
-            ary = DrawWindow(g, 210, 210, ("設定"), 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, WNDFLAG_BOX);
+            ary = DrawWindow(g, 210, 210, ("設定"), 4, 4, 39, 80, WNDFLAG_BOX);
             x = ary[WNDRET_BOX_LEFT] + 10;
             y = ary[WNDRET_BOX_TOP] + 10;
-            x_min = x + TYPE_GET_NEWMENU;
+            x_min = x + 65;
             x_max = ary[WNDRET_BOX_RIGHT] - 15;
             for (i = 0; i < CONFIG_NAMES.Length; i++)
             {
-                width = TYPE_MENU_DEVELOP;
+                width = 36;
                 if (i == CONFIG_BGM || i == CONFIG_SE)
                 {
-                    width = TYPE_PAYSALARY;
+                    width = 54;
                 }
                 if (i == CONFIG_ORIENTATION)
                 {
-                    width = TYPE_TABLE_CHANGE;
+                    width = 48;
                 }
                 if (i == CONFIG_REPORT)
                 {
-                    width = TYPE_TABLE_CHANGE;
+                    width = 48;
                 }
                 if (select_ == i)
                 {
@@ -664,7 +664,7 @@ namespace form {
                 sel_x = x + 30;
                 // The touch value (1 << 17) | i identifies row i. This area spans from x -120 up
                 // to the start of the choices.
-                GameView.AddTouch(g, 6, -120, y - 6, 120 + sel_x, TYPE_GUEST_INFO, (1 << 17) | i);
+                GameView.AddTouch(g, 6, -120, y - 6, 120 + sel_x, 24, (1 << 17) | i);
 
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 g.DrawString(CONFIG_NAMES[i], x, y);
@@ -685,10 +685,10 @@ namespace form {
                     // Volume rows get three touch areas: the left and right ends (extended values
                     // 16 and 18 with bit 16 set), and a draggable strip between them bound to
                     // CONFIG_VALUES[i].
-                    GameView.AddTouch(g, 21, sel_x, y - 6, x_min + 20 - sel_x, TYPE_GUEST_INFO, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 16));
-                    GameView.AddTouch(g, 20, x_max - 20, y - 6, 240, TYPE_GUEST_INFO, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 18));
-                    GameView.AddTouch(g, 19, x_min + TYPE_GUEST_INFO_FROM_G, y - 6, x_max - x_min - TYPE_AREA_START, TYPE_GUEST_INFO, CONFIG_VALUES[i],
-                        kairo.unity.surface.TouchOption.Drag(g.GetOriginX() + x_min + TYPE_GUEST_INFO_FROM_G, g.GetOriginY(), x_max - x_min - TYPE_AREA_START, 0, 6).Flag(4).ExtendValues((1 << 17) | i));
+                    GameView.AddTouch(g, 21, sel_x, y - 6, x_min + 20 - sel_x, 24, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 16));
+                    GameView.AddTouch(g, 20, x_max - 20, y - 6, 240, 24, (1 << 17) | i, kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 16) | 18));
+                    GameView.AddTouch(g, 19, x_min + 25, y - 6, x_max - x_min - 50, 24, CONFIG_VALUES[i],
+                        kairo.unity.surface.TouchOption.Drag(g.GetOriginX() + x_min + 25, g.GetOriginY(), x_max - x_min - 50, 0, 6).Flag(4).ExtendValues((1 << 17) | i));
                 }
                 else {
                     for (j = 0; j < CONFIG_VALUE_NAMES[i].Length; j++)
@@ -719,7 +719,7 @@ namespace form {
                         if(mark)
                         {
                             g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
-                            g.FillRect(div[0] + (div[1] - div[0]) / 2 - TYPE_CLERK_INFO - 1, y - 1, 54, 14);
+                            g.FillRect(div[0] + (div[1] - div[0]) / 2 - 26 - 1, y - 1, 54, 14);
                         }
 
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
@@ -766,13 +766,13 @@ namespace form {
                         // edge.
                         if (j == 0)
                         {   // -- AUTO(1つ目)
-                            GameView.AddTouch(g, 6, sel_x, y - 6, div[1] + 2 - sel_x, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
+                            GameView.AddTouch(g, 6, sel_x, y - 6, div[1] + 2 - sel_x, 24, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
                         }else {
-                            GameView.AddTouch(g, 6, div[0] - 2, y - 6, 240, TYPE_GUEST_INFO, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
+                            GameView.AddTouch(g, 6, div[0] - 2, y - 6, 240, 24, Tv(CONFIG_VALUES[i], T), kairo.unity.surface.TouchOption.Create().ExtendValues((1 << 17) | i));
                         }
                     }
                 }
-                y += TYPE_GUEST_INFO;
+                y += 24;
             }
             k = 21;
             y = GetBoxFooterY(ary[WNDRET_BOX_BOTTOM]);

@@ -195,7 +195,7 @@ namespace form
 
 		void DrawConfig_enRows(Graphics g, bool currency)
 		{
-			int[] ary = DrawWindow(g, 210, 210, "設定", 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, WNDFLAG_BOX);
+			int[] ary = DrawWindow(g, 210, 210, "設定", 4, 4, 39, 80, WNDFLAG_BOX);
 			int x = ary[WNDRET_BOX_LEFT] + 10;
 			int y = ary[WNDRET_BOX_TOP] + 10;
 			int x_min = x + 65;
