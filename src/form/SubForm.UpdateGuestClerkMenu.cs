@@ -41,9 +41,9 @@ namespace form
 
             apdat_.resCom_.seb[30].Frame();
 
-            apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Frame();
+            apdat_.resCom_.seb[31].Frame();
 
-            apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Frame();
+            apdat_.resCom_.seb[32].Frame();
 
             tempDisp_human.frame = (tempDisp_human.frame + 1) % int.MaxValue;
 
@@ -60,7 +60,7 @@ namespace form
                 {
                     select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
                 }
-                else if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                else if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     result_ = select_;
                     fm.Pop();
@@ -101,7 +101,7 @@ namespace form
                 {
                     int i_kind = i_ary_result[0];
                     int i_num = i_ary_result[1];
-                    int i_shoheight = TYPE_CLERK_INFO_FROM_MAIN;
+                    int i_shoheight = 27;
                     if (i_kind == 0)
                     {
                         return Push(new SubForm(4, x_ + 104, y_ + i_shoheight * select_ - 2));
@@ -369,7 +369,7 @@ namespace form
             else if (type_ == 0)
             {
                 textLay_.Frame();
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (textLay_.IsEnd())
                     {
@@ -421,7 +421,7 @@ namespace form
                     }
                 }
                 frame_++;
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (frame_ < 60)
                     {
@@ -699,7 +699,7 @@ namespace form
                 {
                     page_ = (page_ + 1 + pagesNum_) % pagesNum_;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     page_++;
                     if (page_ >= pagesNum_)
@@ -731,7 +731,7 @@ namespace form
                 formMan_.DrawAllForms();
                 if (frame_ > 3)
                 {
-                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                     {
                         fm.Pop();
                     }
@@ -774,7 +774,7 @@ namespace form
                         }
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     fm.Pop();
                 }
@@ -792,7 +792,7 @@ namespace form
             else if (type_ == TYPE_GUEST_INFO || type_ == TYPE_GUEST_INFO_FROM_G)
             {
                 frame_ = frame_ + 1;
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (type_ == TYPE_GUEST_INFO)
                     {
@@ -856,7 +856,7 @@ namespace form
                                 {
                                     apdat_.ExecEvent(185);
                                 }
-                                SubForm temp = apdat_.ExecEvent(TYPE_CLERK_ALL, clerkgo.name_);
+                                SubForm temp = apdat_.ExecEvent(33, clerkgo.name_);
                                 temp.humanCharaIndex_ = clerkgo.id_ + 1000;
 
                                 p_data.AddNewClerk(clerkgo.id_);
@@ -1016,7 +1016,7 @@ namespace form
                         SetClerkWindowData(type_);
                         page_ = 0;
                     }
-                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                     {
                         if (page_ == 0)
                         {
@@ -1032,7 +1032,7 @@ namespace form
                         {
                             if (select_ == 0 && clerkgo.job_.learn_skillId[0] != -1)
                             {
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                             }
                             else
                             {
@@ -1115,12 +1115,12 @@ namespace form
                         }
                     }
 
-                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                     {
                         data.ManagePlan mplan = apdat_.mplan_[mplan_index];
                         if (mplan.task_ == 8)
                         {//広告案
-                            apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerkgo.name_);
+                            apdat_.ExecEvent(32, clerkgo.name_);
                             apdat_.frmMiniGame_.clerkData_index = clerkgo.id_;
                             apdat_.frmMiniGame_.mplan_index = mplan.id_;
                             Push(apdat_.frmMiniGame_);
@@ -1159,7 +1159,7 @@ namespace form
                         page_ = 0;
                     }
 
-                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                     {
                         if (page_ == 0)
                         {//メニュー提供
@@ -1171,7 +1171,7 @@ namespace form
                         {
                             if (select_ == 0 && clerkgo.job_.learn_skillId[0] != -1)
                             {
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                                 return true;
                             }
                             p_data.clerk_skillSet_index = select_;
@@ -1277,7 +1277,7 @@ namespace form
                 }
                 else
                 {//TYPE_CLERK_INFO_FROM_MAIN or TYPE_CLERK_INFO_FROM_ALL
-                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                    if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                     {
                         if (page_ == 0)
                         {//メニュー提供
@@ -1289,7 +1289,7 @@ namespace form
                         {
                             if (select_ == 0 && clerkgo.job_.learn_skillId[0] != -1)
                             {
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                                 return true;
                             }
                             p_data.clerk_skillSet_index = select_;
@@ -1645,7 +1645,7 @@ namespace form
                     }
                 }
 
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {//切り替え
                     if (page2_ == 1 || page2_ == 2 || page2_ == 5)
                     {
@@ -1821,7 +1821,7 @@ namespace form
                 {
                     page2_ = (page2_ + 1) % p_data.clerks_stock.Size();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     int i_back = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
                     p_data.clerks_stock.RemoveElementAt(page_);
@@ -1847,7 +1847,7 @@ namespace form
                 {
                     page_ = (page_ + 1) % i_size;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (job.temp_possibleJobChange || data.Job.JOBCHANGE_ALLOK)
                     {
@@ -1859,7 +1859,7 @@ namespace form
                             SubForm sf_skill = new SubForm(TYPE_JOB_CHANGE_SETSKILL);
                             sf_skill.clerkData_index = clerkData_index;
                             apdat_.Push(sf_skill);
-                            apdat_.ExecEvent(TYPE_MENU_SET, null, null);
+                            apdat_.ExecEvent(41, null, null);
                             SubForm sf_change = new SubForm(TYPE_JOB_CHANGE);
                             sf_change.clerkData_index = clerkData_index;
                             sf_change.job_index = job.id_;
@@ -1868,7 +1868,7 @@ namespace form
                     }
                     else
                     {
-                        apdat_.ExecEvent(TYPE_PAYSALARY, null, null);
+                        apdat_.ExecEvent(54, null, null);
                     }
                 }
                 else if (apdat_.IsPushSoftLabel(2))
@@ -1893,11 +1893,11 @@ namespace form
                                 s_term += LT("<0> Lv<1><br>", needJob.name_ + "\t" + job.termJobChange_[i][1]);
                             }
                         }
-                        apdat_.ExecEvent(TYPE_CLERK_INFO_FROM_ALL, s_term, null);
+                        apdat_.ExecEvent(28, s_term, null);
                     }
                     else
                     {
-                        apdat_.ExecEvent(TYPE_CLERK_MANAGER, null, null);
+                        apdat_.ExecEvent(29, null, null);
                     }
                 }
             }
@@ -1938,7 +1938,7 @@ namespace form
                     textLay_.SetText(skill.explain_);
                     textLay_.Flush();
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     data.ClerkData clerk = apdat_.clerkData_[clerkData_index];
                     int i_skillId = ((java.lang.JInteger)ary1.ElementAt(select_)).IntValue();
@@ -2000,7 +2000,7 @@ namespace form
                         scrollValue_ = value1_ - i_dispNum + 1;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     return Push(new SubForm(TYPE_MENU_SELECT));
                 }
@@ -2012,7 +2012,7 @@ namespace form
             else if (type_ == TYPE_MENU_GRAPH)
             {
                 frame_ = frame_ + 1;
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     fm.Pop();
                 }
@@ -2063,7 +2063,7 @@ namespace form
                         select_ = (select_ + 1) % i_itemNum;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (page_ == 0)
                     {
@@ -2113,7 +2113,7 @@ namespace form
                             }
                             else
                             {
-                                apdat_.ExecEvent(TYPE_PAYSALARY_LIST, null, null);
+                                apdat_.ExecEvent(55, null, null);
                             }
                         }
                     }
@@ -2190,7 +2190,7 @@ namespace form
                                 apdat_.AddEffectMDevFinishEnMoney(0, i_moveTime, i_stayTime, 201, i_baseY * 1000, i_vy, i_ay, i_baseY * 1000, i_priceUp);
                             }
                             apdat_.AddEffectMDevFinish(i_delay, i_moveTime, i_stayTime - i_delay, 201, (i_baseY + 19) * 1000, i_vy, i_ay, (i_baseY + 19) * 1000, i_tasteUp);
-                            apdat_.AddEffectMDevFinish(i_delay * 2, i_moveTime, i_stayTime - i_delay * 2, 201, (i_baseY + TYPE_MDEV_MENU_SELECT) * 1000, i_vy, i_ay, (i_baseY + TYPE_MDEV_MENU_SELECT) * 1000, i_charmUp);
+                            apdat_.AddEffectMDevFinish(i_delay * 2, i_moveTime, i_stayTime - i_delay * 2, 201, (i_baseY + 38) * 1000, i_vy, i_ay, (i_baseY + 38) * 1000, i_charmUp);
                         }
                     }
                     else
@@ -2205,7 +2205,7 @@ namespace form
                             page_ = 1;
                             p_data.SetMDevGraphParam(PlayerData.develFinsh_menu, PlayerData.develFinsh_menu);
                         }
-                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                         {
                             PlayerData.ChangeStudyState(0);
                             fm.Pop();
@@ -2272,7 +2272,7 @@ namespace form
                 {
                     return false;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     p_data.menuDev_scrollValue[1] = scrollValue_;
                     if (page_ != 0)
@@ -2353,7 +2353,7 @@ namespace form
                 {
                     return false;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (menu.haveNum_ > 0)
                     {
@@ -2389,9 +2389,9 @@ namespace form
                     menu = apdat_.menu_[i_menuId];
                 }
                 data.Food food = apdat_.food_[data.Menu.menuStren_foodId];
-                if (frame_ < anime_strenFinish[6] && (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+                if (frame_ < anime_strenFinish[6] && (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
                 {
-                    if (frame_ <= TYPE_GUEST_INFO_FROM_G)
+                    if (frame_ <= 25)
                     {
                         apdat_.PlaySe(13);
                     }
@@ -2400,7 +2400,7 @@ namespace form
                 }
                 if (frame_ < anime_strenFinish[0])
                 {
-                    if (frame_ == TYPE_GUEST_INFO_FROM_G)
+                    if (frame_ == 25)
                     {
                         apdat_.PlaySe(13);
                     }
@@ -2439,7 +2439,7 @@ namespace form
                         {
                             page_ = 0;
                         }
-                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                        if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                         {
                             fm.Pop();
                             data.Menu.MstrenEnd_setValue(PlayerData.menu_stren, menu, true, food);
@@ -2500,7 +2500,7 @@ namespace form
                         return false;
                     }
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     if (i_foodId == -1)
                     {
@@ -2584,7 +2584,7 @@ namespace form
                 {
                     scrollValue_ = select_ - i_dispNum + 1;
                 }
-                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+                if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
                 {
                     p_data.menuDev_scrollValue[0] = scrollValue_;
                     int i_clerkIndex = ((java.lang.JInteger)data.Menu.subwin_disp[0].ElementAt(select_)).IntValue();

@@ -33,7 +33,7 @@ namespace form
 				if (!itemEmpty)
 				{
 					fList.Pop();
-					apdat_.ExecEvent(TYPE_REFORM, null, null);
+					apdat_.ExecEvent(72, null, null);
 					return true;
 				}
 				int sellCount = ((java.util.Vector)p_data.pumpkin_sellItem).Size();
@@ -56,7 +56,7 @@ namespace form
 				{
 					scrollValue_ = select_ - showCount + 1;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					// 購入 or 取扱わない
 					int money = food.price_;
@@ -78,7 +78,7 @@ namespace form
 						{
 							return base.Push(MakeDialog("それ以上所持できません"));
 						}
-						apdat_.ExecEvent(TYPE_CLERK_LIST, null, null);
+						apdat_.ExecEvent(71, null, null);
 						apdat_.SubMoney(money, 4);
 						data.Food.FindFood(food);
 						sellItemData[1]--;
@@ -107,7 +107,7 @@ namespace form
 			{
 				// レシピGET
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 				}
@@ -136,7 +136,7 @@ namespace form
 				{
 					return false;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 					for (int i = 0; i < apdat_.recipe_.Length; i++)
@@ -168,7 +168,7 @@ namespace form
 			{
 				// レストランレポート
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 				}
@@ -228,7 +228,7 @@ namespace form
 					}
 				}
 				scrollValue_ = select_;
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 					// Row 1 of a store page switches the map to that store after the window is
@@ -250,7 +250,7 @@ namespace form
 			{
 				// お客さまの声
 				frame_++;
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 				}
@@ -304,7 +304,7 @@ namespace form
 				{
 					scrollValue_ = select_ - maxView + 1;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					// 決定
 					int idx = ((java.lang.JInteger)((java.util.Vector)p_data.clerks).ElementAt(select_)).IntValue();
@@ -322,7 +322,7 @@ namespace form
 			else if (type_ == TYPE_STORE_POPULAR)
 			{
 				// 人気調査レポート
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					fList.Pop();
 				}
@@ -383,7 +383,7 @@ namespace form
 					// 2 gives 2*200+100+3 = 503, which falls to 500 over three frames.
 					value1_ = p_data.initMenuSelect_ * 200 + 100 + 3;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					// 決定
 					if (select_ == 0)
@@ -427,17 +427,17 @@ namespace form
 			else if (type_ == TYPE_MENUPROVIDE_MAIN)
 			{
 				frame_++;
-				if (frame_ == TYPE_AREA_START)
+				if (frame_ == 50)
 				{
 					apdat_.PlaySe(13);
 				}
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					// Confirming during the animation jumps to its last frame. The sound is played
 					// here because the jump skips the frame where it would start.
 					if (frame_ < anime_menuProvide[anime_menuProvide.Length - 1])
 					{
-						if (frame_ < TYPE_AREA_START)
+						if (frame_ < 50)
 						{
 							apdat_.PlaySe(13);
 						}
@@ -473,7 +473,7 @@ namespace form
 			else if (type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN)
 			{
 				// 決定 or キャンセルボタンが押された
-				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST))
+				if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
 				{
 					base.Pop();
 				}
