@@ -145,7 +145,7 @@ namespace form
 							page_ = 0;
 							if (select_ == 0)
 							{//商品ﾆｭｰｽﾘｽﾄへ
-								apdat_.ExecEvent(TYPE_GET_NEWMENU);
+								apdat_.ExecEvent(65);
                                 return Push(new SubForm(TYPE_MENUSTREN_FOODSELECT));
 							}
 							else if (select_ == 1)
@@ -221,7 +221,7 @@ namespace form
 							// With no menu chosen, the guest's script is cleared first, then
 							// commands are queued that end in state ST_EVA.
 							human.ClearScript();
-							human.AddCommandFlagOff(TYPE_CLERK_INFO_FROM_ALL);
+							human.AddCommandFlagOff(28);
 							human.Proc_registPartChair(human);
 							human.AddCommandChangeSeb(Bitmap.TYPE_NORMAL);
 							human.AddCommandChangeState(Human.ST_EVA);
@@ -337,7 +337,7 @@ namespace form
 						return Push(subFrm);
 					}else{
 						ManagePlan m_plan = apdat_.mplan_[store.acting_leaderInstructId_];
-						apdat_.ExecEvent(TYPE_TABLE_CHANGE, (1 + select_) + "\t" + m_plan.name_, null);
+						apdat_.ExecEvent(48, (1 + select_) + "\t" + m_plan.name_, null);
 					}
 					return true;
 				}
@@ -879,7 +879,7 @@ namespace form
 							if (frndplan_indx != -1)
 							{//所有しているﾌﾗﾝﾁｬｲｽﾞの場合
 								//立地のイベントを実行する
-								apdat_.ExecEvent(TYPE_AREA_INFO, (frndplan_indx + 1) + "");
+								apdat_.ExecEvent(52, (frndplan_indx + 1) + "");
 								return true;
 							}
 
@@ -1234,10 +1234,10 @@ namespace form
 						// Guests are stored eight per generation, indexed by the generation's id_
 						// rather than page_: id_ 3 and select_ 5 give guest 29.
 						Guest guest = apdat_.guest_[temp.id_ * 8 + select_];
-						// An unmet guest plays TYPE_NEW_DISH instead of opening its details.
+						// An unmet guest plays event 69 instead of opening its details.
 						if (guest.state_ == Guest.TYPE_NOT_MET)
 						{
-							apdat_.ExecEvent(TYPE_NEW_DISH);
+							apdat_.ExecEvent(69);
 						}
 						else
 						{
