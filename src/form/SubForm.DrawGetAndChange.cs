@@ -240,7 +240,7 @@ void _draw2_2(Graphics g)
 	 if(frame_>=anime_jobChange[4]) values=cl.GetDispValue(job);
 	 for(int i=0;i<4;i++)
 		{
-		 x2=21+(i%2)*MENUSET_TOPINDEX;
+		 x2=21+(i%2)*99;
 		 y2=157+(i/2)*21;
 		 g.SetColor(Graphics.GetColorOfRGB(233,233,232));
 		 g.DrawRect(x2,y2,91,16);
@@ -261,8 +261,8 @@ void _draw2_2(Graphics g)
 			}
 
 		 int bar=0;
-		 // Stat 3 uses the range 3..MENUSET_TOPINDEX for its bar, and the other stats use 0..999.
-		 if(i==3) bar=GameUtil.RateConvert(values[i],3,MENUSET_TOPINDEX,0,49,true);
+		 // Stat 3 uses the range 3..99 for its bar, and the other stats use 0..999.
+		 if(i==3) bar=GameUtil.RateConvert(values[i],3,99,0,49,true);
 		 else bar=GameUtil.RateConvert(values[i],0,999,0,49,true);
 		 g.SetColor(Graphics.GetColorOfRGB(133,214,81));
 		 g.FillRect(x2+42,y2+1,bar,15);
@@ -751,7 +751,7 @@ GameUtil.RateConvert(frame_,na-FADE_TIME_V,na,255,0,true);
 	 int[] values=cl.GetDispValue(job);
 	 for(int i=0;i<4;i++)
 		{
-		 x2=21+(i%2)*MENUSET_TOPINDEX;
+		 x2=21+(i%2)*99;
 		 y2=144+(i/2)*21;
 		 g.SetColor(Graphics.GetColorOfRGB(233,233,232));
 		 g.DrawRect(x2,y2,91,16);

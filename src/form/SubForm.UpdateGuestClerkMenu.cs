@@ -254,7 +254,7 @@ namespace form
                 {
                     if (dialog_.result_ == 0)
                     {
-                        if (dialog_.dialogId_ == MENUSET_TOPINDEX)
+                        if (dialog_.dialogId_ == 99)
                         {
                             dialog_ = null;
                             kairo.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
@@ -2131,7 +2131,7 @@ namespace form
                             data.Food food = PlayerData.menuDev_selectFood[i];
                             if (food != null)
                             {
-                                food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, MENUSET_TOPINDEX);
+                                food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, data.Food.HAVE_MAX);
                             }
                         }
                         p_data.ChMenuAndFoodNewMark();
@@ -2150,7 +2150,7 @@ namespace form
                         data.Food food = PlayerData.menuDev_selectFood[select_ - 2];
                         if (food != null)
                         {
-                            food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, MENUSET_TOPINDEX);
+                            food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, data.Food.HAVE_MAX);
                             PlayerData.menuDev_selectFood[select_ - 2] = null;
                         }
                     }
@@ -2507,7 +2507,7 @@ namespace form
                         data.Food food = PlayerData.menuDev_selectFood[PlayerData.mdev_index - 2];
                         if (food != null)
                         {
-                            food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, MENUSET_TOPINDEX);
+                            food.haveNum_ = AppData.ClampMax(food.haveNum_ + 1, data.Food.HAVE_MAX);
                             PlayerData.menuDev_selectFood[PlayerData.mdev_index - 2] = null;
                         }
                         return fm.Pop();
@@ -2529,11 +2529,11 @@ namespace form
                             }
                             if (PlayerData.mdev_index == 2 && PlayerData.menuDev_selectFood[0] != null)
                             {
-                                PlayerData.menuDev_selectFood[0].haveNum_ = AppData.ClampMax(PlayerData.menuDev_selectFood[0].haveNum_ + 1, MENUSET_TOPINDEX);
+                                PlayerData.menuDev_selectFood[0].haveNum_ = AppData.ClampMax(PlayerData.menuDev_selectFood[0].haveNum_ + 1, data.Food.HAVE_MAX);
                             }
                             else if (PlayerData.mdev_index == 3 && PlayerData.menuDev_selectFood[1] != null)
                             {
-                                PlayerData.menuDev_selectFood[1].haveNum_ = AppData.ClampMax(PlayerData.menuDev_selectFood[1].haveNum_ + 1, MENUSET_TOPINDEX);
+                                PlayerData.menuDev_selectFood[1].haveNum_ = AppData.ClampMax(PlayerData.menuDev_selectFood[1].haveNum_ + 1, data.Food.HAVE_MAX);
                             }
                             selFood.haveNum_--;
                             if (PlayerData.mdev_index == 2)

@@ -74,7 +74,7 @@ namespace form
 						{
 							return base.Push(MakeDialog("資金が足りません"));
 						}
-						if (food.haveNum_ >= MENUSET_TOPINDEX)
+						if (food.haveNum_ >= data.Food.HAVE_MAX)
 						{
 							return base.Push(MakeDialog("それ以上所持できません"));
 						}

@@ -1481,7 +1481,7 @@ namespace form
 					for (int i = 0; i < now_v.Length; i++)
 					{
 						//ﾌﾟﾚｰﾄのX座標
-						x = MENUSET_TOPINDEX + 56 * (i % 2) + 42 * (i % 2);
+						x = 99 + 56 * (i % 2) + 42 * (i % 2);
 						// Values sit two per row. x adds 98 for odd i, and y is 161 plus 20 for
 						// each pair: i = 3 gives an x offset of 98 and a y of 181. y is passed to
 						// the effect scaled by 1000.
