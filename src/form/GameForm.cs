@@ -118,11 +118,11 @@ namespace form
 			}
 			if (apdat_.IsPushSoftLabel(SOFT_MENU))
 			{
-				return Push(new SubForm(3));
+				return Push(new SubForm(SubForm.TYPE_MAIN_MENU));
 			}
 			if (p.nowStoreNum > 1 && apdat_.IsPushSoftLabel(SOFT_CHANGE))
 			{
-				return Push(new SubForm(23));
+				return Push(new SubForm(SubForm.TYPE_MAPCHANGE));
 			}
 			if (canvas_.CheckKeyPulse(KairoKey.KEY_UP))
 			{

@@ -525,7 +525,7 @@ namespace form
 			else if (type_ == TYPE_MASKCLERK)
 			{
 			}
-			else if (type_ == 60)
+			else if (type_ == TYPE_STORE_INFO)
 			{
 			}
 			else if (type_ == TYPE_GUEST_INFOALL)

@@ -112,7 +112,7 @@ public partial class SubForm : MyFormBase
 				cd	= apdat_.clerkData_[clerkData_index] ;
 			}
 		}
-		else if( type_==30 )
+		else if( type_==TYPE_CLERK_SELECT )
 		{
 			// With no stocked clerks the window is popped and the event fired. It returns with
 			// ary1 left as a fresh empty vector.

@@ -63,7 +63,7 @@ namespace form
 			if (fb.GetId() == 4)
 			{
 				SubForm nf = (SubForm) fb;
-				if (nf.type_ == 3)
+				if (nf.type_ == TYPE_MAIN_MENU)
 				{
 					eu_leader = true;
 				}
@@ -97,12 +97,12 @@ namespace form
 				}
 				// A type 3 menu registers touch areas only when that condition holds. The touch
 				// value is 131072 ORed with the row index.
-				if (type_ == 3 && eu_leader)
+				if (type_ == TYPE_MAIN_MENU && eu_leader)
 				{
 					//リーダー指示フォローの時
 					surface.GameView.AddTouch(g, 8, x, y + 6 + 27 * i, menu_w, 27, 131072 | i);
 				}
-				else if (type_ != 3)
+				else if (type_ != TYPE_MAIN_MENU)
 				{
 					surface.GameView.AddTouch(g, 9, x, y + 5 + 27 * i, menu_w, 27, 131072 | i);
 				}
@@ -112,7 +112,7 @@ namespace form
 				{
 					mx += 18;
 				}
-				else if (MyFormBase.Jp() && type_ == 10)
+				else if (MyFormBase.Jp() && type_ == TYPE_SYSTEM_MENU)
 				{
 					OM_EX = - 6;
 				}
@@ -200,7 +200,7 @@ namespace form
 				{
 					continue;
 				}
-				if (type_ == 4)
+				if (type_ == TYPE_MENU_MENU)
 				{
 					int idx = mens[0];
 					if (idx == 7)
@@ -227,7 +227,7 @@ namespace form
 						}
 					}
 				}
-				else if (type_ == 9)
+				else if (type_ == TYPE_INFO_MENU)
 				{
 					int idx = mens[0];
 					if (idx == 10)
@@ -552,13 +552,13 @@ namespace form
 			{
 				select_ = (select_ + 1) % menus_.Length;
 			}
-			else if (canvas_.CheckKeyPulse(1048576) || (type_ == 3 || type_ == 4 || type_ == 5 || type_ == 10 || type_ == 9 || type_ == 7 || type_ == 8 || type_ == 6) && canvas_.CheckKeyPulse(262144))
+			else if (canvas_.CheckKeyPulse(1048576) || (type_ == TYPE_MAIN_MENU || type_ == TYPE_MENU_MENU || type_ == TYPE_CLERK_MENU || type_ == TYPE_SYSTEM_MENU || type_ == TYPE_INFO_MENU || type_ == TYPE_ACTION_MENU || type_ == TYPE_LIST_MENU || type_ == TYPE_SETTING_MENU) && canvas_.CheckKeyPulse(262144))
 			{
 				frame_ = 3;
 				formMan_.DrawAllForms();
 				return menus_[select_];
 			}
-			else if (this.apdat_.IsPushSoftLabel(2) || (type_ == 3 || type_ == 4 || type_ == 5 || type_ == 10 || type_ == 9 || type_ == 7 || type_ == 8 || type_ == 6) && canvas_.CheckKeyPulse(65536))
+			else if (this.apdat_.IsPushSoftLabel(2) || (type_ == TYPE_MAIN_MENU || type_ == TYPE_MENU_MENU || type_ == TYPE_CLERK_MENU || type_ == TYPE_SYSTEM_MENU || type_ == TYPE_INFO_MENU || type_ == TYPE_ACTION_MENU || type_ == TYPE_LIST_MENU || type_ == TYPE_SETTING_MENU) && canvas_.CheckKeyPulse(65536))
 			{
 				// On back the form stores backResult, -1 by default, and pops itself. It still
 				// returns null, the same as when no choice is made.
@@ -597,7 +597,7 @@ namespace form
 		//x特定のメニュー
 		public bool IsMenu()
 		{
-			return type_ == 3 || type_ == 4 || type_ == 5 || type_ == 10 || type_ == 20 || type_ == 9 || type_ == 6 || type_ == 7 || type_ == 8;
+			return type_ == TYPE_MAIN_MENU || type_ == TYPE_MENU_MENU || type_ == TYPE_CLERK_MENU || type_ == TYPE_SYSTEM_MENU || type_ == TYPE_SAVE_MENU || type_ == TYPE_INFO_MENU || type_ == TYPE_SETTING_MENU || type_ == TYPE_ACTION_MENU || type_ == TYPE_LIST_MENU;
 		}
 
 		//開始メニューをスキップするもの

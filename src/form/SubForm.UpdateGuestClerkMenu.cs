@@ -50,7 +50,7 @@ namespace form
             apdat_.UpdateEffectSubWin();
             UpdateEnExplainEf();
 
-            if (type_ == 1 || type_ == 19 || type_ == 2)
+            if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU || type_ == TYPE_DIALOG_CHARA)
             {
                 if (canvas_.CheckKeyRepeat(262144))
                 {
@@ -64,7 +64,7 @@ namespace form
                 {
                     result_ = select_;
                     fm.Pop();
-                    if (type_ == 19 && result_ == 0)
+                    if (type_ == TYPE_NO_MYMENU && result_ == 0)
                     {
                         kairo.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
                     }
@@ -74,7 +74,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 3)
+            else if (type_ == TYPE_MAIN_MENU)
             {
                 frame2_ = (frame2_ + 1) % int.MaxValue;
 
@@ -104,7 +104,7 @@ namespace form
                     int i_shoheight = 27;
                     if (i_kind == 0)
                     {
-                        return Push(new SubForm(4, x_ + 104, y_ + i_shoheight * select_ - 2));
+                        return Push(new SubForm(TYPE_MENU_MENU, x_ + 104, y_ + i_shoheight * select_ - 2));
                     }
                     else if (i_kind == 1)
                     {
@@ -120,11 +120,11 @@ namespace form
                     }
                     else if (i_kind == 4)
                     {
-                        return Push(new SubForm(9, x_ + 104, y_ + i_shoheight * select_ - 2));
+                        return Push(new SubForm(TYPE_INFO_MENU, x_ + 104, y_ + i_shoheight * select_ - 2));
                     }
                     else if (i_kind == 5)
                     {
-                        return Push(new SubForm(10, x_ + 104, y_ + i_shoheight * select_ - 2));
+                        return Push(new SubForm(TYPE_SYSTEM_MENU, x_ + 104, y_ + i_shoheight * select_ - 2));
                     }
                     return apdat_.RemoveAllMenuForms();
                 }
@@ -133,7 +133,7 @@ namespace form
                     if (apdat_.IsPushSoftLabel(3))
                     {
                         fm.Pop();
-                        return Push(new SubForm(14));
+                        return Push(new SubForm(TYPE_SAVE));
                     }
                     else if (apdat_.IsPushSoftLabel(5))
                     {
@@ -141,7 +141,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 6)
+            else if (type_ == TYPE_SETTING_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -161,7 +161,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 4)
+            else if (type_ == TYPE_MENU_MENU)
             {
                 int[] i_ary_result = FrameMenu();
 
@@ -193,7 +193,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 5)
+            else if (type_ == TYPE_CLERK_MENU)
             {
                 int[] i_ary_result = FrameMenu();
 
@@ -216,7 +216,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 9)
+            else if (type_ == TYPE_INFO_MENU)
             {
                 int[] i_ary_result = FrameMenu();
 
@@ -248,7 +248,7 @@ namespace form
                     return apdat_.RemoveAllMenuForms();
                 }
             }
-            else if (type_ == 10)
+            else if (type_ == TYPE_SYSTEM_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -281,15 +281,15 @@ namespace form
                     int i_num = i_ary_result[1];
                     if (i_kind == 13)
                     {
-                        Push(new SubForm(14));
+                        Push(new SubForm(TYPE_SAVE));
                     }
                     else if (i_kind == 14)
                     {
-                        Push(new SubForm(12));
+                        Push(new SubForm(TYPE_CONFIG));
                     }
                     else if (i_kind == 15)
                     {
-                        Push(new SubForm(13));
+                        Push(new SubForm(TYPE_MANUAL));
                     }
                     else if (i_kind == 16)
                     {
@@ -332,7 +332,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 20)
+            else if (type_ == TYPE_SAVE_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -366,7 +366,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 0)
+            else if (type_ == TYPE_TALK)
             {
                 textLay_.Frame();
                 if (canvas_.CheckKeyPulse(1048576) || kairo.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))
@@ -406,7 +406,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 11)
+            else if (type_ == TYPE_EVENT)
             {
                 int i_temp = eventIds_[page_];
                 if (frame_ == 0)
@@ -437,7 +437,7 @@ namespace form
                     fm.Pop();
                 }
             }
-            else if (type_ == 12)
+            else if (type_ == TYPE_CONFIG)
             {
                 frame_ = (frame_ + 1) % 20;
                 if (Jp())
@@ -622,7 +622,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 13)
+            else if (type_ == TYPE_MANUAL)
             {//ヘルプ
                 frame_ = (frame_ + 1) % int.MaxValue;
                 int i_befr = page_;
@@ -658,7 +658,7 @@ namespace form
                     return fm.Pop();
                 }
             }
-            else if (type_ == 14)
+            else if (type_ == TYPE_SAVE)
             {//セーブ
                 if (saveState_ == 0)
                 {
@@ -687,7 +687,7 @@ namespace form
                     return fm.Pop();
                 }
             }
-            else if (type_ == 15)
+            else if (type_ == TYPE_NEWS)
             {
                 frame_ = (frame_ + 1) % 20;
 
@@ -713,7 +713,7 @@ namespace form
                     return fm.Pop();
                 }
             }
-            else if (type_ == 16)
+            else if (type_ == TYPE_WAIT)
             {
                 value1_--;
                 if (value1_ <= 0)
@@ -721,11 +721,11 @@ namespace form
                     return fm.Pop();
                 }
             }
-            else if (type_ == 17)
+            else if (type_ == TYPE_CLEARPOINT)
             {
                 Update_clearPoint();
             }
-            else if (type_ == 21)
+            else if (type_ == TYPE_DIALOG_SYSTEM)
             {
                 frame_ = frame_ + 1;
                 formMan_.DrawAllForms();
@@ -741,7 +741,7 @@ namespace form
                     }
                 }
             }
-            else if (type_ == 22)
+            else if (type_ == TYPE_TEST_BUILD)
             {
             }
             else if (type_ == TYPE_MAPCHANGE)
@@ -812,7 +812,7 @@ namespace form
                     return Push(sf);
                 }
             }
-            else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == 30 || type_ == TYPE_CLERK_JOBOFFER)
+            else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == TYPE_CLERK_SELECT || type_ == TYPE_CLERK_JOBOFFER)
             {
                 frame_ = frame_ + 1;
 
@@ -825,7 +825,7 @@ namespace form
                 {
                     clerkgo = (data.ClerkData)ary2.ElementAt(page2_);
                 }
-                else if (type_ == 30)
+                else if (type_ == TYPE_CLERK_SELECT)
                 {
                     int i_tmp = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
                     clerkgo = apdat_.clerkData_[i_tmp];
@@ -1000,7 +1000,7 @@ namespace form
                     }
                 }
 
-                if (type_ == 30)
+                if (type_ == TYPE_CLERK_SELECT)
                 {
                     int i_befr = page2_;
                     if (canvas_.CheckKeyRepeat(65536))
@@ -1685,7 +1685,7 @@ namespace form
                             }
                             else
                             {
-                                subForm_ = new SubForm(30);
+                                subForm_ = new SubForm(TYPE_CLERK_SELECT);
                                 return Push(subForm_);
                             }
                         }
@@ -1801,7 +1801,7 @@ namespace form
                     SetSoftLabel(AppData.softLabels_[14], AppData.softLabels_[2], null, null);
                 }
             }
-            else if (type_ == 30)
+            else if (type_ == TYPE_CLERK_SELECT)
             {
                 frame_ = frame_ + 1;
                 int i_upMax = 3;

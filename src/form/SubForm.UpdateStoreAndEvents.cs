@@ -1134,7 +1134,7 @@ namespace form
 					frmMan.Pop();
 				}
 			}
-			else if (type_ == 60)
+			else if (type_ == TYPE_STORE_INFO)
 			{//現在の流行
 				frame_++;
 				int num = page_;

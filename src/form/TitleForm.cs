@@ -76,7 +76,7 @@ namespace form
 				selectSave_ = select_;
 				if (HasData(select_))
 				{
-					saveMenu_ = new SubForm(20);
+					saveMenu_ = new SubForm(SubForm.TYPE_SAVE_MENU);
 					return Push(saveMenu_);
 				}
 				return NewGame();
