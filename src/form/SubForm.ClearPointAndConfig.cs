@@ -753,7 +753,7 @@ namespace form {
                         }
                         else {
                             {
-                                T = (int)j;
+                                T = j;
                                 if (CONFIG_VALUE_REVERSE[i])
                                 {
                                     T = (T + 1) % 2;

@@ -832,10 +832,10 @@ namespace form
 					// The offsets are on a diamond grid. The first one moves right and down at
 					// 30:15, the second left and down at 30:15, each scaled by a percentage from
 					// S_MATH.
-					x_f = ((int) off[furniture_num * SISUU]) * (30 * magni1) / 100;
-					int y_f = ((int) off[furniture_num * SISUU]) * (15 * magni1) / 100;
-					x_f += ((int) off[furniture_num * SISUU + 1]) * (- 30 * magni3) / 100;
-					y_f += ((int) off[furniture_num * SISUU + 1]) * (15 * magni3) / 100;
+					x_f = off[furniture_num * SISUU] * (30 * magni1) / 100;
+					int y_f = off[furniture_num * SISUU] * (15 * magni1) / 100;
+					x_f += off[furniture_num * SISUU + 1] * (- 30 * magni3) / 100;
+					y_f += off[furniture_num * SISUU + 1] * (15 * magni3) / 100;
 					if (lt == 1)
 					{
 						x_f += furniture_set.set_offSize4_[0];

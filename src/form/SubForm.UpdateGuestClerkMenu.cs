@@ -845,7 +845,7 @@ namespace form
                             {//採用見送り
                                 fm.Pop();
                                 dialog_ = null;
-                                data.ManagePlan plan_ = apdat_.mplan_[(int)mplan_index];
+                                data.ManagePlan plan_ = apdat_.mplan_[mplan_index];
                                 plan_.ChangeState(plan_.nextState_fail_);
                             }
                             else if (dialog_.value1_ == 2)

@@ -547,7 +547,7 @@ namespace form
 			{
 				java.lang.JSystem.Arraycopy(menus_, 0, newMenus, 0, menus_.Length);
 			}
-			newMenus[newMenus.Length - 1] = new int[]{(int)(menuId), (int)(state)};
+			newMenus[newMenus.Length - 1] = new int[]{menuId, state};
 			menus_ = newMenus;
 		}
 	}

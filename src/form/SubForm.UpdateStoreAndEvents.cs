@@ -1469,7 +1469,7 @@ namespace form
 					int Y_UP_DELAY = 12;
 					// end is the span from the frame that runs this block to the frame at which
 					// input opens again below. end2 takes the fixed Y_UP_DELAY off it.
-					int end = (int)anime_jobChange[4] - (int)anime_jobChange[1];
+					int end = anime_jobChange[4] - anime_jobChange[1];
 					int end2 = end - Y_UP_DELAY;
 
 					int value_v_endValue = (int)GameUtil.SetVStop(-5000, Y_UP_DELAY / 2);
@@ -1494,11 +1494,11 @@ namespace form
 							X_UP_DELAY * i,
 							Y_UP_DELAY,
 							end2 - X_UP_DELAY * i,
-							(int)x,
-							(int)y * 1000,
+							x,
+							y * 1000,
 							value_v_endValue,
 							value_a_endValue,
-							(int)y * 1000,
+							y * 1000,
 							up[i]);
 					}
 
