@@ -70,38 +70,38 @@ namespace form {
                     if ((i1 != 0)) {
                         this.apdat_.DrawSeb(g, (num1 + 4), ((y2 + 15) - 25), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                     }
-                    bool flag1 = false;
+                    bool have = false;
                     if ((i1 == 0)) {
                         if ((menu2.state_ != 0)) {
-                            flag1 = true;
+                            have = true;
                         }
                     }
                     else if ((i1 == 1)) {
-                        int num3 = food1.haveNum_;
+                        int food1Num = food1.haveNum_;
                         if (((data.PlayerData.menuDev_selectFood[0] != null) 
                                     && (data.PlayerData.menuDev_selectFood[0].id_ == food1.id_))) {
-                            num3++;
+                            food1Num++;
                         }
                         if (((data.PlayerData.menuDev_selectFood[1] != null) 
                                     && (data.PlayerData.menuDev_selectFood[1].id_ == food1.id_))) {
-                            num3++;
+                            food1Num++;
                         }
-                        if ((num3 > 0)) {
-                            flag1 = true;
+                        if ((food1Num > 0)) {
+                            have = true;
                         }
                     }
                     else if ((i1 == 2)) {
-                        int num4 = food2.haveNum_;
+                        int food2Num = food2.haveNum_;
                         if (((data.PlayerData.menuDev_selectFood[0] != null) 
                                     && (data.PlayerData.menuDev_selectFood[0].id_ == food2.id_))) {
-                            num4++;
+                            food2Num++;
                         }
                         if (((data.PlayerData.menuDev_selectFood[1] != null) 
                                     && (data.PlayerData.menuDev_selectFood[1].id_ == food2.id_))) {
-                            num4++;
+                            food2Num++;
                         }
-                        if ((num4 > 0)) {
-                            flag1 = true;
+                        if ((food2Num > 0)) {
+                            have = true;
                         }
                     }
                     if ((i1 == 0)) {
@@ -122,7 +122,7 @@ namespace form {
                                         * 16), ((food2.icon_ / 15) 
                                         * 16), 16, 16);
                     }
-                    if (flag1) {
+                    if (have) {
                         g.SetColor(SC_WINDOW_BLUE);
                     }
                     else {
@@ -141,7 +141,7 @@ namespace form {
                         g.DrawString(food2.name_, ((float)(((num1 + 16) 
                                     + 2))), ((float)((y2 + 2))));
                     }
-                    if (flag1) {
+                    if (have) {
                         g.SetColor(SC_WINDOW_BLUE);
                         g.DrawString("もってる", ((float)(((num1 + 120) 
                                         + 32))), ((float)((y2 + 2))), 2);
@@ -153,20 +153,20 @@ namespace form {
                     }
                     MyFormBase.BackFontSize(g);
                 }
-                int num5 = menu1.haveNum_;
+                int dishNum = menu1.haveNum_;
                 for (int i2 = 0; (i2 < this.p_data.now_store.Length); i2 = (i2 + 1)) {
                     if ((this.p_data.now_store[i2] == null)) {
                         continue;
                     }
                     for (int i3 = 0; (i3 < this.p_data.now_store[i2].menu_set.Length); i3 = (i3 + 1)) {
                         if ((this.p_data.now_store[i2].menu_set[i3] == menu1.id_)) {
-                            num5++;
+                            dishNum++;
                         }
                     }
                 }
-                if ((num5 > 0)) {
+                if ((dishNum > 0)) {
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString(MyFormBase.LT("", ((long)(num5))), ((float)(120)), 
+                    g.DrawString(MyFormBase.LT("", ((long)(dishNum))), ((float)(120)), 
                         ((float)(187)), 2);
                 }
                 else {
@@ -181,14 +181,14 @@ namespace form {
             }
             else if ((this.type_ == TYPE_STORE_INFO_TOP)) {
                 surface.GameView.AddTouch(2);
-                int num6 = 4;
+                int selectNum = 4;
                 if ((this.page_ != 0)) {
-                    num6 = 2;
+                    selectNum = 2;
                 }
-                int num7 = (this.p_data.nowStoreNum + 1);
+                int storeNum = (this.p_data.nowStoreNum + 1);
                 this.apdat_.DrawWindow(g, 221, 176, 0, MyFormBase.LT("店舗情報 <0>/<1>", (((this.page_ + 1) 
                                         + ("\t" + 
-                                        num7)))));
+                                        storeNum)))));
                 this.apdat_.DrawBox(g, 16, 67, 223, 188);
                 surface.GameView.AddTouch(g, 1, (49 - ((this.frame_ % 20) 
                                 / 5)), 51, this.apdat_.resCom_.seb[28], 3, 16);
@@ -198,7 +198,7 @@ namespace form {
                 if (((this.select_ == 0) 
                             && (this.page_ != 0))) {
                     this.Draw_storePopularBar(g, (this.page_ - 1));
-                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (selectNum - 1), 1);
                     return;
                 }
                 if ((this.select_ == 1)) {
@@ -208,13 +208,13 @@ namespace form {
                     else {
                         this.Draw_storeIncomeGraph(g, (this.page_ - 1));
                     }
-                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (selectNum - 1), 1);
                     return;
                 }
                 if (((this.select_ == 2) 
                             || (this.select_ == 3))) {
                     this.Draw_storeReport(g);
-                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
+                    this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (selectNum - 1), 1);
                     return;
                 }
                 int y = 64;
@@ -318,7 +318,7 @@ namespace form {
                             , ((float)(216)), ((float)(y)), 4);
                     MyFormBase.BackFontSize(g);
                 }
-                this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (num6 - 1), 1);
+                this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (selectNum - 1), 1);
             }
             else if ((this.type_ != TYPE_GUEST_STOREEVA)) {
                 if ((this.type_ == TYPE_CLERK_ALL)) {
@@ -445,11 +445,11 @@ namespace form {
                     int x = 24;
                     y = 85;
                     for (int i1 = this.scrollValue_; (i1 < ((Vector<object>)(this.p_data.clerks)).Size()); i1 = (i1 + 1)) {
-                        int num14 = (i1 - this.scrollValue_);
-                        if ((num14 >= 8)) {
+                        int row = (i1 - this.scrollValue_);
+                        if ((row >= 8)) {
                             break;
                         }
-                        int num15 = (y + (16 * num14));
+                        int num15 = (y + (16 * row));
                         if ((this.select_ == i1)) {
                             g.SetColor(SC_WINDOW_SELECT);
                             g.FillRect(((float)(x)), ((float)(num15)), 190, 16);
@@ -508,13 +508,13 @@ namespace form {
                             }
                         }
                         else if ((this.page_ == 2)) {
-                            int num16 = 0;
+                            int workMonths = 0;
                             for (int i2 = 0; (i2 < 12); i2 = (i2 + 1)) {
                                 if (BitUtil.Check(cdata3.goWorkMonthNum_, (1 << i2))) {
-                                    num16++;
+                                    workMonths++;
                                 }
                             }
-                            this.apdat_.DrawNumImage(g, 6, ((long)(num16)), (x + 52)
+                            this.apdat_.DrawNumImage(g, 6, ((long)(workMonths)), (x + 52)
                                     , (num15 + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
@@ -618,11 +618,11 @@ namespace form {
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(this.NEWGAME_BFORM_STR[this.p_data.initMenuSelect_], ((float)(162)), ((float)(y)), 2);
                     y = 141;
-                    int num21 = 0;
+                    int menuCount = 0;
                     for (int i4 = 0; (i4 < this.apdat_.menu_.Length); i4 = (i4 + 1)) {
                         if (BitUtil.Check(this.apdat_.menu_[i4].flag_, (1 << (1 + this.p_data.initMenuSelect_)))) {
                             data.Menu menu3 = this.apdat_.menu_[i4];
-                            num19 = (y + (16 * num21));
+                            num19 = (y + (16 * menuCount));
                             if (MyFormBase.Jp()) {
                                 g.DrawImage(this.apdat_.resCom_.img[112], ((float)(81))
                                     , ((float)(num19)), ((menu3.icon_ % 15) 
@@ -632,38 +632,38 @@ namespace form {
                                 g.DrawString(menu3.name_, ((float)(99)), ((float)(num19)));
                             }
                             else {
-                                int num23 = 77;
-                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(num23))
+                                int iconX = 77;
+                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(iconX))
                                     , ((float)(num19)), ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
                                                 * 16), 16, 16);
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString(menu3.name_, ((float)((num23 + 18))), ((float)(num19)));
+                                g.DrawString(menu3.name_, ((float)((iconX + 18))), ((float)(num19)));
                             }
-                            num21++;
-                            if ((num21 >= 3)) {
+                            menuCount++;
+                            if ((menuCount >= 3)) {
                                 break;
                             }
                         }
                     }
                     y = 196;
-                    bool flag1 = false;
+                    bool selected = false;
                     if ((this.select_ == 2)) {
-                        flag1 = true;
+                        selected = true;
                     }
                     num19 = (y - 2);
                     string text1 = "ゲーム開始";
                     int width = g.GetFont(null).StringWidth(text1);
-                    if (flag1) {
+                    if (selected) {
                         g.SetColor(SC_WINDOW_SELECT);
                         g.FillRect(((float)((120 - ((width + 16) / 2))))
                             , ((float)(num19)), ((float)((width + 16))), 16);
                     }
-                    int num24 = 40;
-                    int num25 = 30;
+                    int centerPadSizeWidth = 40;
+                    int centerPadSizeHeight = 30;
                     surface.GameView.AddTouch(g, 11, (((120 - ((width + 16) / 2)) 
-                                    + 6) - (num24 / 2)), ((num19 - 3) - (num25 / 2)), 
-                        (width + (16 + num24)), (16 + num25), 131074);
+                                    + 6) - (centerPadSizeWidth / 2)), ((num19 - 3) - (centerPadSizeHeight / 2)), 
+                        (width + (16 + centerPadSizeWidth)), (16 + centerPadSizeHeight), 131074);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(text1, ((float)(120)), ((float)((num19 + 2))), 
                         2);
@@ -689,42 +689,42 @@ namespace form {
                     g.DrawImage(this.apdat_.resCom_.img[130], ((float)(30))
                         , ((float)(y)));
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 120, (y + 71), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
-                    int num28 = (y + 71);
+                    int iconY = (y + 71);
                     if ((this.frame_ >= anime_menuProvide_fuki[0])) {
-                        int num29 = 60;
+                        int balloonW = 60;
                         y = 87;
                         if ((this.frame_ < anime_menuProvide_fuki[1])) {
-                            this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
+                            this.apdat_.DrawSeb(g, ((120 - (balloonW / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
-                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (num29 / 2)))), ((float)(y)), (36 - (num29 / 2)), 0, num29, 21);
+                            this.apdat_.DrawSeb(g, (120 + (balloonW / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (balloonW / 2)))), ((float)(y)), (36 - (balloonW / 2)), 0, balloonW, 21);
                             g.SetColor(SC_WINDOW_BLACK);
                             g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), ((float)(120)), ((float)((y + 3))), 2);
                         }
                         else if ((this.frame_ >= anime_menuProvide_fuki[2])) {
-                            this.apdat_.DrawSeb(g, ((120 - (num29 / 2)) 
+                            this.apdat_.DrawSeb(g, ((120 - (balloonW / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
-                            this.apdat_.DrawSeb(g, (120 + (num29 / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (num29 / 2)))), ((float)(y)), (36 - (num29 / 2)), 0, num29, 21);
+                            this.apdat_.DrawSeb(g, (120 + (balloonW / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
+                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (balloonW / 2)))), ((float)(y)), (36 - (balloonW / 2)), 0, balloonW, 21);
                             g.SetColor(SC_WINDOW_BLACK);
-                            int num30 = 1;
+                            int memIndex = 1;
                             if (((data.Menu.MENUPROVIDE_UPPARAM[2] > 0) 
                                         && (data.Menu.MENUPROVIDE_UPPARAM[2] < 5))) {
-                                num30 = 2;
+                                memIndex = 2;
                             }
                             else if ((data.Menu.MENUPROVIDE_UPPARAM[2] >= 5)) {
-                                num30 = 3;
+                                memIndex = 3;
                             }
-                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[num30]), ((float)(120)), ((float)((y + 3))), 2);
+                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[memIndex]), ((float)(120)), ((float)((y + 3))), 2);
                         }
                     }
                     if ((this.frame_ < 10)) {
                     }
                     else if ((this.frame_ < 50)) {
                         int x1 = (this.frame_ - 10);
-                        num28 = game.GameUtil.RateConvert(x1, 0, 30, 93, 135, true);
+                        iconY = game.GameUtil.RateConvert(x1, 0, 30, 93, 135, true);
                         g.DrawImage(this.apdat_.resCom_.img[112], ((float)(112)), 
-                            ((float)((num28 - 16))), ((menu4.icon_ 
+                            ((float)((iconY - 16))), ((menu4.icon_ 
                                         % 15) 
                                         * 16), ((menu4.icon_ 
                                         / 15) 
