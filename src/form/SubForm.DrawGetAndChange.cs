@@ -940,19 +940,19 @@ BackFontSize(g);
 			}
 		 else if(i==1)
 			{
-			 int flag=srcF.haveNum_;
+			 int haveNum=srcF.haveNum_;
 			 // An ingredient also counts as held when it is picked in either menu-development
 			 // slot, even if haveNum_ is 0.
-			 if(PlayerData.menuDev_selectFood[0]!=null && PlayerData.menuDev_selectFood[0].id_==srcF.id_) flag++;
-			 if(PlayerData.menuDev_selectFood[1]!=null && PlayerData.menuDev_selectFood[1].id_==srcF.id_) flag++;
-			 if(flag>0) have=true;
+			 if(PlayerData.menuDev_selectFood[0]!=null && PlayerData.menuDev_selectFood[0].id_==srcF.id_) haveNum++;
+			 if(PlayerData.menuDev_selectFood[1]!=null && PlayerData.menuDev_selectFood[1].id_==srcF.id_) haveNum++;
+			 if(haveNum>0) have=true;
 			}
 		 else if(i==2)
 			{
-			 int flag=srcF2.haveNum_;
-			 if(PlayerData.menuDev_selectFood[0]!=null && PlayerData.menuDev_selectFood[0].id_==srcF2.id_) flag++;
-			 if(PlayerData.menuDev_selectFood[1]!=null && PlayerData.menuDev_selectFood[1].id_==srcF2.id_) flag++;
-			 if(flag>0) have=true;
+			 int haveNum=srcF2.haveNum_;
+			 if(PlayerData.menuDev_selectFood[0]!=null && PlayerData.menuDev_selectFood[0].id_==srcF2.id_) haveNum++;
+			 if(PlayerData.menuDev_selectFood[1]!=null && PlayerData.menuDev_selectFood[1].id_==srcF2.id_) haveNum++;
+			 if(haveNum>0) have=true;
 			}
 
 		 if(i==0)
