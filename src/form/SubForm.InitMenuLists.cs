@@ -136,7 +136,7 @@ namespace form {
 						data.ClerkData cd = apdat_.clerkData_[mp.taskOpt_obj_];
 						this.ary2.AddElement(cd);
 
-						apdat_.ExecEvent(SubForm.TYPE_MDEV_MENU_SELECT, cd.name_, null);
+						apdat_.ExecEvent(38, cd.name_, null);
 					}
 					else{
 						SetClerkJobOfferList();
@@ -154,7 +154,7 @@ namespace form {
 							this.apdat_.Push(f);
 						}
 						
-						apdat_.ExecEvent(SubForm.TYPE_CLERK_JOBSELECT, string.Concat(this.ary2.Size()), null);
+						apdat_.ExecEvent(31, string.Concat(this.ary2.Size()), null);
 					}
 				}
 				else if(this.type_ == SubForm.TYPE_CLERK_INFO){
@@ -301,7 +301,7 @@ namespace form {
 				// No skill can be chosen. Close the window and show the message.
 				if(this.ary1.Size() == 0){
 					formMan_.Pop();
-					apdat_.ExecEvent(SubForm.TYPE_LEADER_STUDY2, null, null);
+					apdat_.ExecEvent(46, null, null);
 					return true;
 				}
 				
@@ -618,7 +618,7 @@ namespace form {
 				if(!ss_ok2){
 					formMan_.Pop();
 					if(this.type_ == TYPE_MENU_SELECT)
-						this.apdat_.ExecEvent(SubForm.TYPE_TABLE_INFO, null, null);
+						this.apdat_.ExecEvent(47, null, null);
 					else{
 						this.apdat_.ExecEvent(192,null, null);
 						if(!this.apdat_.CheckAlreadyEvent(191)){
@@ -829,7 +829,7 @@ namespace form {
 					formMan_.Pop();
 					if(this.p_data.now_store[0].acting_leaderInstructId_ != -1){
 						data.ManagePlan mp = apdat_.mplan_[this.p_data.now_store[0].acting_leaderInstructId_];
-						apdat_.ExecEvent(SubForm.TYPE_TABLE_CHANGE, string.Concat(this.select_+1, "\t", mp.name_), null);
+						apdat_.ExecEvent(48, string.Concat(this.select_+1, "\t", mp.name_), null);
 					}else{
 						SubForm f = new SubForm(SubForm.TYPE_LEADER_STUDY2);
 						f.nowStore_index = 0;
@@ -852,7 +852,7 @@ namespace form {
 						return base.Push(f);
 					}
 					
-					apdat_.ExecEvent(SubForm.TYPE_JOB_MASTER, null, null);
+					apdat_.ExecEvent(68, null, null);
 					return true;
 				}
 			}else{
