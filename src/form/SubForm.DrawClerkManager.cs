@@ -25,23 +25,23 @@ namespace form
 			if (type_ == TYPE_CLERK_MANAGER)
 			{
 				this.apdat_.DrawWindow(g, 222, 205, 0, "店員ﾏﾈｰｼﾞｬｰ");
-				int[] array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
-				int num = -1;
-				if (array[0] == 0 && array[1] <= 2)
+				int[] menuEntry = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
+				int selectedClerkId = -1;
+				if (menuEntry[0] == 0 && menuEntry[1] <= 2)
 				{
-					Store store = this.p_data.now_store[array[1]];
+					Store store = this.p_data.now_store[menuEntry[1]];
 					if (this.page2_ == 1)
 					{
-						num = store.clerk_kitchen[this.select_];
+						selectedClerkId = store.clerk_kitchen[this.select_];
 					}
 					else if (this.page2_ == 2)
 					{
-						num = store.clerk_hall[this.select_];
+						selectedClerkId = store.clerk_hall[this.select_];
 					}
 				}
-				else if (array[0] == 1 && this.page2_ != 0 && this.select_ < this.p_data.clerks_stock.Size())
+				else if (menuEntry[0] == 1 && this.page2_ != 0 && this.select_ < this.p_data.clerks_stock.Size())
 				{
-					num = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
+					selectedClerkId = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 				}
 				a = 18;
 				b = 50;
@@ -58,11 +58,11 @@ namespace form
 				b = 86 + offY;
 				for (int n = 0; n < this.p_data.clerkM_menu.Size(); n++)
 				{
-					array = (int[])this.p_data.clerkM_menu.ElementAt(n);
+					menuEntry = (int[])this.p_data.clerkM_menu.ElementAt(n);
 					string text;
-					if (array[0] == 0)
+					if (menuEntry[0] == 0)
 					{
-						text = MyFormBase.LT("<0>号店", (long)(array[1] + 1));
+						text = MyFormBase.LT("<0>号店", (long)(menuEntry[1] + 1));
 					}
 					else
 					{
@@ -92,7 +92,7 @@ namespace form
 					{
 						int fontSize = 10;
 						int textOffY = 1;
-						if (array[0] != 0)
+						if (menuEntry[0] != 0)
 						{
 							fontSize = 8;
 							textOffY = 2;
@@ -123,8 +123,8 @@ namespace form
 						surface.GameView.AddTouch(g, 27, a - 23 - addW / 2 - 30, d - 1 - addH / 2, 44 + addW, 14 + addH, 1114112 | 0 + n);
 					}
 				}
-				array = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
-				if (array[0] == 0)
+				menuEntry = (int[])this.p_data.clerkM_menu.ElementAt(this.page_);
+				if (menuEntry[0] == 0)
 				{
 					a = 75;
 					b = 50;
@@ -136,15 +136,15 @@ namespace form
 					g.FillRect(a + 2, b + 2, 144, 48);
 					g.DrawImage(this.apdat_.resCom_.img[100], a + 1, b + 1, 0, 0, 146, 17);
 					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 1);
-					Store store = this.p_data.now_store[array[1]];
+					Store store = this.p_data.now_store[menuEntry[1]];
 					int[] clerk_kitchen = store.clerk_kitchen;
 					d = b + 21;
-					for (int num9 = 0; num9 < clerk_kitchen.Length; num9++)
+					for (int seat = 0; seat < clerk_kitchen.Length; seat++)
 					{
 						this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
-						c = a + 28 + num9 * 21;
+						c = a + 28 + seat * 21;
 						g.DrawImage(this.apdat_.resCom_.img[104], c, d);
-						if ((this.page2_ == 1 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex))
+						if ((this.page2_ == 1 && seat == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 1 && seat == this.p_data.s1_aryIndex))
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(c + 1, d + 1, 18, 23);
@@ -153,23 +153,23 @@ namespace form
 						{
 							int addW = 20;
 							int addH = 20;
-							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 100 + num9);
+							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 100 + seat);
 						}
-						int num12 = clerk_kitchen[num9];
-						if (num12 == -1)
+						int clerkId = clerk_kitchen[seat];
+						if (clerkId == -1)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
 						}
 						else
 						{
-							ClerkData clerkData = this.apdat_.clerkData_[num12];
-							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && num9 == this.p_data.s1_aryIndex)
+							ClerkData clerkData = this.apdat_.clerkData_[clerkId];
+							if (this.page2_ == 3 && this.p_data.s1_page2 == 1 && seat == this.p_data.s1_aryIndex)
 							{
 								g.ClipRect(c, d - 24, 20, 41, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 								g.PopClip();
 							}
-							else if ((this.page2_ != 1 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+							else if ((this.page2_ != 1 || seat != this.select_) && (clerkId != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
 								g.ClipRect(c, d - -1, 20, 16, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 0, 1, 2, false, clerkData.job_);
@@ -185,18 +185,18 @@ namespace form
 					if (this.page2_ == 1)
 					{
 						c = a + 28 + this.select_ * 21;
-						int num12 = this.p_data.s1_clerkId;
+						int clerkId = this.p_data.s1_clerkId;
 						if (this.p_data.s1_clerkId != -1)
 						{
-							num12 = this.p_data.s1_clerkId;
+							clerkId = this.p_data.s1_clerkId;
 						}
 						else
 						{
-							num12 = clerk_kitchen[this.select_];
+							clerkId = clerk_kitchen[this.select_];
 						}
-						if (num12 != -1)
+						if (clerkId != -1)
 						{
-							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							ClerkData clerkData = this.apdat_.clerkData_[clerkId];
 							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 0, 1, 2, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
@@ -215,7 +215,7 @@ namespace form
 						}
 					}
 				}
-				if (array[0] == 0)
+				if (menuEntry[0] == 0)
 				{
 					a = 75;
 					b = 103;
@@ -227,15 +227,15 @@ namespace form
 					g.FillRect(a + 2, b + 2, 144, 74);
 					g.DrawImage(this.apdat_.resCom_.img[100], a + 1, b + 1, 0, 0, 146, 17);
 					this.apdat_.DrawSeb(g, a + 4, b + 3, this.apdat_.resCom_.seb[34], this.apdat_.resCom_.img[102], 2);
-					Store store = this.p_data.now_store[array[1]];
+					Store store = this.p_data.now_store[menuEntry[1]];
 					int[] clerk_hall = store.clerk_hall;
 					d = b + 22;
-					for (int num9 = 0; num9 < clerk_hall.Length; num9++)
+					for (int seat = 0; seat < clerk_hall.Length; seat++)
 					{
-						c = a + 28 + num9 % 5 * 21;
-						d = b + 21 + num9 / 5 * 27;
+						c = a + 28 + seat % 5 * 21;
+						d = b + 21 + seat / 5 * 27;
 						g.DrawImage(this.apdat_.resCom_.img[104], c, d);
-						if ((this.page2_ == 2 && num9 == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex))
+						if ((this.page2_ == 2 && seat == this.select_) || (this.page2_ == 3 && this.p_data.s1_page2 == 2 && seat == this.p_data.s1_aryIndex))
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(c + 1, d + 1, 18, 23);
@@ -244,30 +244,30 @@ namespace form
 						{
 							int addW = 20;
 							int addH = 20;
-							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 200 + num9);
+							surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 200 + seat);
 						}
-						int num12 = clerk_hall[num9];
-						if (this.page2_ == 2 && num9 == this.select_ && this.p_data.s1_clerkId != -1)
+						int clerkId = clerk_hall[seat];
+						if (this.page2_ == 2 && seat == this.select_ && this.p_data.s1_clerkId != -1)
 						{
-							num12 = this.p_data.s1_clerkId;
+							clerkId = this.p_data.s1_clerkId;
 						}
-						if (num12 == -1)
+						if (clerkId == -1)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
-							if (this.page2_ == 2 && num9 == this.select_)
+							if (this.page2_ == 2 && seat == this.select_)
 							{
 								this.apdat_.resCom_.seb[32].Draw(g, c + 12, d - 12 + 4, this.apdat_.resCom_.img, -1);
 							}
 						}
 						else
 						{
-							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							ClerkData clerkData = this.apdat_.clerkData_[clerkId];
 							g.ClipRect(c, d - 24, 20, 41, true);
-							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && num9 == this.p_data.s1_aryIndex)
+							if (this.page2_ == 3 && this.p_data.s1_page2 == 2 && seat == this.p_data.s1_aryIndex)
 							{
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
-							else if ((this.page2_ != 2 || num9 != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+							else if ((this.page2_ != 2 || seat != this.select_) && (clerkId != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 							{
 								game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							}
@@ -278,7 +278,7 @@ namespace form
 								g.DrawImage(this.apdat_.resCom_.img[91], c - 2, d + 17);
 							}
 						}
-						if (num9 % 5 == 0)
+						if (seat % 5 == 0)
 						{
 							this.apdat_.DrawSeb(g, a + 16, d + 18, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						}
@@ -288,18 +288,18 @@ namespace form
 					{
 						c = a + 28 + this.select_ % 5 * 21;
 						d = b + 21 + this.select_ / 5 * 27;
-						int num12 = this.p_data.s1_clerkId;
+						int clerkId = this.p_data.s1_clerkId;
 						if (this.p_data.s1_clerkId != -1)
 						{
-							num12 = this.p_data.s1_clerkId;
+							clerkId = this.p_data.s1_clerkId;
 						}
 						else
 						{
-							num12 = clerk_hall[this.select_];
+							clerkId = clerk_hall[this.select_];
 						}
-						if (num12 != -1)
+						if (clerkId != -1)
 						{
-							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							ClerkData clerkData = this.apdat_.clerkData_[clerkId];
 							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, 1, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
@@ -318,7 +318,7 @@ namespace form
 						}
 					}
 				}
-				if (array[0] == 1)
+				if (menuEntry[0] == 1)
 				{
 					a = 75;
 					b = 50;
@@ -343,7 +343,7 @@ namespace form
 							{
 								break;
 							}
-							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(n)).IntValue();
+							int clerkId = ((JInteger)this.p_data.clerks_stock.ElementAt(n)).IntValue();
 							c = a + 28 + num13 % 5 * 21;
 							d = b + 21 + num13 / 5 * 27;
 							g.DrawImage(this.apdat_.resCom_.img[104], c, d);
@@ -358,7 +358,7 @@ namespace form
 								int addH = 20;
 								surface.GameView.AddTouch(g, 27, c + 1 - addW / 2, d + 1 - addH / 2, 18 + addW, 23 + addH, 1048576 | 500 + n);
 							}
-							if (num12 == -1)
+							if (clerkId == -1)
 							{
 								g.DrawImage(this.apdat_.resCom_.img[103], c + 6, d + 5);
 								if (this.page2_ == 1 && n == this.select_)
@@ -368,13 +368,13 @@ namespace form
 							}
 							else
 							{
-								ClerkData clerkData = this.apdat_.clerkData_[num12];
+								ClerkData clerkData = this.apdat_.clerkData_[clerkId];
 								g.ClipRect(c, d - 24, 20, 41, true);
 								if (this.page2_ == 3 && this.p_data.s1_page2 == 5 && n == this.p_data.s1_aryIndex)
 								{
 									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
-								else if ((this.page2_ != 5 || n != this.select_) && (num12 != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
+								else if ((this.page2_ != 5 || n != this.select_) && (clerkId != this.p_data.s1_clerkId || this.frame_ % 20 < 10))
 								{
 									game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 								}
@@ -398,8 +398,8 @@ namespace form
 						{
 							c = a + 28 + num14 % 5 * 21;
 							d = b + 21 + num14 / 5 * 27;
-							int num12 = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
-							ClerkData clerkData = this.apdat_.clerkData_[num12];
+							int clerkId = ((JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
+							ClerkData clerkData = this.apdat_.clerkData_[clerkId];
 							g.ClipRect(c, d - 24, 20, 41, true);
 							game.HumanManager.Draw_clerk(g, tempDisp_human, c + 11, d + 27 - 4, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 							if (this.p_data.s1_clerkId != -1)
@@ -463,19 +463,19 @@ namespace form
 					g.FillRect(a + 4, b + 11, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
 					g.FillRect(a + 32, b + 3, num16 - 34, 40);
-					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
+					if (selectedClerkId != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
-						if (num == -1)
+						if (selectedClerkId == -1)
 						{
-							num = this.p_data.s1_clerkId;
+							selectedClerkId = this.p_data.s1_clerkId;
 						}
 						if (this.page2_ == 3)
 						{
-							num = this.p_data.s1_clerkId;
+							selectedClerkId = this.p_data.s1_clerkId;
 						}
 						a = 57;
 						b = 183;
-						ClerkData clerkData = this.apdat_.clerkData_[num];
+						ClerkData clerkData = this.apdat_.clerkData_[selectedClerkId];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
 						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
@@ -514,13 +514,13 @@ namespace form
 						g.DrawImage(this.apdat_.resCom_.img[103], a + 18 - 5, b + 40 - 12);
 						if (this.page2_ == 0)
 						{
-							if (array[0] == 0)
+							if (menuEntry[0] == 0)
 							{
-								int num12 = array[1];
+								int storeIndex = menuEntry[1];
 								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-								g.DrawString(MyFormBase.LT("<0>号店に移動します。", (long)(num12 + 1)), 95, 200);
+								g.DrawString(MyFormBase.LT("<0>号店に移動します。", (long)(storeIndex + 1)), 95, 200);
 							}
-							else if (array[0] == 1)
+							else if (menuEntry[0] == 1)
 							{
 								g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 								g.DrawString("控室に移動します。", 95, 200);
@@ -552,19 +552,19 @@ namespace form
 					g.FillRect(a + 4, b + 11, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
 					g.FillRect(a + 32, b + 3, 181, 40);
-					if (num != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
+					if (selectedClerkId != -1 || (this.p_data.s1_clerkId != -1 && this.page2_ == 3))
 					{
-						if (num == -1)
+						if (selectedClerkId == -1)
 						{
-							num = this.p_data.s1_clerkId;
+							selectedClerkId = this.p_data.s1_clerkId;
 						}
 						if (this.page2_ == 3)
 						{
-							num = this.p_data.s1_clerkId;
+							selectedClerkId = this.p_data.s1_clerkId;
 						}
 						a = 12;
 						b = 183;
-						ClerkData clerkData = this.apdat_.clerkData_[num];
+						ClerkData clerkData = this.apdat_.clerkData_[selectedClerkId];
 						this.apdat_.DrawSeb(g, a + 8, b + 5, this.apdat_.resCom_.seb[7], this.apdat_.resCom_.img[14], 10);
 						this.apdat_.DrawNumImage(g, 7, (long)clerkData.lvUp_num_, a + 8 + 19, b + 5, 1, 20);
 						game.HumanManager.Draw_clerk(g, tempDisp_human, a + 18, b + 40, clerkData.id_, 0, 1, clerkData.jobInfo_, true, clerkData.job_);
@@ -598,50 +598,50 @@ namespace form
 					}
 					else if (this.page2_ == 0)
 					{
-						if (array[0] == 0)
+						if (menuEntry[0] == 0)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 							string str = string.Empty;
-							int num12 = array[1];
-							bool flag = false;
-							if (!flag)
+							int storeIndex = menuEntry[1];
+							bool hasClerk = false;
+							if (!hasClerk)
 							{
-								for (int num18 = 0; num18 < this.p_data.now_store[num12].clerk_kitchen.Length; num18++)
+								for (int seat = 0; seat < this.p_data.now_store[storeIndex].clerk_kitchen.Length; seat++)
 								{
-									if (this.p_data.now_store[num12].clerk_kitchen[num18] != -1)
+									if (this.p_data.now_store[storeIndex].clerk_kitchen[seat] != -1)
 									{
-										flag = true;
+										hasClerk = true;
 										break;
 									}
 								}
-								if (!flag)
+								if (!hasClerk)
 								{
 									str = "ｷｯﾁﾝには誰もいません。";
 								}
 							}
-							if (flag)
+							if (hasClerk)
 							{
-								flag = false;
-								for (int num18 = 0; num18 < this.p_data.now_store[num12].clerk_hall.Length; num18++)
+								hasClerk = false;
+								for (int seat = 0; seat < this.p_data.now_store[storeIndex].clerk_hall.Length; seat++)
 								{
-									if (this.p_data.now_store[num12].clerk_hall[num18] != -1)
+									if (this.p_data.now_store[storeIndex].clerk_hall[seat] != -1)
 									{
-										flag = true;
+										hasClerk = true;
 										break;
 									}
 								}
-								if (!flag)
+								if (!hasClerk)
 								{
 									str = "ﾎｰﾙには誰もいません。";
 								}
 							}
-							if (flag)
+							if (hasClerk)
 							{
 								str = "店員編成を行えます。";
 							}
 							g.DrawString(str, 60, 200);
 						}
-						else if (array[0] == 1)
+						else if (menuEntry[0] == 1)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
 							if (this.p_data.clerks_stock.Size() == 0)
@@ -664,7 +664,7 @@ namespace form
 				if (this.page2_ == 3)
 				{
 					int num20 = this.p_data.s1_aryIndex;
-					if (array[0] == 1)
+					if (menuEntry[0] == 1)
 					{
 						num20 = this.p_data.s1_aryIndex - this.scrollValue_ * 5;
 					}
@@ -681,64 +681,64 @@ namespace form
 					{
 						b = 81 + num20 / 5 * 27;
 					}
-					string[] array2 = new string[]
+					string[] commands = new string[]
 					{
 						"入れ替え",
 						"能力を見る",
 						"控室へ"
 					};
-					int num21 = 75;
-					int num22 = 26;
+					int itemWidth = 75;
+					int itemHeight = 26;
 					int vh = 40;
 					int vw = 80;
 					g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
 					if (this.p_data.s1_page2 != 5)
 					{
-						g.DrawRect(a, b, num21, num22 * 3 + 1);
+						g.DrawRect(a, b, itemWidth, itemHeight * 3 + 1);
 					}
 					else
 					{
-						g.DrawRect(a, b, num21, num22 * 2 + 1);
+						g.DrawRect(a, b, itemWidth, itemHeight * 2 + 1);
 					}
 					c = a;
-					for (int num9 = 0; num9 < array2.Length; num9++)
+					for (int row = 0; row < commands.Length; row++)
 					{
-						d = b + num22 * num9;
-						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						d = b + itemHeight * row;
+						if (row <= 1 || this.p_data.s1_page2 != 5)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
-							g.DrawRect(c + 1, d + 1, num21 - 2, num22 - 1);
+							g.DrawRect(c + 1, d + 1, itemWidth - 2, itemHeight - 1);
 						}
-						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						if (row <= 1 || this.p_data.s1_page2 != 5)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
-							g.FillRect(c + 2, d + 2, num21 - 3, num22 - 2);
+							g.FillRect(c + 2, d + 2, itemWidth - 3, itemHeight - 2);
 						}
-						if (num9 == this.select_)
+						if (row == this.select_)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
-							g.FillRect(c + 2, d + 3, num21 - 3, num22 - 4);
+							g.FillRect(c + 2, d + 3, itemWidth - 3, itemHeight - 4);
 						}
-						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						if (row <= 1 || this.p_data.s1_page2 != 5)
 						{
-							surface.GameView.AddTouch(g, 27, c + 2 - vw / 2, d + 3 - vh / 2, num21 - 3 + vw, num22 - 4 + vh, 131072 | num9);
+							surface.GameView.AddTouch(g, 27, c + 2 - vw / 2, d + 3 - vh / 2, itemWidth - 3 + vw, itemHeight - 4 + vh, 131072 | row);
 						}
-						if (num9 <= 1 || this.p_data.s1_page2 != 5)
+						if (row <= 1 || this.p_data.s1_page2 != 5)
 						{
 							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
 							if (MyFormBase.Jp())
 							{
-								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1, 2);
+								g.DrawString(commands[row], c + (itemWidth / 2 - 1), d + (itemHeight - 12) / 2 + 1, 2);
 							}
-							else if (num9 <= 1)
+							else if (row <= 1)
 							{
-								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1, 2);
+								g.DrawString(commands[row], c + (itemWidth / 2 - 1), d + (itemHeight - 12) / 2 + 1, 2);
 							}
 							else
 							{
 								int vFontOffsetY = 0;
 								PushFontSize(g, 11);
-								g.DrawString(array2[num9], c + (num21 / 2 - 1), d + (num22 - 12) / 2 + 1 + vFontOffsetY, 2);
+								g.DrawString(commands[row], c + (itemWidth / 2 - 1), d + (itemHeight - 12) / 2 + 1 + vFontOffsetY, 2);
 								MyFormBase.BackFontSize(g);
 							}
 						}
@@ -965,8 +965,8 @@ namespace form
 						{
 							break;
 						}
-						int num12 = ((JInteger)this.ary1.ElementAt(n)).IntValue();
-						Skill skill = this.apdat_.skill_[num12];
+						int skillId = ((JInteger)this.ary1.ElementAt(n)).IntValue();
+						Skill skill = this.apdat_.skill_[skillId];
 						d = b + 16 * num23;
 						if (n == this.select_)
 						{
@@ -1059,10 +1059,10 @@ namespace form
 					a = 32;
 					b = 117;
 					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-					for (int num24 = 0; num24 < 3; num24++)
+					for (int row = 0; row < 3; row++)
 					{
 						c = 54;
-						d = 96 + num24 * 17;
+						d = 96 + row * 17;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawRect(c, d, 131, 16);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
@@ -1076,15 +1076,15 @@ namespace form
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
 						{
-							if (num24 == 0)
+							if (row == 0)
 							{
 								g.DrawString("価格", c + 23, d + 3, 2);
 							}
-							else if (num24 == 1)
+							else if (row == 1)
 							{
 								g.DrawString("味", c + 23, d + 3, 2);
 							}
-							else if (num24 == 2)
+							else if (row == 2)
 							{
 								g.DrawString("魅力", c + 23, d + 3, 2);
 							}
@@ -1093,22 +1093,22 @@ namespace form
 						{
 							int vFontOffsetY = 1;
 							MyFormBase.PushFontSize(g, 10);
-							if (num24 == 0)
+							if (row == 0)
 							{
 								g.DrawString("価格", c + 23, d + 3 + vFontOffsetY, 2);
 							}
-							else if (num24 == 1)
+							else if (row == 1)
 							{
 								g.DrawString("味", c + 23, d + 3 + vFontOffsetY, 2);
 							}
-							else if (num24 == 2)
+							else if (row == 2)
 							{
 								g.DrawString("魅力", c + 23, d + 3 + vFontOffsetY, 2);
 							}
 							MyFormBase.BackFontSize(g);
 						}
-						int num25 = 0;
-						if (num24 == 0)
+						int grade = 0;
+						if (row == 0)
 						{
 							int price = menu.GetMenuPrice();
 							int num26 = StringEx.Length(JString.ValueOf(price)) * 8 + 8;
@@ -1121,30 +1121,30 @@ namespace form
 							{
 								this.apdat_.DrawMoney_en(g, 14, (long)price, c + 76 - num26 / 2 + StringEx.Length(JString.ValueOf(price)) * 8, d + 3 + 1, 0, 0, 4);
 							}
-							num25 = Menu.GetPriceGrade(menu.GetMenuPrice());
+							grade = Menu.GetPriceGrade(menu.GetMenuPrice());
 						}
-						else if (num24 == 1)
+						else if (row == 1)
 						{
 							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_taste_ / 1000), c + 76, d + 3 + 1, 0, 2);
-							num25 = Menu.GetMenuPGrade(menu.menu_taste_);
+							grade = Menu.GetMenuPGrade(menu.menu_taste_);
 						}
-						else if (num24 == 2)
+						else if (row == 2)
 						{
 							this.apdat_.DrawNumImage(g, 14, (long)(menu.menu_charm_ / 1000), c + 76, d + 3 + 1, 0, 2);
-							num25 = Menu.GetMenuPGrade(menu.menu_charm_);
+							grade = Menu.GetMenuPGrade(menu.menu_charm_);
 						}
-						this.apdat_.DrawSeb(g, c + 120, d + 14 + 1, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], num25);
+						this.apdat_.DrawSeb(g, c + 120, d + 14 + 1, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], grade);
 					}
-					int num15 = menu.haveNum_;
-					for (int num12 = 0; num12 < this.p_data.now_store.Length; num12++)
+					int totalNum = menu.haveNum_;
+					for (int storeIndex = 0; storeIndex < this.p_data.now_store.Length; storeIndex++)
 					{
-						if (this.p_data.now_store[num12] != null)
+						if (this.p_data.now_store[storeIndex] != null)
 						{
-							for (int num26 = 0; num26 < this.p_data.now_store[num12].menu_set.Length; num26++)
+							for (int slot = 0; slot < this.p_data.now_store[storeIndex].menu_set.Length; slot++)
 							{
-								if (this.p_data.now_store[num12].menu_set[num26] == menu.id_)
+								if (this.p_data.now_store[storeIndex].menu_set[slot] == menu.id_)
 								{
-									num15++;
+									totalNum++;
 								}
 							}
 						}
@@ -1152,19 +1152,19 @@ namespace form
 					if (MyFormBase.Jp())
 					{
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-						g.DrawString(MyFormBase.LT("", (long)num15), 102, 155, 4);
-						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 116, 155, 1);
+						g.DrawString(MyFormBase.LT("", (long)totalNum), 102, 155, 4);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(totalNum - menu.haveNum_)), 116, 155, 1);
 					}
 					else
 					{
-						string vLeft = MyFormBase.LT("", (long)num15);
-						string vRight = MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_));
+						string vLeft = MyFormBase.LT("", (long)totalNum);
+						string vRight = MyFormBase.LT("/ <0>個提供中", (long)(totalNum - menu.haveNum_));
 						int vLeftWidth = font.StringWidth(vLeft);
 						int vRightWidth = font.StringWidth(vRight);
 						int vWholeWidth = vLeftWidth + 4 + vRightWidth;
 						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
-						g.DrawString(MyFormBase.LT("", (long)num15), 120 - vWholeWidth / 2, 155, 1);
-						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(num15 - menu.haveNum_)), 120 + vWholeWidth / 2, 155, 4);
+						g.DrawString(MyFormBase.LT("", (long)totalNum), 120 - vWholeWidth / 2, 155, 1);
+						g.DrawString(MyFormBase.LT("/ <0>個提供中", (long)(totalNum - menu.haveNum_)), 120 + vWholeWidth / 2, 155, 4);
 					}
 					g.SetColor(MyFormBase.SC_WINDOW_BLUE);
 					g.DrawString("仕入れ/月", 59, 177);
@@ -1194,20 +1194,20 @@ namespace form
 						d = b + 14 * vInfo;
 						this.apdat_.DrawSeb(g, a - 2, d, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], vInfo);
 						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
-						int num25 = 0;
+						int numSeb = 0;
 						if (PlayerData.mdev_graphParam2[vInfo] > PlayerData.mdev_graphParam1[vInfo])
 						{
-							num25 = 6;
+							numSeb = 6;
 						}
 						else if (PlayerData.mdev_graphParam2[vInfo] == PlayerData.mdev_graphParam1[vInfo])
 						{
-							num25 = 14;
+							numSeb = 14;
 						}
 						else
 						{
-							num25 = 12;
+							numSeb = 12;
 						}
-						this.apdat_.DrawNumImage(g, num25, (long)v_param_[vInfo], a + 77, d + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, numSeb, (long)v_param_[vInfo], a + 77, d + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect(a - 6, d - 1, 85, 13);
 					}
