@@ -19,7 +19,7 @@ namespace form {
                                 + ((this.frame_ % 20) 
                                 / 5)), 70, this.apdat_.resCom_.seb[28], 0, 18);
                 surface.GameView.AddTouch(2, TouchOption.Create(2));
-                int num1 = 31;
+                int iconX = 31;
                 int y;
                 data.Recipe recipe1 = ((data.Recipe)(((Vector<object>)(this.ary1)).ElementAt(this.p_data.subWindow_recipeSelect_)));
                 data.Menu menu1 = this.apdat_.menu_[recipe1.new_menu_];
@@ -56,27 +56,27 @@ namespace form {
                     }
                 }
                 y = 109;
-                for (int i1 = 0; (i1 < 3); i1 = (i1 + 1)) {
-                    int y2 = (y + (25 * i1));
-                    if ((i1 == 1)) {
+                for (int item = 0; (item < 3); item = (item + 1)) {
+                    int y2 = (y + (25 * item));
+                    if ((item == 1)) {
                         if ((food1 == null)) {
                             continue;
                         }
                     }
-                    else if (((i1 == 2) 
+                    else if (((item == 2) 
                                 && (food2 == null))) {
                         continue;
                     }
-                    if ((i1 != 0)) {
-                        this.apdat_.DrawSeb(g, (num1 + 4), ((y2 + 15) - 25), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                    if ((item != 0)) {
+                        this.apdat_.DrawSeb(g, (iconX + 4), ((y2 + 15) - 25), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                     }
                     bool have = false;
-                    if ((i1 == 0)) {
+                    if ((item == 0)) {
                         if ((menu2.state_ != 0)) {
                             have = true;
                         }
                     }
-                    else if ((i1 == 1)) {
+                    else if ((item == 1)) {
                         int food1Num = food1.haveNum_;
                         if (((data.PlayerData.menuDev_selectFood[0] != null) 
                                     && (data.PlayerData.menuDev_selectFood[0].id_ == food1.id_))) {
@@ -90,7 +90,7 @@ namespace form {
                             have = true;
                         }
                     }
-                    else if ((i1 == 2)) {
+                    else if ((item == 2)) {
                         int food2Num = food2.haveNum_;
                         if (((data.PlayerData.menuDev_selectFood[0] != null) 
                                     && (data.PlayerData.menuDev_selectFood[0].id_ == food2.id_))) {
@@ -104,20 +104,20 @@ namespace form {
                             have = true;
                         }
                     }
-                    if ((i1 == 0)) {
-                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(num1))
+                    if ((item == 0)) {
+                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(iconX))
                             , ((float)(y2)), ((menu2.icon_ % 15) 
                                         * 16), ((menu2.icon_ / 15) 
                                         * 16), 16, 16);
                     }
-                    else if ((i1 == 1)) {
-                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(num1))
+                    else if ((item == 1)) {
+                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(iconX))
                             , ((float)(y2)), ((food1.icon_ % 15) 
                                         * 16), ((food1.icon_ / 15) 
                                         * 16), 16, 16);
                     }
-                    else if ((i1 == 2)) {
-                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(num1))
+                    else if ((item == 2)) {
+                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(iconX))
                             , ((float)(y2)), ((food2.icon_ % 15) 
                                         * 16), ((food2.icon_ / 15) 
                                         * 16), 16, 16);
@@ -129,26 +129,26 @@ namespace form {
                         g.SetColor(SC_WINDOW_GRAY);
                     }
                     MyFormBase.PushFontSize(g, 11);
-                    if ((i1 == 0)) {
-                        g.DrawString(menu2.name_, ((float)(((num1 + 16) 
+                    if ((item == 0)) {
+                        g.DrawString(menu2.name_, ((float)(((iconX + 16) 
                                     + 2))), ((float)((y2 + 2))));
                     }
-                    else if ((i1 == 1)) {
-                        g.DrawString(food1.name_, ((float)(((num1 + 16) 
+                    else if ((item == 1)) {
+                        g.DrawString(food1.name_, ((float)(((iconX + 16) 
                                     + 2))), ((float)((y2 + 2))));
                     }
-                    else if ((i1 == 2)) {
-                        g.DrawString(food2.name_, ((float)(((num1 + 16) 
+                    else if ((item == 2)) {
+                        g.DrawString(food2.name_, ((float)(((iconX + 16) 
                                     + 2))), ((float)((y2 + 2))));
                     }
                     if (have) {
                         g.SetColor(SC_WINDOW_BLUE);
-                        g.DrawString("もってる", ((float)(((num1 + 120) 
+                        g.DrawString("もってる", ((float)(((iconX + 120) 
                                         + 32))), ((float)((y2 + 2))), 2);
                     }
                     else {
                         g.SetColor(SC_WINDOW_RED);
-                        g.DrawString("もってない", ((float)(((num1 + 120) 
+                        g.DrawString("もってない", ((float)(((iconX + 120) 
                                         + 32))), ((float)((y2 + 2))), 2);
                     }
                     MyFormBase.BackFontSize(g);
@@ -329,7 +329,7 @@ namespace form {
                     surface.GameView.AddTouch(g, 1, (188 
                                     + ((this.frame_ % 20) 
                                     / 5)), 52, this.apdat_.resCom_.seb[28], 0, 18);
-                    int num12 = 0;
+                    int textOffY = 0;
                     int y = 67;
                     g.SetColor(SC_WINDOW_BLACK);
                     if ((this.page_ == 0)) {
@@ -342,14 +342,14 @@ namespace form {
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
-                            num12 = 1;
+                            textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
                             g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(54)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(120)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(172)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
@@ -373,14 +373,14 @@ namespace form {
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
-                            num12 = 1;
+                            textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
                             g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(58)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(105)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(174)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
@@ -402,12 +402,12 @@ namespace form {
                                 ((float)(y)));
                         }
                         else {
-                            num12 = 1;
+                            textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
                             g.DrawString(CLERKALL_TOPNAME[2][0], ((float)(60)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[2][1], ((float)(143)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             MyFormBase.BackFontSize(g);
                         }
                     }
@@ -421,130 +421,130 @@ namespace form {
                                 ((float)(y)));
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
-                            num12 = 1;
+                            textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
                             g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(88)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(145)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
                             g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
-                                ((float)((y + num12))));
+                                ((float)((y + textOffY))));
                             g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(113)), 
-                                ((float)((y + num12))), 2);
+                                ((float)((y + textOffY))), 2);
                             g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(185)), 
-                                ((float)((y + num12))), 4);
+                                ((float)((y + textOffY))), 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     int x = 24;
                     y = 85;
-                    for (int i1 = this.scrollValue_; (i1 < ((Vector<object>)(this.p_data.clerks)).Size()); i1 = (i1 + 1)) {
-                        int row = (i1 - this.scrollValue_);
+                    for (int clerkIndex = this.scrollValue_; (clerkIndex < ((Vector<object>)(this.p_data.clerks)).Size()); clerkIndex = (clerkIndex + 1)) {
+                        int row = (clerkIndex - this.scrollValue_);
                         if ((row >= 8)) {
                             break;
                         }
-                        int num15 = (y + (16 * row));
-                        if ((this.select_ == i1)) {
+                        int rowY = (y + (16 * row));
+                        if ((this.select_ == clerkIndex)) {
                             g.SetColor(SC_WINDOW_SELECT);
-                            g.FillRect(((float)(x)), ((float)(num15)), 190, 16);
+                            g.FillRect(((float)(x)), ((float)(rowY)), 190, 16);
                         }
-                        surface.GameView.AddTouch(g, 11, x, num15, 190, 16, (131072 | i1));
-                        data.ClerkData cdata3 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(i1))).IntValue()];
-                        g.ClipRect((x + 3), ((float)(num15)), 16, 16, true);
-                        game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((num15 + 27) + 2)
-                                , cdata3.id_, 13, 1, cdata3.jobInfo_, false, cdata3.job_);
+                        surface.GameView.AddTouch(g, 11, x, rowY, 190, 16, (131072 | clerkIndex));
+                        data.ClerkData clerkData = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(clerkIndex))).IntValue()];
+                        g.ClipRect((x + 3), ((float)(rowY)), 16, 16, true);
+                        game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((rowY + 27) + 2)
+                                , clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
                         g.PopClip();
-                        int[] disp_v = cdata3.disp_v;
+                        int[] disp_v = clerkData.disp_v;
                         if ((this.page_ == 0)) {
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString(cdata3.name_, ((float)((x + 25))), ((float)(
-                                            (num15 + 2))));
+                                g.DrawString(clerkData.name_, ((float)((x + 25))), ((float)(
+                                            (rowY + 2))));
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), (x + 121)
-                                        , (num15 + 4), 0, 4);
+                                        , (rowY + 4), 0, 4);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[3])), (x + 173)
-                                        , (num15 + 4), 0, 4);
+                                        , (rowY + 4), 0, 4);
                             }
                             else {
-                                num12 = 1;
+                                textOffY = 1;
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(cdata3.name_, ((float)((x + 25))), ((float)((num15 + 2) 
-                                                + num12)));
+                                g.DrawString(clerkData.name_, ((float)((x + 25))), ((float)((rowY + 2) 
+                                                + textOffY)));
                                 MyFormBase.BackFontSize(g);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), ((x + 121) 
-                                                + 10), (num15 + 4), 0, 4);
+                                                + 10), (rowY + 4), 0, 4);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[3])), ((x + 173) 
-                                                + 8), (num15 + 4), 0, 4);
+                                                + 8), (rowY + 4), 0, 4);
                             }
                         }
                         else if ((this.page_ == 1)) {
                             if (MyFormBase.Jp()) {
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), (x + 49)
-                                        , (num15 + 4), 0, 4);
+                                        , (rowY + 4), 0, 4);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), (x + 92)
-                                        , (num15 + 4), 0, 4);
-                                this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 195, 
-                                    (num15 + 4), 0, 0, 4);
-                                this.apdat_.DrawSeb(g, 195, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                                        , (rowY + 4), 0, 4);
+                                this.apdat_.DrawNumImageComma(g, 6, clerkData.salary_, 195, 
+                                    (rowY + 4), 0, 0, 4);
+                                this.apdat_.DrawSeb(g, 195, (rowY + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
                             }
                             else {
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[0])), ((x + 49) 
-                                                + 12), (num15 + 4), 0, 4);
+                                                + 12), (rowY + 4), 0, 4);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[1])), ((x + 92) 
-                                                + 16), (num15 + 4), 0, 4);
+                                                + 16), (rowY + 4), 0, 4);
                                 if (MyFormBase.Jp()) {
-                                    this.apdat_.DrawNumImageComma(g, 6, cdata3.salary_, 197, (num15 + 4), 0, 0, 4);
-                                    this.apdat_.DrawSeb(g, 197, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                                    this.apdat_.DrawNumImageComma(g, 6, clerkData.salary_, 197, (rowY + 4), 0, 0, 4);
+                                    this.apdat_.DrawSeb(g, 197, (rowY + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
                                 }
                                 else {
-                                    this.apdat_.DrawMoney_en(g, 6, ((long)(cdata3.salary_)), 205, (num15 + 4), 0, 0, 4);
+                                    this.apdat_.DrawMoney_en(g, 6, ((long)(clerkData.salary_)), 205, (rowY + 4), 0, 0, 4);
                                 }
                             }
                         }
                         else if ((this.page_ == 2)) {
                             int workMonths = 0;
                             for (int i2 = 0; (i2 < 12); i2 = (i2 + 1)) {
-                                if (BitUtil.Check(cdata3.goWorkMonthNum_, (1 << i2))) {
+                                if (BitUtil.Check(clerkData.goWorkMonthNum_, (1 << i2))) {
                                     workMonths++;
                                 }
                             }
                             this.apdat_.DrawNumImage(g, 6, ((long)(workMonths)), (x + 52)
-                                    , (num15 + 4), 0, 4);
+                                    , (rowY + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString("ヵ月", ((float)((x + 52))), ((float)((num15 + 3))));
+                                g.DrawString("ヵ月", ((float)((x + 52))), ((float)((rowY + 3))));
                             }
                             else {
                                 g.DrawString("ヵ月", ((float)(((x + 52) + 6)))
-                                        , ((float)((num15 + 3))));
+                                        , ((float)((rowY + 3))));
                             }
                             if (MyFormBase.Jp()) {
-                                this.apdat_.DrawNumImageComma(g, 6, cdata3.totalSalary_, 
-                                    195, (num15 + 4), 0, 0, 4);
-                                this.apdat_.DrawSeb(g, 195, (num15 + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                                this.apdat_.DrawNumImageComma(g, 6, clerkData.totalSalary_, 
+                                    195, (rowY + 4), 0, 0, 4);
+                                this.apdat_.DrawSeb(g, 195, (rowY + 4), this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
                             }
                             else {
-                                this.apdat_.DrawMoney_en(g, 6, ((long)(cdata3.totalSalary_)), 203, (num15 + 4), 0, 0, 4);
+                                this.apdat_.DrawMoney_en(g, 6, ((long)(clerkData.totalSalary_)), 203, (rowY + 4), 0, 0, 4);
                             }
                         }
                         else if ((this.page_ == 3)) {
-                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.job_lv_[cdata3.job_id_])), (x + 48)
-                                    , (num15 + 4), 0, 4);
-                            this.apdat_.DrawNumImage(g, 6, ((long)(cdata3.lvUp_num_)), (x + 90)
-                                    , (num15 + 4), 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, ((long)(clerkData.job_lv_[clerkData.job_id_])), (x + 48)
+                                    , (rowY + 4), 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, ((long)(clerkData.lvUp_num_)), (x + 90)
+                                    , (rowY + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
-                            if ((cdata3.nowStoreIndex != -1)) {
-                                g.DrawString(MyFormBase.LT("<0>号店", ((long)(((cdata3.nowStoreIndex + 1))))), ((float)(
-                                            (x + 148))), ((float)((num15 + 3))), 2);
+                            if ((clerkData.nowStoreIndex != -1)) {
+                                g.DrawString(MyFormBase.LT("<0>号店", ((long)(((clerkData.nowStoreIndex + 1))))), ((float)(
+                                            (x + 148))), ((float)((rowY + 3))), 2);
                             }
                             else {
-                                g.DrawString("控室", ((float)((x + 148))), ((float)((num15 + 3))), 
+                                g.DrawString("控室", ((float)((x + 148))), ((float)((rowY + 3))), 
                                     2);
                             }
                         }
@@ -561,7 +561,7 @@ namespace form {
                     this.apdat_.DrawWindow(g, 221, 159, 0, "新規開店");
                     this.apdat_.DrawBox(g, 18, 76, 226, 103);
                     this.apdat_.DrawBox(g, 18, 105, 226, 179);
-                    int num19;
+                    int itemY;
                     int y = 74;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString("開店の準備", ((float)(120)), ((float)(y)), 2);
@@ -622,23 +622,23 @@ namespace form {
                     for (int i4 = 0; (i4 < this.apdat_.menu_.Length); i4 = (i4 + 1)) {
                         if (BitUtil.Check(this.apdat_.menu_[i4].flag_, (1 << (1 + this.p_data.initMenuSelect_)))) {
                             data.Menu menu3 = this.apdat_.menu_[i4];
-                            num19 = (y + (16 * menuCount));
+                            itemY = (y + (16 * menuCount));
                             if (MyFormBase.Jp()) {
                                 g.DrawImage(this.apdat_.resCom_.img[112], ((float)(81))
-                                    , ((float)(num19)), ((menu3.icon_ % 15) 
+                                    , ((float)(itemY)), ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
                                                 * 16), 16, 16);
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString(menu3.name_, ((float)(99)), ((float)(num19)));
+                                g.DrawString(menu3.name_, ((float)(99)), ((float)(itemY)));
                             }
                             else {
                                 int iconX = 77;
                                 g.DrawImage(this.apdat_.resCom_.img[112], ((float)(iconX))
-                                    , ((float)(num19)), ((menu3.icon_ % 15) 
+                                    , ((float)(itemY)), ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
                                                 * 16), 16, 16);
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString(menu3.name_, ((float)((iconX + 18))), ((float)(num19)));
+                                g.DrawString(menu3.name_, ((float)((iconX + 18))), ((float)(itemY)));
                             }
                             menuCount++;
                             if ((menuCount >= 3)) {
@@ -651,21 +651,21 @@ namespace form {
                     if ((this.select_ == 2)) {
                         selected = true;
                     }
-                    num19 = (y - 2);
+                    itemY = (y - 2);
                     string text1 = "ゲーム開始";
                     int width = g.GetFont(null).StringWidth(text1);
                     if (selected) {
                         g.SetColor(SC_WINDOW_SELECT);
                         g.FillRect(((float)((120 - ((width + 16) / 2))))
-                            , ((float)(num19)), ((float)((width + 16))), 16);
+                            , ((float)(itemY)), ((float)((width + 16))), 16);
                     }
                     int centerPadSizeWidth = 40;
                     int centerPadSizeHeight = 30;
                     surface.GameView.AddTouch(g, 11, (((120 - ((width + 16) / 2)) 
-                                    + 6) - (centerPadSizeWidth / 2)), ((num19 - 3) - (centerPadSizeHeight / 2)), 
+                                    + 6) - (centerPadSizeWidth / 2)), ((itemY - 3) - (centerPadSizeHeight / 2)), 
                         (width + (16 + centerPadSizeWidth)), (16 + centerPadSizeHeight), 131074);
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString(text1, ((float)(120)), ((float)((num19 + 2))), 
+                    g.DrawString(text1, ((float)(120)), ((float)((itemY + 2))), 
                         2);
                     if ((this.select_ == 0)) {
                         y = 96;
