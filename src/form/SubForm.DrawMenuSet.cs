@@ -323,8 +323,8 @@ namespace form
 					{
 						int fontWidthMini = 0;
 						int VALUE8 = 12;
-						int temp8 = (int) game.GameUtil.SetVStop(-5000, VALUE8 / 2);
-						int temp9 = (int) game.GameUtil.SetAStop(-5000, VALUE8 / 2);
+						int vStop = (int) game.GameUtil.SetVStop(-5000, VALUE8 / 2);
+						int aStop = (int) game.GameUtil.SetAStop(-5000, VALUE8 / 2);
 						kx = 163;
 						int time = frame_ - anime_strenFinish[0];
 						if (time >= VALUE8)
@@ -333,7 +333,7 @@ namespace form
 						}
 						if (time >= 0)
 						{
-							int jt = temp8 * time + temp9 * time * (time + 1) / 2;
+							int jt = vStop * time + aStop * time * (time + 1) / 2;
 							fontWidthMini = fp.StringWidth(JString.ValueOf(pr_sa)) + 9;
 							if (pr_sa < 0)
 							{
@@ -381,7 +381,7 @@ namespace form
 						}
 						if (time >= 0)
 						{
-							int jt = temp8 * time + temp9 * time * (time + 1) / 2;
+							int jt = vStop * time + aStop * time * (time + 1) / 2;
 							fontWidthMini = fp.StringWidth(JString.ValueOf(taste_sa)) + 9;
 							if (taste_sa < 0)
 							{
@@ -406,7 +406,7 @@ namespace form
 						}
 						if (time >= 0)
 						{
-							int jt = temp8 * time + temp9 * time * (time + 1) / 2;
+							int jt = vStop * time + aStop * time * (time + 1) / 2;
 							fontWidthMini = fp.StringWidth(JString.ValueOf(charm_sa)) + 9;
 							if (charm_sa < 0)
 							{
@@ -442,23 +442,23 @@ namespace form
 						tmp = sy + 14 * i;
 						apdat_.DrawSeb(g, sx - 2, tmp, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i);
 						g.SetColor(SC_WINDOW_BLACK);
-						int tmp2 = 0;
+						int numSeb = 0;
 						if (PlayerData.mdev_graphParam2[i] > PlayerData.mdev_graphParam1[i])
 						{
 							// もり
-							tmp2 = 6;
+							numSeb = 6;
 						}
 						else if (PlayerData.mdev_graphParam2[i] == PlayerData.mdev_graphParam1[i])
 						{
 							// フラット
-							tmp2 = 14;
+							numSeb = 14;
 						}
 						else
 						{
 							// へり
-							tmp2 = 12;
+							numSeb = 12;
 						}
-						apdat_.DrawNumImage(g, tmp2, pData[i], sx + 77, tmp + 1, 0, 4);
+						apdat_.DrawNumImage(g, numSeb, pData[i], sx + 77, tmp + 1, 0, 4);
 						// 下線
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect(sx - 6, tmp - 1, 85, 13);
@@ -485,14 +485,14 @@ namespace form
 				// ウィンドウ描画開始
 				int sx;
 				int sy;
-				int tmp;
-				tmp = 74 - (yoffset / 2);
+				int textY;
+				textY = 74 - (yoffset / 2);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[page_]], 30, tmp, 1);
+				g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[page_]], 30, textY, 1);
 				// ｶﾃｺﾞﾘ名
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(203, 172, 127));
-				g.DrawString(LT("全 <0>種", ((Vector<Object>)Menu.subwin_disp[page_]).Size()), 173, tmp);
-				tmp = 196 - (yoffset / 2);
+				g.DrawString(LT("全 <0>種", ((Vector<Object>)Menu.subwin_disp[page_]).Size()), 173, textY);
+				textY = 196 - (yoffset / 2);
 				Menu upMenu = null;
 				if (type_ == TYPE_MDEV_FOOD_SELECT)
 				{
@@ -531,7 +531,7 @@ namespace form
 						{
 							sb.Append("<co=0064FF>" + Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[upMenu.id_][food.id_]] + "</co>");
 						}
-						g.DrawString2(sb.ToString(), 120, tmp, 2);
+						g.DrawString2(sb.ToString(), 120, textY, 2);
 					}
 					else
 					{
@@ -556,8 +556,8 @@ namespace form
 						}
 						int strMatchWidth = fp.StringWidth(strMatch) - fp.StringWidth("<co=FF6419></co>");
 						int allLength = strWithWidth + strMatchWidth;
-						g.DrawString2(str_with, 120 - (allLength / 2), tmp + yoffset2, 1);
-						g.DrawString2(strMatch, 120 + (allLength / 2), tmp + yoffset2, 4);
+						g.DrawString2(str_with, 120 - (allLength / 2), textY + yoffset2, 1);
+						g.DrawString2(strMatch, 120 + (allLength / 2), textY + yoffset2, 4);
 						BackFontSize(g);
 					}
 				}
