@@ -134,7 +134,7 @@ namespace main
                 maximum = largeChange - 1;
             }
 
-            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, EVENT_INIT_LVUP));
+            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
             g.FillRect((float)(x + 1), (float)(y), 1.0f, (float)(h - 2));
 
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
@@ -169,7 +169,7 @@ namespace main
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
             g.FillRect((float)(x), (float)(num), (float)(w), (float)(num2));
 
-            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, EVENT_INIT_LVUP));
+            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
             // The four corner pixels of the thumb are redrawn in the track colour, which rounds
             // its corners.
             g.FillRect((float)x, (float)num, 1.0f, 1.0f);
@@ -208,7 +208,7 @@ namespace main
                 maximum = largeChange - 1;
             }
 
-            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, EVENT_INIT_LVUP));
+            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
             g.FillRect((float)(x), (float)(y + 1), (float)(w - 2), 1.0f);
 
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
@@ -238,7 +238,7 @@ namespace main
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
             g.FillRect((float)(num), (float)(y), (float)(num2), (float)(h));
 
-            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, EVENT_INIT_LVUP));
+            g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
             g.FillRect((float)num, (float)y, 1f, 1f);
             g.FillRect((float)num, (float)(y + h - 1), 1f, 1f);
             g.FillRect((float)(num + num2 - 1), (float)y, 1f, 1f);
@@ -505,9 +505,9 @@ namespace main
         {
             // 開発局長が画面のどちら偎にいるか
             int direct_state = 0; // Down,Left
-            // The clerk's x is kept scaled by EVA_MAX. Dividing brings it to the units of the
-            // thresholds 33, 60 and 72, and the end point below multiplies back by EVA_MAX.
-            int value_kaihatsu_x = (int)PlayerData.kitchen_clerk.pos.x_ / AppData.EVA_MAX;
+            // The clerk's x is kept scaled by Camera.POS_UNIT. Dividing brings it to the units of the
+            // thresholds 33, 60 and 72, and the end point below multiplies back by 1000.
+            int value_kaihatsu_x = PlayerData.kitchen_clerk.pos.x_ / Camera.POS_UNIT;
             // && binds tighter than ||, so x below 33 always gives state 0, and 33 to 59 gives
             // state 0 only while facing left. 60 to 71 facing left gives state 1, and everything
             // else gives state 2.
@@ -534,35 +534,35 @@ namespace main
             // The end X is the threshold column of the chosen state, in scaled units.
             if (direct_state == 0)
             {
-                jx2 = AppData.EVA_MAX * 33;
+                jx2 = 1000 * 33;
             }
             else if (direct_state == 1)
             {
-                jx2 = AppData.EVA_MAX * 60;
+                jx2 = 1000 * 60;
             }
             else
             {
-                jx2 = AppData.EVA_MAX * 72;
+                jx2 = 1000 * 72;
             }
-            jx2 = jx2 + ((GameForm.VIEW_X + GameForm.VIEW_W) / 2 - AppData.RESCOM_IMG_DEVEL_PAN) * AppData.EVA_MAX;
+            jx2 = jx2 + ((GameForm.VIEW_X + GameForm.VIEW_W) / 2 - 120) * 1000;
 
             // 終点Y座暙
-            int jy2 = (int)((GameForm.VIEW_Y + GameForm.VIEW_H - 14) * AppData.EVA_MAX);
+            int jy2 = (GameForm.VIEW_Y + GameForm.VIEW_H - 14) * 1000;
 
             // ★スマホの架空ラベルのスペヌスずの埋めあわせ
             if (isSoftLabelSpaceShort())
             {
                 // When the soft-label space is short, the centring offset added just above is
                 // taken off again, and the end Y is replaced outright.
-                jx2 = jx2 + -(((GameForm.VIEW_X + GameForm.VIEW_W) / 2 - AppData.RESCOM_IMG_DEVEL_PAN) * AppData.EVA_MAX);
+                jx2 = jx2 + -(((GameForm.VIEW_X + GameForm.VIEW_W) / 2 - 120) * 1000);
                 jy2 = (int)(226000 / getSoftLabelSpaceScaleRate());
             }
 
 
             // 終点の速床
-            DIS = DIS * EVA_MAX;
+            DIS = DIS * 1000;
             int vx2 = 0;
-            // DIS was already multiplied by EVA_MAX, so the speed and acceleration are in the same
+            // DIS was already multiplied by 1000, so the speed and acceleration are in the same
             // scaled units as jx2 and jy2. Only a vertical speed is set, since vx2 stays 0.
             int vy2 = (int)(game.GameUtil.SetVStop(DIS, (int)(TIME)));
             int ay2 = (int)(game.GameUtil.SetAStop(DIS, (int)(TIME)));
@@ -758,14 +758,12 @@ namespace main
             Balloon bl = new Balloon(show_str, -15972869);
 
             // お客様の吹き出しのテキストの文字色を赀色にするお☆
-            if (fukidashiId == AppData.RESCOM_IMG_GUEST_COMMENT
+            if (fukidashiId == 94
                 || fukidashiId == 95
-                || fukidashiId == AppData.RESCOM_IMG_CONTEST_TABLE
-                || fukidashiId == AppData.RESCOM_IMG_CHANGE
+                || fukidashiId == 96
+                || fukidashiId == 97
                 || fukidashiId == 71)
             {
-                // The ids are matched against RESCOM_IMG_ constants and literals, so changing
-                // those constants changes which balloons are recoloured.
                 bl.TextColor = -51144;
             }
 

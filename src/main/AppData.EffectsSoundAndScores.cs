@@ -176,7 +176,7 @@ namespace main
 									lim_count = @param [3];
 								}
 								// Displacement after n frames is start speed slot 5 times n, plus
-								// acceleration slot 6 times n(n+1)/2, in EVA_MAX fixed point.
+								// acceleration slot 6 times n(n+1)/2, in fixed point (x1000).
 								// Example: speed 3, accel 1, n 4 gives 12 + 10 = 22.
 								int hos_wa = @param [5] * lim_count + @param [6] * lim_count * (lim_count + 1) / 2;
 								// zh-CN draws the label as text, and every other language uses the
@@ -187,13 +187,13 @@ namespace main
 									f.SetSize(8, true);
 									g.SetFont(f);
 									g.SetColor(0, 247, 154);
-									g.DrawStringBold("经验值", camera_pos[0] - 14 - 10, camera_pos[1] - 8 + hos_wa / EVA_MAX - 3, -16777216);
+									g.DrawStringBold("经验值", camera_pos[0] - 14 - 10, camera_pos[1] - 8 + hos_wa / 1000 - 3, -16777216);
 									f.SetSize(defaultsize, true);
 									g.SetFont(f);
 								} else {
-									g.DrawImage(resCom_.img[54], camera_pos[0] - 14, camera_pos[1] - 8 + hos_wa / EVA_MAX);
+									g.DrawImage(resCom_.img[54], camera_pos[0] - 14, camera_pos[1] - 8 + hos_wa / 1000);
 								}
-								DrawNumImage(g, 10, @param [8], camera_pos[0], camera_pos[1] - 10 + hos_wa / EVA_MAX);
+								DrawNumImage(g, 10, @param [8], camera_pos[0], camera_pos[1] - 10 + hos_wa / 1000);
 							} else {
 								if (@param [0] == 5)  {
 									if (@param [2] < 0)  {
@@ -218,7 +218,7 @@ namespace main
 									// Alternates between sprite frames 0 and 1 every 6 frames: 0-5
 									// give 0, 6-11 give 1, 12 gives 0 again.
 									int lvup_menuIndex = @param [2] % 12 / 6;
-									DrawSeb(g, camera_pos[0], camera_pos[1] + hos_wa / EVA_MAX, resCom_.seb[58], resCom_.img[71], lvup_menuIndex);
+									DrawSeb(g, camera_pos[0], camera_pos[1] + hos_wa / 1000, resCom_.seb[58], resCom_.img[71], lvup_menuIndex);
 								} else {
 									if (@param [0] == 6)  {
 										if (@param [2] < 0)  {
@@ -254,7 +254,7 @@ namespace main
 											int count = Clamp(@param [2], PlayerData.EFF_GETENE_TIME1, PlayerData.EFF_GETENE_TIME1 + PlayerData.EFF_GETENE_TIME2) - PlayerData.EFF_GETENE_TIME1;
 											hos_wa = 0 + @param [5] * count + @param [6] * count * (count + 1) / 2;
 											g.DrawImage(resCom_.img[50], camera_pos[0] - temp_energy_w / 2 + 1, camera_pos[1] + 1, 1, 5, hyo_w * 3, 3);
-											g.DrawImage(resCom_.img[50], camera_pos[0] - temp_energy_w / 2 + 1 + hyo_w * 3, camera_pos[1] + 1 + hos_wa / EVA_MAX, 1 + hyo_w * 3, 5, 3, 3);
+											g.DrawImage(resCom_.img[50], camera_pos[0] - temp_energy_w / 2 + 1 + hyo_w * 3, camera_pos[1] + 1 + hos_wa / 1000, 1 + hyo_w * 3, 5, 3, 3);
 										} else {
 											g.DrawImage(resCom_.img[50], camera_pos[0] - temp_energy_w / 2 + 1, camera_pos[1] + 1, 1, 5, hyo_w * 3, 3);
 										}
@@ -265,16 +265,16 @@ namespace main
 											if (@param [2] < 0)  {
 												continue;
 											}
-											// Types 7-9 keep their position in EVA_MAX fixed point
+											// Types 7-9 keep their position in fixed point (x1000)
 											// in slots 4 and 5.
-											DrawSeb(g, @param [4] / EVA_MAX, @param [5] / EVA_MAX, resCom_.seb[40], resCom_.img[125], @param [9]);
+											DrawSeb(g, @param [4] / 1000, @param [5] / 1000, resCom_.seb[40], resCom_.img[125], @param [9]);
 											if (@param [0] == 8 && @param [9] <= 2)  {
 												// Positive values use number set 6. Zero and
 												// negatives use set 4 with the magnitude.
 												if (@param [10] > 0)  {
-													DrawNumImage(g, 6, @param [10], @param [4] / EVA_MAX, @param [5] / EVA_MAX);
+													DrawNumImage(g, 6, @param [10], @param [4] / 1000, @param [5] / 1000);
 												} else {
-													DrawNumImage(g, 4, -@param [10], @param [4] / EVA_MAX, @param [5] / EVA_MAX);
+													DrawNumImage(g, 4, -@param [10], @param [4] / 1000, @param [5] / 1000);
 												}
 											}
 										} else {
@@ -283,20 +283,20 @@ namespace main
 													continue;
 												}
 												if (@param [9] > 0)  {
-													DrawNumImage(g, 6, @param [9], @param [5] / EVA_MAX, @param [6] / EVA_MAX);
+													DrawNumImage(g, 6, @param [9], @param [5] / 1000, @param [6] / 1000);
 												} else {
-													DrawNumImage(g, 4, -@param [9], @param [5] / EVA_MAX, @param [6] / EVA_MAX);
+													DrawNumImage(g, 4, -@param [9], @param [5] / 1000, @param [6] / 1000);
 												}
 											} else {
 												if (@param [0] == 11)  {
 													Human tempHuman_k = PlayerData.kitchen_clerk;
-													int movie_center_x = (GameForm.VIEW_X + GameForm.VIEW_W) / 2 - RESCOM_IMG_DEVEL_PAN;
-													int draw_x = (int)tempHuman_k.pos.x_ / EVA_MAX + movie_center_x;
+													int movie_center_x = (GameForm.VIEW_X + GameForm.VIEW_W) / 2 - 120;
+													int draw_x = tempHuman_k.pos.x_ / Camera.POS_UNIT + movie_center_x;
 													int draw_y = GameForm.VIEW_Y + GameForm.VIEW_H - 3 - EFF_HUMANFUKIDASHI_INIY - 18 + 8;
 													// When soft-label space is short, the balloon uses a
 													// fixed y of 240 and drops the centre offset.
 													if (isSoftLabelSpaceShort())  {
-														draw_x = (int)tempHuman_k.pos.x_ / EVA_MAX;
+														draw_x = tempHuman_k.pos.x_ / Camera.POS_UNIT;
 														draw_y = 240;
 													}
 													if (@param [2] < 0)  {
@@ -551,7 +551,7 @@ namespace main
 	}
 	/// <summary>
 	/// Sub-window effects use their own layout. Slot 1 is age (negative means delayed), and slot 5
-	/// is y in EVA_MAX fixed point. The type numbers are separate from effect_.
+	/// is y in fixed point (x1000). The type numbers are separate from effect_.
 	/// </summary>
 	public void DrawEffectSubWin(Graphics g)  {
 		int now_index = GetNowStoreIndex();
@@ -565,15 +565,15 @@ namespace main
 					Food food = food_[@param[9]];
 					// The icon sheet has 15 icons of 16 px per row. Example: icon 17 is at (32,
 					// 16).
-					g.DrawImage(resCom_.img[RESCOM_IMG_MENUDEV_FOODICON], @param[4] - 8, @param[5] / EVA_MAX - 8, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+					g.DrawImage(resCom_.img[RESCOM_IMG_MENUDEV_FOODICON], @param[4] - 8, @param[5] / 1000 - 8, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 				} else {
 					if (@param [8] == 1)  {
 						Menu menu = menu_[@param[9]];
-						g.DrawImage(resCom_.img[RESCOM_IMG_MENUDEV_DISHICON], @param[4] - 8, @param[5] / EVA_MAX - 8, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
+						g.DrawImage(resCom_.img[RESCOM_IMG_MENUDEV_DISHICON], @param[4] - 8, @param[5] / 1000 - 8, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 					} else {
 						if (@param [8] == 2)  {
 							if (!MyFormBase.Jp())  {
-								DrawMoney_en(g, 6, @param [9], @param [4], @param [5] / EVA_MAX - 5, 0, 0, 2);
+								DrawMoney_en(g, 6, @param [9], @param [4], @param [5] / 1000 - 5, 0, 0, 2);
 							} else {
 								int ammari_length = -1;
 								// 極小数表現なし、それで終わらせる
@@ -584,7 +584,7 @@ namespace main
 								int width = 9;
 								width += StringEx.Length(JString.ValueOf(@param [9])) * 8;
 								int draw_x = @param [4] - width / 2;
-								int draw_y = @param [5] / EVA_MAX - 5;
+								int draw_y = @param [5] / 1000 - 5;
 								string comma = CommaSeparate(@param [9]); // 123,000(カンマ有。区切りなし)
 								comma = StringEx.SubstringJ(comma, 0, StringEx.Length(comma) - ammari_length_draw); // 123,000
 								resCom_.seb[6].DrawFrame(g, draw_x, draw_y, resCom_.img, 11, -1);
@@ -612,7 +612,7 @@ namespace main
 					if (@param [1] < 0)  {
 						continue;
 					}
-					DrawSeb(g, @param [4] - 5, @param [5] / EVA_MAX - 10, resCom_.seb[41], resCom_.img[51], 0);
+					DrawSeb(g, @param [4] - 5, @param [5] / 1000 - 10, resCom_.seb[41], resCom_.img[51], 0);
 				} else {
 					if (@param [0] == 18)  {
 						if (@param [1] < 0)  {
@@ -620,14 +620,14 @@ namespace main
 						}
 						if (@param [9] >= 0)  {
 							int toubyuki_x = StringEx.Length(JString.ValueOf(@param [9])) * 8;
-							DrawNumImageComma(g, 6, @param [9], @param [4], @param [5] / EVA_MAX, 0, 1, 4);
-							DrawSeb(g, @param [4] - toubyuki_x - 8, @param [5] / EVA_MAX, resCom_.seb[6], resCom_.img[13], 14);
+							DrawNumImageComma(g, 6, @param [9], @param [4], @param [5] / 1000, 0, 1, 4);
+							DrawSeb(g, @param [4] - toubyuki_x - 8, @param [5] / 1000, resCom_.seb[6], resCom_.img[13], 14);
 						} else {
 							// ValueOf counts the minus sign, so one is subtracted to get the digit
 							// width. Example: -250 gives 24 px.
 							int toubyuki_x = (StringEx.Length(JString.ValueOf(@param [9])) - 1) * 8;
-							DrawNumImage(g, 12, -@param [9], @param [4], @param [5] / EVA_MAX, 0, 4);
-							DrawSeb(g, @param [4] - toubyuki_x - 8, @param [5] / EVA_MAX, resCom_.seb[12], resCom_.img[18], 11);
+							DrawNumImage(g, 12, -@param [9], @param [4], @param [5] / 1000, 0, 4);
+							DrawSeb(g, @param [4] - toubyuki_x - 8, @param [5] / 1000, resCom_.seb[12], resCom_.img[18], 11);
 						}
 					} else {
 						if (@param [0] == 19)  {
@@ -643,11 +643,11 @@ namespace main
 							}
 							int mgw = StringEx.Length(JString.ValueOf(JMath.Abs(tempParam))) * 8;
 							if (tempParam >= 0)  {
-								DrawMoney_en(g, 6, @param [9], @param [4], @param [5] / EVA_MAX, 0, 0, 4, false);
-								DrawSeb(g, @param [4] - mgw - 10 + 2, @param [5] / EVA_MAX, resCom_.seb[6], resCom_.img[13], 14);
+								DrawMoney_en(g, 6, @param [9], @param [4], @param [5] / 1000, 0, 0, 4, false);
+								DrawSeb(g, @param [4] - mgw - 10 + 2, @param [5] / 1000, resCom_.seb[6], resCom_.img[13], 14);
 							} else {
-								DrawMoney_en(g, 15, -@param [9], @param [4], @param [5] / EVA_MAX, 0, 0, 4, false);
-								DrawSeb(g, @param [4] - mgw - 10 + 2, @param [5] / EVA_MAX, resCom_.seb[15], resCom_.img[21], 15);
+								DrawMoney_en(g, 15, -@param [9], @param [4], @param [5] / 1000, 0, 0, 4, false);
+								DrawSeb(g, @param [4] - mgw - 10 + 2, @param [5] / 1000, resCom_.seb[15], resCom_.img[21], 15);
 							}
 						}
 					}

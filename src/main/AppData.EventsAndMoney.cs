@@ -85,7 +85,7 @@ public partial class AppData
 	/// stand over the chef's figure at its map x.
 	/// </summary>
 	public const int RESCOM_IMG_DEVEL_PAN = 120;
-	/// <summary>The puff of smoke (also used as a render mode value: 0-255).</summary>
+	/// <summary>The puff of smoke.</summary>
 	public const int RESCOM_IMG_EF_DORON = 80;
 	/// <summary>Food and dish icons (16×16, 15 a row; the dishes' lit versions 64 px below).</summary>
 	public const int RESCOM_IMG_MENUDEV_FOODICON = 111;

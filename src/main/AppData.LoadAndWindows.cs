@@ -573,7 +573,7 @@ namespace main
                 }
                 // Once the curtain event has happened with two stores open, mplan_[2] is moved out
                 // of state 2 without calling ChangeState.
-                if (CheckAlreadyEvent(RESCOM_IMG_CURTAIN) && playerData_.nowStoreNum == 2 && mplan_[2].state_ == 2)
+                if (CheckAlreadyEvent(94) && playerData_.nowStoreNum == 2 && mplan_[2].state_ == 2)
                 {
                     mplan_[2].state_ = 1;
                 }
@@ -664,7 +664,7 @@ namespace main
             int screenWidth = 240;
             int screenHeight = 240;
             OY += GameForm.VIEW_Y / 2;
-            g.SetColor(Graphics.GetColorOfRGB(255, 235, EVENT_ONESEAT_NONE));
+            g.SetColor(Graphics.GetColorOfRGB(255, 235, 205));
             g.FillRect(120 - GWidth / 2, OY + screenHeight / 2 - GHeight / 2 + GTop, GWidth, GHeight);
             g.SetColor(Graphics.GetColorOfRGB(199, 146, 105));
             // The outer border starts one pixel outside the filled area on the left and top, and
@@ -703,7 +703,7 @@ namespace main
             g.FillRect((float)BoxX1, (float)BoxY1, (float)boxWidth, (float)boxHeight);
             // Three nested outlines, each inset by one more pixel, give a layered border inside
             // the white fill.
-            g.SetColor(Graphics.GetColorOfRGB(232, EVENT_INIT_END_FS, 161));
+            g.SetColor(Graphics.GetColorOfRGB(232, 220, 161));
             g.DrawRect((float)BoxX1, (float)BoxY1, (float)(boxWidth - 1), (float)(boxHeight - 1));
             g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
             g.DrawRect((float)(BoxX1 + 1), (float)(BoxY1 + 1), (float)(boxWidth - 2 - 1), (float)(boxHeight - 2 - 1));
@@ -807,15 +807,15 @@ namespace main
         }
 
         /// <summary>
-        /// w1000 and h1000 are scale factors out of EVA_MAX, limited to the range 0 to EVA_MAX. For
-        /// example, half of EVA_MAX draws a 40 px sprite 20 px wide. The method returns the
+        /// w1000 and h1000 are scale factors out of 1000, limited to the range 0 to 1000. For
+        /// example, 500 draws a 40 px sprite 20 px wide. The method returns the
         /// rightmost drawn edge, or x if nothing is drawn.
         /// </summary>
         public int DrawSeb(Graphics g, int x, int y, Seb seb, Image[] imgs, int frame, int w1000, int h1000, int maxWidth, int maxHeight)
         {
             int right = x;
-            w1000 = Clamp(w1000, 0, EVA_MAX);
-            h1000 = Clamp(h1000, 0, EVA_MAX);
+            w1000 = Clamp(w1000, 0, 1000);
+            h1000 = Clamp(h1000, 0, 1000);
             if (w1000 > 0 && h1000 > 0)
             {
                 // Sprite entries hold the image index at [1], source x and y at [2] and [3], width
@@ -835,8 +835,8 @@ namespace main
                         drawHeight = sprite[5];
                     }
                     Image image = imgs[sprite[1]];
-                    g.DrawImage(image, x + sprite[6], y + sprite[7], sprite[2], sprite[3], drawWidth * w1000 / EVA_MAX, drawHeight * h1000 / EVA_MAX);
-                    int spriteRight = x + sprite[6] + drawWidth * w1000 / EVA_MAX;
+                    g.DrawImage(image, x + sprite[6], y + sprite[7], sprite[2], sprite[3], drawWidth * w1000 / 1000, drawHeight * h1000 / 1000);
+                    int spriteRight = x + sprite[6] + drawWidth * w1000 / 1000;
                     if (right < spriteRight)
                     {
                         right = spriteRight;

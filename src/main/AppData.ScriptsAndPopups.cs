@@ -397,9 +397,9 @@ public partial class AppData
     }
 
     public int[][] GetDelayScript( int delayId ) {
-        // The array is read only when delayId < EVA_MAX. Ids at or above EVA_MAX give null.
-        int index = delayId % EVA_MAX;
-        if ( delayId < EVA_MAX ) {
+        // The array is read only when delayId < 1000. Ids at or above 1000 give null.
+        int index = delayId % 1000;
+        if ( delayId < 1000 ) {
             return eventData_[ index ].execsScript_;
         }
         return null;
@@ -706,7 +706,7 @@ public partial class AppData
                   }
                   if ( go[ 4 ] == 19 ) {
                       if ( darkFlg ) {
-                          g.SetRenderMode( 1, 168, RESCOM_IMG_EF_DORON );
+                          g.SetRenderMode( 1, 168, 80 );
                       }
                       resCom_.seb[ go[ 4 ] ].DrawFrame( g, go[ 6 ], go[ 7 ], resCom_.img, go[ 5 ], -1 );
                       if ( darkFlg ) {
@@ -1047,10 +1047,10 @@ public partial class AppData
         int next_str_length = checkFontSize;
         int sta_i = 0;
         while ( true ) {
-            // The background body is tiled in strips no wider than RESCOM_IMG_CINFO_STR. There are
+            // The background body is tiled in strips no wider than 128 px. There are
             // at most 5 strips, and they stop at gameWidth. The 16 px end cap is drawn over the
             // last 16 px of the body.
-            length = ClampMax( RESCOM_IMG_CINFO_STR, next_str_length );
+            length = ClampMax( 128, next_str_length );
             if ( xp + length > gameWidth ) {
                 length = gameWidth - xp;
             }
