@@ -140,7 +140,7 @@ public partial class AppData
             case 9:
             {
                 if ( scr[ 1 ] >= 0 && scr[ 1 ] < furnitureSet_.Length ) {
-                    sub = new SubForm( 63 );
+                    sub = new SubForm( SubForm.TYPE_GET_TABLE );
                     sub.furnitureSet_index = scr[ 1 ];
                     Push( sub );
                     FurnitureSet fset = furnitureSet_[ scr[ 1 ] ];
@@ -167,7 +167,7 @@ public partial class AppData
             case 11:
             case 12:
             {
-                sub = new SubForm( 78 );
+                sub = new SubForm( SubForm.TYPE_CLERK_JOBOFFER );
                 sub.mplan_index = scr[ 1 ];
                 Push( sub );
             }
@@ -184,7 +184,7 @@ public partial class AppData
                         if ( generation.state_ == 0 ) {
                             generation.ChangeState( 1 );
                         }
-                        sub = new SubForm( 64 );
+                        sub = new SubForm( SubForm.TYPE_GET_GUEST );
                         sub.guest_index = scr[ 1 ];
                         Push( sub );
                     }
@@ -208,7 +208,7 @@ public partial class AppData
                     if ( recipe_[ scr[ 1 ] ].state_ == 0 ) {
                         recipe_[ scr[ 1 ] ].ChangeState( 1 );
                     }
-                    sub = new SubForm( 81 );
+                    sub = new SubForm( SubForm.TYPE_RECIPE_GET );
                     sub.recipe_index = scr[ 1 ];
                     Push( sub );
                 }
@@ -260,7 +260,7 @@ public partial class AppData
                 if ( scr[ 1 ] >= 0 && scr[ 1 ] < menu_.Length ) {
                     Menu menu = menu_[ scr[ 1 ] ];
                     Menu.FindMenu( menu );
-                    sub = new SubForm( 65 );
+                    sub = new SubForm( SubForm.TYPE_GET_NEWMENU );
                     sub.menu_index = scr[ 1 ];
                     Push( sub );
                 }
