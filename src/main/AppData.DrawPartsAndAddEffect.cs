@@ -77,30 +77,30 @@ namespace main
 
         public static string CommaSeparate(long value)
         {
-            bool flag = false;
+            bool negative = false;
             if (value < 0)
             {
-                flag = true;
+                negative = true;
                 value = -value;
             }
 
-            string jSTR = string.Empty + value;
+            string digits = string.Empty + value;
             string result = string.Empty;
 
-            int num = 0;
-            for (int i = StringEx.Length(jSTR) - 1; i >= 0; i--)
+            int count = 0;
+            for (int i = StringEx.Length(digits) - 1; i >= 0; i--)
             {
                 // A comma goes before every third digit counted from the right, never at the
                 // front. 1234567 gives "1,234,567", -1000 gives "-1,000", and 0 gives "0".
-                if (num > 0 && num % 3 == 0)
+                if (count > 0 && count % 3 == 0)
                 {
                     result = ',' + result;
                 }
-                result = StringEx.CharAt(jSTR, i) + result;
-                num++;
+                result = StringEx.CharAt(digits, i) + result;
+                count++;
             }
 
-            if (flag)
+            if (negative)
             {
                 result = "-" + result;
             }
@@ -151,31 +151,31 @@ namespace main
 
             // For example, h 100, maximum 99, value 25 and largeChange 20 give a thumb starting at
             // y + 25 that is 20 px long.
-            int num = (y + ((value * h) / (maximum + 1)));
-            int num2 = (largeChange * h) / (maximum + 1);
+            int thumbStart = (y + ((value * h) / (maximum + 1)));
+            int thumbLength = (largeChange * h) / (maximum + 1);
             // The thumb is clipped so it never runs past the track's bottom edge y + h.
-            if (num + num2 > (y + h))
+            if (thumbStart + thumbLength > (y + h))
             {
-                num2 = (y + h) - num;
+                thumbLength = (y + h) - thumbStart;
             }
 
             // The track lines above are already drawn. Only the thumb is skipped when it rounds to
             // nothing or starts past the end.
-            if (num2 <= 0)
+            if (thumbLength <= 0)
             {
                 return;
             }
 
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
-            g.FillRect((float)(x), (float)(num), (float)(w), (float)(num2));
+            g.FillRect((float)(x), (float)(thumbStart), (float)(w), (float)(thumbLength));
 
             g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
             // The four corner pixels of the thumb are redrawn in the track colour, which rounds
             // its corners.
-            g.FillRect((float)x, (float)num, 1.0f, 1.0f);
-            g.FillRect((float)(x + w - 1), (float)num, 1f, 1f);
-            g.FillRect((float)x, (float)(num + num2 - 1), 1f, 1f);
-            g.FillRect((float)(x + w - 1), (float)(num + num2 - 1), 1f, 1f);
+            g.FillRect((float)x, (float)thumbStart, 1.0f, 1.0f);
+            g.FillRect((float)(x + w - 1), (float)thumbStart, 1f, 1f);
+            g.FillRect((float)x, (float)(thumbStart + thumbLength - 1), 1f, 1f);
+            g.FillRect((float)(x + w - 1), (float)(thumbStart + thumbLength - 1), 1f, 1f);
         }
 
         // 瞊方向スクロヌル 方法を遞んで2
@@ -223,26 +223,26 @@ namespace main
 
             // This is the same arithmetic as the vertical bar with the axes swapped. value 25, w
             // 100 and maximum 99 start the thumb at x + 25.
-            int num = x + ((value * w) / (maximum + 1));
-            int num2 = (largeChange * w) / (maximum + 1);
-            if (num + num2 > (x + w))
+            int thumbStart = x + ((value * w) / (maximum + 1));
+            int thumbLength = (largeChange * w) / (maximum + 1);
+            if (thumbStart + thumbLength > (x + w))
             {
-                num2 = (x + w) - num;
+                thumbLength = (x + w) - thumbStart;
             }
 
-            if (num2 <= 0)
+            if (thumbLength <= 0)
             {
                 return;
             }
 
             g.SetColor(Graphics.GetColorOfRGB(0x35, 0x17, 0xd8));
-            g.FillRect((float)(num), (float)(y), (float)(num2), (float)(h));
+            g.FillRect((float)(thumbStart), (float)(y), (float)(thumbLength), (float)(h));
 
             g.SetColor(Graphics.GetColorOfRGB(0x4e, 0x55, 0x6b));
-            g.FillRect((float)num, (float)y, 1f, 1f);
-            g.FillRect((float)num, (float)(y + h - 1), 1f, 1f);
-            g.FillRect((float)(num + num2 - 1), (float)y, 1f, 1f);
-            g.FillRect((float)(num + num2 - 1), (float)(y + h - 1), 1f, 1f);
+            g.FillRect((float)thumbStart, (float)y, 1f, 1f);
+            g.FillRect((float)thumbStart, (float)(y + h - 1), 1f, 1f);
+            g.FillRect((float)(thumbStart + thumbLength - 1), (float)y, 1f, 1f);
+            g.FillRect((float)(thumbStart + thumbLength - 1), (float)(y + h - 1), 1f, 1f);
         }
 
 
@@ -277,23 +277,23 @@ namespace main
             // frame 0's first sprite.
             int spr_s_num = s_num.GetSprite(0, 0)[4];
 
-            long num = 1L;
-            long num2 = 1L;
-            long num3 = value;
-            // This counts digits. num ends as the digit count and num2 as 10^(num-1); 4072 gives
-            // num 4 and num2 1000, and 0 gives 1 and 1. A negative value stops the loop at once,
+            long digitCount = 1L;
+            long place = 1L;
+            long rest = value;
+            // This counts digits, and place ends as 10^(digitCount-1); 4072 gives digitCount 4 and
+            // place 1000, and 0 gives 1 and 1. A negative value stops the loop at once,
             // so only non-negative values are split into digits.
-            while (num3 / 10L > 0L)
+            while (rest / 10L > 0L)
             {
-                num3 /= 10L;
-                num2 *= 10L;
-                num += 1L;
+                rest /= 10L;
+                place *= 10L;
+                digitCount += 1L;
             }
-            long width = num + (long)StringEx.Length(header);
-            width += (long)StringEx.Length(footer);
+            long width = digitCount + StringEx.Length(header);
+            width += StringEx.Length(footer);
             // No padding follows the last glyph. For example, 3 digits with advance 8 and padding
             // 1 give 3 * 9 - 1 = 26.
-            width = width * (long)(spr_s_num + padding) - (long)padding;
+            width = width * (spr_s_num + padding) - padding;
             // anchor 2 centres the whole string on x, anchor 4 makes it end at x, and otherwise x
             // is the left edge.
             if (BitUtil.Check(anchor, 2))
@@ -311,18 +311,18 @@ namespace main
                 {
                     // Each character picks frame c - '0', so the seb must have a frame at that
                     // offset. A space draws nothing but still takes a full advance.
-                    s_num.DrawFrame(g, (float)x, (float)y, res.img, (int)(c - '0'), -1);
+                    s_num.DrawFrame(g, (float)x, (float)y, res.img, c - '0', -1);
                 }
                 x += spr_s_num + padding;
             }
-            num3 = value;
-            for (int j = 0; j < num; j++)
+            rest = value;
+            for (int j = 0; j < digitCount; j++)
             {
-                // The leading digit is drawn, then stripped. 4072 draws 4, 0, 7, 2 as num2 falls
+                // The leading digit is drawn, then stripped. 4072 draws 4, 0, 7, 2 as place falls
                 // 1000, 100, 10, 1.
-                s_num.DrawFrame(g, (float)x, (float)y, res.img, (int)(num3 / num2), -1);
-                num3 %= num2;
-                num2 /= 10L;
+                s_num.DrawFrame(g, (float)x, (float)y, res.img, (int)(rest / place), -1);
+                rest %= place;
+                place /= 10L;
                 x += spr_s_num + padding;
             }
             for (int k = 0; k < StringEx.Length(footer); k++)
@@ -330,7 +330,7 @@ namespace main
                 char c2 = StringEx.CharAt(footer, k);
                 if (c2 != ' ')
                 {
-                    s_num.DrawFrame(g, (float)x, (float)y, res.img, (int)(c2 - '0'), -1);
+                    s_num.DrawFrame(g, (float)x, (float)y, res.img, c2 - '0', -1);
                 }
                 x += spr_s_num + padding;
             }
@@ -346,40 +346,40 @@ namespace main
             // gives 7 * 8 + 2 * comma_padding. Unlike DrawNumImage, anchor is compared with ==
             // rather than tested as bits.
             sum += StringEx.Length(JString.ValueOf(in_value)) * 8;
-            int cammaOfNumber = (StringEx.Length(JString.ValueOf(in_value)) - 1) / 3;
-            sum += cammaOfNumber * comma_padding;
+            int commaCount = (StringEx.Length(JString.ValueOf(in_value)) - 1) / 3;
+            sum += commaCount * comma_padding;
 
             if (anchor == 2)
             {
-                x -= (int)(sum / 2);
+                x -= sum / 2;
             }
             else if (anchor == 4)
             {
-                x -= (int)sum;
+                x -= sum;
             }
 
             string str = CommaSeparate(in_value);
             str = StringEx.SubstringJ(str, 0, StringEx.Length(str) - num);
 
-            bool nextCamma = false;
+            bool nextComma = false;
             for (int i = 0; i < StringEx.Length(str); i++)
             {
                 char c = StringEx.CharAt(str, i);
                 if (c == ',')
                 {
-                    nextCamma = true;
+                    nextComma = true;
                     continue;
                 }
                 else
                 {
                     // A digit after a comma is shifted right by comma_padding first, and frame 10
                     // is then drawn 2 px left of that shifted digit in place of the comma.
-                    if (nextCamma) { x += comma_padding; }
-                    resCom_.seb[seb].DrawFrame(g, x, y, resCom_.img, (int)(c - '0'), -1);
-                    if (nextCamma)
+                    if (nextComma) { x += comma_padding; }
+                    resCom_.seb[seb].DrawFrame(g, x, y, resCom_.img, c - '0', -1);
+                    if (nextComma)
                     {
                         resCom_.seb[seb].DrawFrame(g, x - 2, y, resCom_.img, 10, -1);
-                        nextCamma = false;
+                        nextComma = false;
                     }
 
                     x += 8;
@@ -505,8 +505,8 @@ namespace main
         {
             // 開発局長が画面のどちら偎にいるか
             int direct_state = 0; // Down,Left
-            // The clerk's x is kept scaled by Camera.POS_UNIT. Dividing brings it to the units of the
-            // thresholds 33, 60 and 72, and the end point below multiplies back by 1000.
+            // The clerk's x is kept scaled by Camera.POS_UNIT. Dividing brings it to the units of
+            // the thresholds 33, 60 and 72, and the end point below multiplies back by 1000.
             int value_kaihatsu_x = PlayerData.kitchen_clerk.pos.x_ / Camera.POS_UNIT;
             // && binds tighter than ||, so x below 33 always gives state 0, and 33 to 59 gives
             // state 0 only while facing left. 60 to 71 facing left gives state 1, and everything
@@ -564,8 +564,8 @@ namespace main
             int vx2 = 0;
             // DIS was already multiplied by 1000, so the speed and acceleration are in the same
             // scaled units as jx2 and jy2. Only a vertical speed is set, since vx2 stays 0.
-            int vy2 = (int)(game.GameUtil.SetVStop(DIS, (int)(TIME)));
-            int ay2 = (int)(game.GameUtil.SetAStop(DIS, (int)(TIME)));
+            int vy2 = (int)(game.GameUtil.SetVStop(DIS, TIME));
+            int ay2 = (int)(game.GameUtil.SetAStop(DIS, TIME));
 
             effect_.AddElement(new int[] {
                                 (int)PlayerData.EffectKind.EK_STUDY_B2,

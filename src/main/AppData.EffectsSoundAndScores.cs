@@ -791,8 +791,8 @@ namespace main
 		FormManager fm = FormManager.GetInstance();
 		// The news form is pushed first so the notice dialog sits above it. Only the dialog push
 		// result is returned.
-		fm.Push((FormBase)SubForm.MakeNews(id, arg));
-		return fm.Push((FormBase)SubForm.MakeDialog("まんぷく新聞最新号<br>が発行されました"));
+		fm.Push(SubForm.MakeNews(id, arg));
+		return fm.Push(SubForm.MakeDialog("まんぷく新聞最新号<br>が発行されました"));
 	}
 	/// <summary>
 	/// sysSave_.lngs slots 0-3 hold high score, net high score, money high score and money net high

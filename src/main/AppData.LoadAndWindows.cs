@@ -63,33 +63,33 @@ namespace main
                 PlayerData.GetInstance().Deserialize(@is);
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[1]);
-                for (int max = 0; max < clerkData_.Length; max++)
+                for (int i = 0; i < clerkData_.Length; i++)
                 {
-                    clerkData_[max].Deserialize(@is);
+                    clerkData_[i].Deserialize(@is);
                 }
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[2]);
-                for (int k = 0; k < store_.Length; k++)
+                for (int i = 0; i < store_.Length; i++)
                 {
-                    store_[k].Deserialize(@is);
+                    store_[i].Deserialize(@is);
                 }
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[3]);
-                for (int l = 0; l < furnitureSet_.Length; l++)
+                for (int i = 0; i < furnitureSet_.Length; i++)
                 {
-                    furnitureSet_[l].Deserialize(@is);
+                    furnitureSet_[i].Deserialize(@is);
                 }
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[4]);
-                for (int m = 0; m < layout_.Length; m++)
+                for (int i = 0; i < layout_.Length; i++)
                 {
-                    layout_[m].Deserialize(@is);
+                    layout_[i].Deserialize(@is);
                 }
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[5]);
-                for (int n = 0; n < menu_.Length; n++)
+                for (int i = 0; i < menu_.Length; i++)
                 {
-                    menu_[n].Deserialize(@is);
+                    menu_[i].Deserialize(@is);
                 }
                 @is.Close();
                 @is = new ByteArrayInputStream(save_.bins[6]);
@@ -165,11 +165,11 @@ namespace main
                         }
                         // The store id comes from the player's store that the entry points at. A
                         // repeated id is how a slot that points at the same store twice is detected.
-                        int id_ = playerData_.now_store[nowStoreIndex].id_;
-                        storeIds[mapIndex] = id_;
+                        int storeId = playerData_.now_store[nowStoreIndex].id_;
+                        storeIds[mapIndex] = storeId;
                         if (kairo.common.cfg.Config.PRINT)
                         {
-                            Log.Info("■AppData.java loadGame() i=" + mapIndex + ", nowStoreIndex=" + nowStoreIndex + ", store_id=" + id_);
+                            Log.Info("■AppData.java loadGame() i=" + mapIndex + ", nowStoreIndex=" + nowStoreIndex + ", store_id=" + storeId);
                         }
                         // If a later slot has the same store id as an earlier one, the later slot
                         // is detached. nowStoreNum drops by one but never below 1, the view
@@ -208,7 +208,7 @@ namespace main
                         {
                             if (kairo.common.cfg.Config.PRINT)
                             {
-                                Log.Info("■AppData.java loadGame() chhh i=" + mapIndex + ", nowStoreIndex=" + nowStoreIndex + ", store_id=" + id_);
+                                Log.Info("■AppData.java loadGame() chhh i=" + mapIndex + ", nowStoreIndex=" + nowStoreIndex + ", store_id=" + storeId);
                             }
                             if (nowStoreIndex == -1)
                             {
@@ -328,8 +328,8 @@ namespace main
                 // attached to the old slots.
                 if (playerData_.nowStoreNum == 2 && playerData_.now_store[1] == null && playerData_.now_store[2] != null)
                 {
-                    data.Store store2 = playerData_.now_store[2];
-                    playerData_.now_store[1] = store2;
+                    data.Store store = playerData_.now_store[2];
+                    playerData_.now_store[1] = store;
                     playerData_.now_store[2] = null;
                     int mapSlot = 0;
                     @is = new ByteArrayInputStream(save_.bins[15]);
@@ -353,9 +353,9 @@ namespace main
                                 break;
                             }
                         }
-                        catch (Exception value)
+                        catch (Exception e)
                         {
-                            Log.Info(value);
+                            Log.Info(e);
                             continue;
                         }
                     }
@@ -493,21 +493,21 @@ namespace main
                     {
                         continue;
                     }
-                    data.Store store3 = playerData_.now_store[storeIndex];
-                    for (int i = 0; i < store3.clerk_kitchen.Length; i++)
+                    data.Store store = playerData_.now_store[storeIndex];
+                    for (int i = 0; i < store.clerk_kitchen.Length; i++)
                     {
-                        if (store3.clerk_kitchen[i] != -1)
+                        if (store.clerk_kitchen[i] != -1)
                         {
                             // Clerk ids are used directly as indices into assigned, so every id
                             // stored in a store or in the stock must be below clerkData_.Length.
-                            assigned[store3.clerk_kitchen[i]] = true;
+                            assigned[store.clerk_kitchen[i]] = true;
                         }
                     }
-                    for (int i = 0; i < store3.clerk_hall.Length; i++)
+                    for (int i = 0; i < store.clerk_hall.Length; i++)
                     {
-                        if (store3.clerk_hall[i] != -1)
+                        if (store.clerk_hall[i] != -1)
                         {
-                            assigned[store3.clerk_hall[i]] = true;
+                            assigned[store.clerk_hall[i]] = true;
                         }
                     }
                 }
@@ -607,21 +607,21 @@ namespace main
                     {
                         hm.groups_s[1].RemoveAllElements();
                     }
-                    data.Store store4 = playerData_.now_store[1];
-                    for (int i = 0; i < store4.clerk_kitchen.Length; i++)
+                    data.Store store = playerData_.now_store[1];
+                    for (int i = 0; i < store.clerk_kitchen.Length; i++)
                     {
-                        if (store4.clerk_kitchen[i] != -1)
+                        if (store.clerk_kitchen[i] != -1)
                         {
-                            data.ClerkData clerkData = clerkData_[store4.clerk_kitchen[i]];
+                            data.ClerkData clerkData = clerkData_[store.clerk_kitchen[i]];
                             hm.AddClerk(1, clerkData.jobInfo_, clerkData.id_);
                         }
                     }
-                    for (int i = 0; i < store4.clerk_hall.Length; i++)
+                    for (int i = 0; i < store.clerk_hall.Length; i++)
                     {
-                        if (store4.clerk_hall[i] != -1)
+                        if (store.clerk_hall[i] != -1)
                         {
-                            data.ClerkData clerkData2 = clerkData_[store4.clerk_hall[i]];
-                            hm.AddClerk(1, clerkData2.jobInfo_, clerkData2.id_);
+                            data.ClerkData clerkData = clerkData_[store.clerk_hall[i]];
+                            hm.AddClerk(1, clerkData.jobInfo_, clerkData.id_);
                         }
                     }
                 }

@@ -64,7 +64,7 @@ public partial class AppData
                     SubMoney( -scr[ 1 ], 4 );
                 } else {
                     AddMoney( scr[ 1 ], 4 );
-                    AddPopupMessage( 13, MyFormBase.YEN( "円", ( long )scr[ 1 ] ) );
+                    AddPopupMessage( 13, MyFormBase.YEN( "円", scr[ 1 ] ) );
                 }
             }
             break;
@@ -391,7 +391,7 @@ public partial class AppData
             }
         }
         if ( Config.PRINT ) {
-            kairo.unity.util.Log.Info( "getDelayId:-1", ( Exception )null );
+            kairo.unity.util.Log.Info( "getDelayId:-1", null );
         }
         return -1;
     }
@@ -516,7 +516,7 @@ public partial class AppData
 
     //フラグ付きかどうかを判定する
     static public bool bitCheck( uint v, int bit ) {
-        if ( ( ( (long)v & bit ) == 0 ) ) {
+        if ( ( ( v & bit ) == 0 ) ) {
             return false;
         }
         return true;

@@ -340,7 +340,7 @@ namespace main
 						// Levels are stored flat, one row of job_.Length bytes per clerk: with 5
 						// jobs, clerk 2 job 3 reads byte 13. bins[0] must hold clerkData_.Length *
 						// job_.Length bytes, and each value is clamped to 0–100.
-						data.job_lv_[j] = Clamp((int)this.sysSave_.bins[0][i * this.job_.Length + j], 0, 100);
+						data.job_lv_[j] = Clamp(this.sysSave_.bins[0][i * this.job_.Length + j], 0, 100);
 					}
 					// Job 0 never carries over at level 0; it is raised to 1.
 					if (data.job_lv_[0] == 0)
