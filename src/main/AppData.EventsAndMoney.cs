@@ -77,14 +77,7 @@ public partial class AppData
 	public const int SUBMONEY_TYPE_NEW_BRANCH = 0;
 	public const int SUBMONEY_TYPE_FOOD_SEARCH = 3;
 
-	// resCom_ images, and positions and numbers used with the same values
-	/// <summary>The opening curtain's event (the second store's opening).</summary>
-	public const int RESCOM_IMG_CURTAIN = 94;
-	/// <summary>
-	/// The development effects' shift left of the view's centre (px): the whole half view, so they
-	/// stand over the chef's figure at its map x.
-	/// </summary>
-	public const int RESCOM_IMG_DEVEL_PAN = 120;
+	// resCom_ images
 	/// <summary>The puff of smoke.</summary>
 	public const int RESCOM_IMG_EF_DORON = 80;
 	/// <summary>Food and dish icons (16×16, 15 a row; the dishes' lit versions 64 px below).</summary>
@@ -92,12 +85,6 @@ public partial class AppData
 	public const int RESCOM_IMG_MENUDEV_DISHICON = 112;
 	/// <summary>The lamp's light.</summary>
 	public const int RESCOM_IMG_ICON_EF_RUMP00 = 123;
-	/// <summary>The width of the popup band (x 32-160 of img[201]).</summary>
-	public const int RESCOM_IMG_CINFO_STR = 128;
-	// fukiMessageDebug's red texts (failed dishes: 94-97, 95 written inline)
-	public const int RESCOM_IMG_GUEST_COMMENT = 94;
-	public const int RESCOM_IMG_CONTEST_TABLE = 96;
-	public const int RESCOM_IMG_CHANGE = 97;
 
 	/// <summary>The width of the money mark (DrawMoney_en).</summary>
 	private const int MONEY_MARK_W = 8;
