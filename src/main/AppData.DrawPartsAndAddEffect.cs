@@ -339,8 +339,6 @@ namespace main
 
         public void DrawNumImageComma(Graphics g, int seb, long in_value, int x, int y, int padding, int comma_padding, int anchor)
         {
-            int num = 0;
-
             int sum = 0;
             // The width here uses a fixed 8 px per character plus comma_padding per comma. 1234567
             // gives 7 * 8 + 2 * comma_padding. Unlike DrawNumImage, anchor is compared with ==
@@ -359,7 +357,6 @@ namespace main
             }
 
             string str = CommaSeparate(in_value);
-            str = StringEx.SubstringJ(str, 0, StringEx.Length(str) - num);
 
             bool nextComma = false;
             for (int i = 0; i < StringEx.Length(str); i++)

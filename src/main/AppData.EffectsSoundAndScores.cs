@@ -126,8 +126,7 @@ namespace main
 							if (@param [2] < 0)  {
 								continue;
 							}
-							Human temp_human = null;
-							temp_human = hm.GetHumanFromId(@param [1], @param [3]);
+							Human temp_human = hm.GetHumanFromId(@param [1], @param [3]);
 							if (temp_human == null)  {
 								continue;
 							}
@@ -158,8 +157,7 @@ namespace main
 								if (@param [2] < 0)  {
 									continue;
 								}
-								Human temp_human = null;
-								temp_human = hm.GetClerkFromId(@param [1], @param [7]);
+								Human temp_human = hm.GetClerkFromId(@param [1], @param [7]);
 								if (temp_human == null)  {
 									continue;
 								}
@@ -199,8 +197,7 @@ namespace main
 									if (@param [2] < 0)  {
 										continue;
 									}
-									Human temp_human = null;
-									temp_human = hm.GetClerkFromId(@param [1], @param [7]);
+									Human temp_human = hm.GetClerkFromId(@param [1], @param [7]);
 									if (temp_human == null)  {
 										continue;
 									}
@@ -224,8 +221,7 @@ namespace main
 										if (@param [2] < 0)  {
 											continue;
 										}
-										Human temp_human = null;
-										temp_human = hm.GetClerkFromId(@param [1], @param [3]);
+										Human temp_human = hm.GetClerkFromId(@param [1], @param [3]);
 										if (temp_human == null)  {
 											continue;
 										}

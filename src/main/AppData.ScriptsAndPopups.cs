@@ -314,9 +314,8 @@ public partial class AppData
     /// after the type's own operands are an inclusive lower bound and an optional upper bound. For
     /// example, {0, 1, 100, 500} is true when save_.lngs[0] is in 100..500.
     /// </summary>
-    public bool CheckTermScript( int[] terms ) {
+    public bool CheckTermScript( int[] term ) {
         long value = 0L;
-        int[] term = terms;
         int type = term[ 1 ];
         int index = 2;
         bool result = true;

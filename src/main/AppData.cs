@@ -872,17 +872,16 @@ public partial class AppData
 			for (int i = 0 ; i < 4 ; ++i) {
 				// Old save slot i is written to new record id configStoreid[i]; slot 0 goes to
 				// record 3, slot 1 to record 1, and so on.
-				int num = i;
-				int id = configStoreid[num];
+				int id = configStoreid[i];
 				
-				byte[] save = RecordUtil.GetOldSave("SAVEDATA" + num);
-				byte[] bins = RecordUtil.GetOldSave("SAVEBINS" + num);
+				byte[] save = RecordUtil.GetOldSave("SAVEDATA" + i);
+				byte[] bins = RecordUtil.GetOldSave("SAVEBINS" + i);
 				
 				int savesize = 0;
 				int binssize = 0;
 				if (save != null) { savesize = save.Length; }
 				if (bins != null) { binssize = bins.Length; }
-				Log.Info("--- OLD_DATA[" + num + "]\t" + savesize + "/" + binssize + " ---", null);
+				Log.Info("--- OLD_DATA[" + i + "]\t" + savesize + "/" + binssize + " ---", null);
 				
 				// A slot is migrated only when both its header and its bins exist; an empty half
 				// skips the slot.
