@@ -633,8 +633,8 @@ namespace main
 							// The divided value only sizes the sign offset. DrawMoney_en still
 							// gets the raw slot 9.
 							int tempParam = @param [9];
-							bool kuraisitets = GetInstance().sysSave_.ints[14] == 1;
-							if (kuraisitets)  {
+							bool dollar = GetInstance().sysSave_.ints[14] == 1;
+							if (dollar)  {
 								tempParam /= 100;
 							}
 							int mgw = StringEx.Length(JString.ValueOf(JMath.Abs(tempParam))) * 8;
