@@ -20,7 +20,7 @@ namespace data
 		public int[] popular_ = new int[6];
 		public string explain_;
 		/// <summary>furniture_ ids of the three pieces, -1 = none.</summary>
-		public int[] funiture_ = new int[3];
+		public int[] furniture_ = new int[3];
 		/// <summary>Grid offsets (two per piece).</summary>
 		public int[] set_off_ = new int[6];
 		/// <summary>Pixel shift of the second copy of a piece.</summary>
@@ -50,7 +50,7 @@ namespace data
 				f.cost_ = int.Parse(r[3]);
 				f.rank_ = int.Parse(r[4]);
 				f.popular_ = main.AppData.ParseInts(r[5]);
-				f.funiture_ = main.AppData.ParseInts(r[6]);
+				f.furniture_ = main.AppData.ParseInts(r[6]);
 				f.set_off_ = main.AppData.ParseInts(r[7]);
 				f.set_offSize4_ = main.AppData.ParseInts(r[8]);
 				f.flag_ = int.Parse(r[9]);

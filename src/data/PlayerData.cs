@@ -43,8 +43,8 @@ namespace data
 
 		public const bool DEBUG_MENU_OPEN = false;
 
-		// Effects: frames, and px offsets above the head (distances scaled by AppData.EVA_MAX).
-		public const int EFF_GETEVE_DIS = -8000;
+		// Effects: frames, and px offsets above the head (distances scaled by 1000).
+		public const int EFF_GETENE_DIS = -8000;
 		public const int EFF_GETENE_TIME1 = 6;
 		public const int EFF_GETENE_TIME2 = 10;
 		public const int EFF_GETENE_TIME3 = 14;
@@ -84,7 +84,7 @@ namespace data
 		/// <summary>Facing of the development chief, compared with Human.direct.</summary>
 		public enum DIRECT_DEVEL_FOR_HUMAN
 		{
-			DIRECT_DEVEL_DOWM = 0,
+			DIRECT_DEVEL_DOWN = 0,
 			DIRECT_DEVEL_LEFT = 1,
 		}
 
@@ -1671,7 +1671,7 @@ namespace data
 			manual_frame_ = 0;
 		}
 
-		public void Updat_manual()
+		public void Update_manual()
 		{
 			manual_frame_++;
 		}

@@ -56,7 +56,7 @@ namespace form
 			apdat_.UpdateEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
 			if (frame_ >= PLAY_TIME)
 			{
-				apdat_.RemoveeEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
+				apdat_.RemoveEffect((1 << EK_FUKIDASHI) | (1 << EK_BONUSPT));
 				data.Store store = data.PlayerData.GetInstance().now_store[apdat_.mplan_[mplan_index].taskOpt_storeNumber_];
 				store.eva_storeAttract_ = points_;
 				store.attract_cnt_ = data.Store.ATTRACT_TIME;

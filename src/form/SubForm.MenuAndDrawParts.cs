@@ -787,9 +787,9 @@ namespace form
 				{
 					furniture_num = 2;
 				}
-				if (furniture_set.funiture_[furniture_num] != - 1)
+				if (furniture_set.furniture_[furniture_num] != - 1)
 				{
-					f = apdat_.furniture_[furniture_set.funiture_[furniture_num]];
+					f = apdat_.furniture_[furniture_set.furniture_[furniture_num]];
 				}
 				else
 				{

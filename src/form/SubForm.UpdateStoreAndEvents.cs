@@ -595,7 +595,7 @@ namespace form
 								//立食コーナーを置いたとき
 								if (!apdat_.CheckAlreadyEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST) &&
 									fset.setSize_ == FurnitureSet.SHAPE_S_SIZE &&
-									fset.funiture_[1] != -1)
+									fset.furniture_[1] != -1)
 								{
 									apdat_.ExecEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST);
 								}
@@ -686,7 +686,7 @@ namespace form
 								//立食コーナーを置いたとき
 								if (!apdat_.CheckAlreadyEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST) &&
 									fset.setSize_ == FurnitureSet.SHAPE_S_SIZE &&
-									fset.funiture_[1] != -1)
+									fset.furniture_[1] != -1)
 								{
 									apdat_.ExecEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST);
 								}
@@ -708,7 +708,7 @@ namespace form
 							//立食コーナーを置いたとき
 							if (!apdat_.CheckAlreadyEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST) &&
 								fset.setSize_ == FurnitureSet.SHAPE_S_SIZE &&
-								fset.funiture_[1] != -1)
+								fset.furniture_[1] != -1)
 							{
 								apdat_.ExecEvent(EventItem.TYPE_FIRSTEVENT_212_FIRST);
 							}
@@ -1602,7 +1602,7 @@ namespace form
 			{//ﾏｽﾀｰ説明
 				if (frame_ == 0)
 				{//転職後の初めて
-					apdat_.PlayJingle(AudioIdJ.SE_FANFARRE_1);
+					apdat_.PlayJingle(AudioIdJ.SE_FANFARE_1);
 				}
 				frame_++;
 

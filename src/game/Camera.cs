@@ -11,7 +11,7 @@ namespace game
 	/// </summary>
 	public class Camera
 	{
-		/// <summary>Fixed-point unit of Vector3D positions (AppData.EVA_MAX).</summary>
+		/// <summary>Fixed-point unit of Vector3D positions.</summary>
 		public const int POS_UNIT = 1000;
 		/// <summary>State: the view follows the player (it snaps back to the map origin).</summary>
 		public const int ST_PLAYER = 1;

@@ -96,7 +96,7 @@ namespace game
 			return clerks_s[store];
 		}
 
-		public java.util.Vector GetGrooup_s(int store)
+		public java.util.Vector GetGroups_s(int store)
 		{
 			return groups_s[store];
 		}
@@ -446,10 +446,10 @@ namespace game
 			data.ClerkData cd = ap.clerkData_[clerkId];
 			int lv = cd.job_lv_[cd.job_.id_];
 			bool master = cd.AddJobExp(SERVE_EXP);
-			ap.AddEffectExp(store, 0, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_, SERVE_EXP);
+			ap.AddEffectExp(store, 0, 20, 20, -2000, 100, cd.id_, SERVE_EXP);
 			if (cd.job_lv_[cd.job_.id_] > lv)
 			{
-				ap.AddEffectLvUp(store, 20, 20, 20, -2 * main.AppData.EVA_MAX, main.AppData.EVA_MAX / 10, cd.id_);
+				ap.AddEffectLvUp(store, 20, 20, 20, -2000, 100, cd.id_);
 				ap.AddPopupMessage(PUP_LVUP, (store + 1) + "\t" + cd.name_ + "\t" + cd.job_lv_[cd.job_.id_]);
 			}
 			if (master)

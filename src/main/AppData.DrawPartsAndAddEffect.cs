@@ -201,7 +201,7 @@ namespace main
 
 
         // 暪方向スクロヌル
-        public void DrawHorizontallScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange)
+        public void DrawHorizontalScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange)
         {
             if (maximum < largeChange - 1)
             {
@@ -482,10 +482,10 @@ namespace main
         //評価増加挔出
         public void AddEffectGetEnergy(int nowStoreIndex, int wait, int customer_id, int now_value)
         {
-            // Both values cover EFF_GETEVE_DIS over half of EFF_GETENE_TIME2. The half uses
+            // Both values cover EFF_GETENE_DIS over half of EFF_GETENE_TIME2. The half uses
             // integer division, so an odd time rounds down.
-            int vy = (int)game.GameUtil.SetVStop(PlayerData.EFF_GETEVE_DIS, PlayerData.EFF_GETENE_TIME2 / 2);
-            int ay = (int)game.GameUtil.SetAStop(PlayerData.EFF_GETEVE_DIS, PlayerData.EFF_GETENE_TIME2 / 2);
+            int vy = (int)game.GameUtil.SetVStop(PlayerData.EFF_GETENE_DIS, PlayerData.EFF_GETENE_TIME2 / 2);
+            int ay = (int)game.GameUtil.SetAStop(PlayerData.EFF_GETENE_DIS, PlayerData.EFF_GETENE_TIME2 / 2);
             effect_.AddElement(new int[] {
                                     (int)PlayerData.EffectKind.EK_GETENE,
                                     nowStoreIndex,
@@ -512,7 +512,7 @@ namespace main
             {
                 direct_state = 0;
             }
-            else if (value_kaihatsu_x < 60 && PlayerData.kitchen_clerk.direct == (int)PlayerData.DIRECT_DEVEL_FOR_HUMAN.DIRECT_DEVEL_DOWM)
+            else if (value_kaihatsu_x < 60 && PlayerData.kitchen_clerk.direct == (int)PlayerData.DIRECT_DEVEL_FOR_HUMAN.DIRECT_DEVEL_DOWN)
             {
                 direct_state = 1;
             }

@@ -451,7 +451,7 @@ namespace main
 										}
 									} else {
 										// UpdateEffect has no branch for types 7, 9 and 10. They
-										// are never aged or removed here, only by RemoveeEffect.
+										// are never aged or removed here, only by RemoveEffect.
 										if (@param [0] == 8)  {
 											// Slot 7 is velocity and slot 8 acceleration. Once
 											// velocity passes 0, both are zeroed, so the item
@@ -536,7 +536,7 @@ namespace main
 			}
 		}
 	}
-	public void RemoveeEffect(int flg_remove)  {
+	public void RemoveEffect(int flg_remove)  {
 		for (int i = effect_.Size() - 1; i >= 0; i--)  {
 			int[] @param = (int[])effect_.ElementAt(i);
 			if (!BitUtil.Check(flg_remove, 1 << @param [0]))  {
@@ -707,7 +707,7 @@ namespace main
 			}
 		}
 	}
-	public void RemoveeEffectSubWin(int flg_remove)  {
+	public void RemoveEffectSubWin(int flg_remove)  {
 		for (int i = effect_subWin_.Size() - 1; i >= 0; i--)  {
 			int[] @param = (int[])effect_subWin_.ElementAt(i);
 			if (!BitUtil.Check(flg_remove, 1 << @param [0]))  {
@@ -812,10 +812,10 @@ namespace main
 	public void SetMoneyHighScore(long score)  {
 		sysSave_.lngs[2] = score;
 	}
-	public long GettMoneyNetHighScore()  {
+	public long GetMoneyNetHighScore()  {
 		return sysSave_.lngs[3];
 	}
-	public void SettMoneyNetHighScore(long score)  {
+	public void SetMoneyNetHighScore(long score)  {
 		sysSave_.lngs[3] = score;
 	}
 	public void SendSaveData(string text)  {

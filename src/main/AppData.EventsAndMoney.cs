@@ -59,8 +59,6 @@ public partial class AppData
 	public const int WEEK_SECOND = 1440;
 	/// <summary>The sysSave_.ints entry of slot 1's manual save date.</summary>
 	public const int SYSSAVEI_SAVE1_DATE = 6;
-	/// <summary>Fixed-point 1 (1000 = 100%).</summary>
-	public const int EVA_MAX = 1000;
 	/// <summary>DrawEffect's flag: only the shown store's effects (clear of the kind bits 0-19).</summary>
 	public const int EFF_FLG_GAME = 1 << 30;
 

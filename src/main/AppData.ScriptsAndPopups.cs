@@ -1166,7 +1166,7 @@ public partial class AppData
                     flg_armgure = true;
                     fset.haveNum_++;
                 }
-                Vector vecg = hm.GetGrooup_s(mapID);
+                Vector vecg = hm.GetGroups_s(mapID);
                 if (vecg.Size() > 0)
                     vecg.RemoveAllElements();
 

@@ -6,6 +6,6 @@ namespace main
 		/// <summary>A treasure found (new table, guest or menu).</summary>
 		public const int SE_TAKARA_GET = 3;
 		/// <summary>Fanfare.</summary>
-		public const int SE_FANFARRE_1 = 12;
+		public const int SE_FANFARE_1 = 12;
 	}
 }
