@@ -37,22 +37,22 @@ namespace form {
                 y = 81;
                 string str1 = MyFormBase.LT("<0>の作り方", menu1.name_);
                 int x = (18 + font1.StringWidth(str1));
-                g.DrawImage(this.apdat_.resCom_.img[112], ((float)((120 - (x / 2))))
-                    , ((float)(y)), ((menu1.icon_ % 15) 
+                g.DrawImage(this.apdat_.resCom_.img[112], 120 - x / 2
+                    , y, ((menu1.icon_ % 15) 
                                 * 16), ((menu1.icon_ / 15) 
                                 * 16), 16, 16);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(str1, ((float)((((120 - (x / 2)) + 16) + 2))), ((float)((y + 2) 
-                                        + num2)));
+                g.DrawString(str1, 120 - x / 2 + 16 + 2, y + 2 
+                                        + num2);
                 MyFormBase.BackFontSize(g);
                 if (recipe1.new_) {
                     if (MyFormBase.Jp()) {
-                        g.DrawImage(this.apdat_.resCom_.img[91], ((float)(28)), 
-                            ((float)((y + 3))));
+                        g.DrawImage(this.apdat_.resCom_.img[91], 28, 
+                            y + 3);
                     }
                     else {
-                        g.DrawImage(this.apdat_.resCom_.img[91], ((float)((120 - (x / 2)) 
-                                        - 26)), ((float)((y + 3))));
+                        g.DrawImage(this.apdat_.resCom_.img[91], 120 - x / 2 
+                                        - 26, y + 3);
                     }
                 }
                 y = 109;
@@ -105,20 +105,20 @@ namespace form {
                         }
                     }
                     if ((item == 0)) {
-                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(iconX))
-                            , ((float)(y2)), ((menu2.icon_ % 15) 
+                        g.DrawImage(this.apdat_.resCom_.img[112], iconX
+                            , y2, ((menu2.icon_ % 15) 
                                         * 16), ((menu2.icon_ / 15) 
                                         * 16), 16, 16);
                     }
                     else if ((item == 1)) {
-                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(iconX))
-                            , ((float)(y2)), ((food1.icon_ % 15) 
+                        g.DrawImage(this.apdat_.resCom_.img[111], iconX
+                            , y2, ((food1.icon_ % 15) 
                                         * 16), ((food1.icon_ / 15) 
                                         * 16), 16, 16);
                     }
                     else if ((item == 2)) {
-                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)(iconX))
-                            , ((float)(y2)), ((food2.icon_ % 15) 
+                        g.DrawImage(this.apdat_.resCom_.img[111], iconX
+                            , y2, ((food2.icon_ % 15) 
                                         * 16), ((food2.icon_ / 15) 
                                         * 16), 16, 16);
                     }
@@ -130,26 +130,26 @@ namespace form {
                     }
                     MyFormBase.PushFontSize(g, 11);
                     if ((item == 0)) {
-                        g.DrawString(menu2.name_, ((float)(((iconX + 16) 
-                                    + 2))), ((float)((y2 + 2))));
+                        g.DrawString(menu2.name_, iconX + 16 
+                                    + 2, y2 + 2);
                     }
                     else if ((item == 1)) {
-                        g.DrawString(food1.name_, ((float)(((iconX + 16) 
-                                    + 2))), ((float)((y2 + 2))));
+                        g.DrawString(food1.name_, iconX + 16 
+                                    + 2, y2 + 2);
                     }
                     else if ((item == 2)) {
-                        g.DrawString(food2.name_, ((float)(((iconX + 16) 
-                                    + 2))), ((float)((y2 + 2))));
+                        g.DrawString(food2.name_, iconX + 16 
+                                    + 2, y2 + 2);
                     }
                     if (have) {
                         g.SetColor(SC_WINDOW_BLUE);
-                        g.DrawString("もってる", ((float)(((iconX + 120) 
-                                        + 32))), ((float)((y2 + 2))), 2);
+                        g.DrawString("もってる", iconX + 120 
+                                        + 32, y2 + 2, 2);
                     }
                     else {
                         g.SetColor(SC_WINDOW_RED);
-                        g.DrawString("もってない", ((float)(((iconX + 120) 
-                                        + 32))), ((float)((y2 + 2))), 2);
+                        g.DrawString("もってない", iconX + 120 
+                                        + 32, y2 + 2, 2);
                     }
                     MyFormBase.BackFontSize(g);
                 }
@@ -166,12 +166,12 @@ namespace form {
                 }
                 if ((dishNum > 0)) {
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString(MyFormBase.LT("", ((long)(dishNum))), ((float)(120)), 
-                        ((float)(187)), 2);
+                    g.DrawString(MyFormBase.LT("", ((long)(dishNum))), 120, 
+                        187, 2);
                 }
                 else {
                     g.SetColor(SC_WINDOW_RED);
-                    g.DrawString("完成品を所持していません", ((float)(120)), ((float)(187)), 
+                    g.DrawString("完成品を所持していません", 120, 187, 
                         2);
                 }
                 this.DrawEnExplainNotes(g, menu1, null);
@@ -220,18 +220,18 @@ namespace form {
                 int y = 64;
                 g.SetColor(SC_WINDOW_BLACK);
                 if (MyFormBase.Jp()) {
-                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), ((float)(120)), ((float)(y)), 2);
+                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, y, 2);
                 }
                 else {
                     MyFormBase.PushFontSize(g, 10);
-                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), ((float)(120)), ((float)((y + 1)))
+                    g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, y + 1
                             , 2);
                     MyFormBase.BackFontSize(g);
                 }
                 data.ClerkData cdata1 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(this.p_data.subWin_topClerkId))).IntValue()];
                 data.ClerkData cdata2 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
                  .IntValue()];
-                g.ClipRect(0, ((float)((y - 5))), 240, 20, true);
+                g.ClipRect(0, y - 5, 240, 20, true);
                 if (MyFormBase.Jp()) {
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 42, (y + 26), cdata1.id_, 13, 1, cdata1.jobInfo_, false, cdata1.job_);
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 198, (y + 26), cdata2.id_, 13, 2, cdata2.jobInfo_, false, cdata2.job_);
@@ -243,40 +243,40 @@ namespace form {
                 g.PopClip();
                 y = 87;
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(MyFormBase.LT("創業 <0>年", (((long)(this.apdat_.save_.ints[1])) + 1)), ((float)(120)), ((float)(y)), 2);
+                g.DrawString(MyFormBase.LT("創業 <0>年", (((long)(this.apdat_.save_.ints[1])) + 1)), 120, y, 2);
                 y = 107;
                 g.SetColor(SC_WINDOW_BLUE);
-                g.DrawString("年間最高売上", ((float)(23)), ((float)(y)), 1);
+                g.DrawString("年間最高売上", 23, y, 1);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(MyFormBase.YEN("円", this.p_data.player_yearhighIncome), ((float)(215)), ((float)((y + 18))), 4);
+                g.DrawString(MyFormBase.YEN("円", this.p_data.player_yearhighIncome), 215, y + 18, 4);
                 if (MyFormBase.Jp()) {
                     y = 150;
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("食材発見", ((float)(24)), ((float)(y)), 1);
-                    g.DrawString("計画実行", ((float)(156)), ((float)(y)), 2);
+                    g.DrawString("食材発見", 24, y, 1);
+                    g.DrawString("計画実行", 156, y, 2);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[0])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>枚", ((long)(this.p_data.storeInfoTop_param[1])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                     y = 166;
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("ﾃｰﾌﾞﾙ発見", ((float)(24)), ((float)(y)), 1);
-                    g.DrawString("ﾚｼﾋﾟ", ((float)(156)), ((float)(y)), 2);
+                    g.DrawString("ﾃｰﾌﾞﾙ発見", 24, y, 1);
+                    g.DrawString("ﾚｼﾋﾟ", 156, y, 2);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[2])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[3])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                     y = 182;
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("客層", ((float)(24)), ((float)(y)), 1);
-                    g.DrawString("店員", ((float)(156)), ((float)(y)), 2);
+                    g.DrawString("客層", 24, y, 1);
+                    g.DrawString("店員", 156, y, 2);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>組", ((long)(this.p_data.storeInfoTop_param[4])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>人", ((long)(this.p_data.storeInfoTop_param[5])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                 }
                 else {
                     int num1 = 1;
@@ -289,33 +289,33 @@ namespace form {
                     else {
                         MyFormBase.PushFontSize(g, 10);
                     }
-                    g.DrawString("食材発見", ((float)(24)), ((float)((y + 1))), 1);
+                    g.DrawString("食材発見", 24, y + 1, 1);
                     MyFormBase.BackFontSize(g);
                     MyFormBase.PushFontSize(g, 10);
-                    g.DrawString("計画実行", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.DrawString("計画実行", 156 + num11, y, 1);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[0])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>枚", ((long)(this.p_data.storeInfoTop_param[1])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                     y = (166 + num1);
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("ﾃｰﾌﾞﾙ発見", ((float)(24)), ((float)(y)), 1);
-                    g.DrawString("ﾚｼﾋﾟ", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.DrawString("ﾃｰﾌﾞﾙ発見", 24, y, 1);
+                    g.DrawString("ﾚｼﾋﾟ", 156 + num11, y, 1);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[2])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>種", ((long)(this.p_data.storeInfoTop_param[3])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                     y = (182 + num1);
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("客層", ((float)(24)), ((float)(y)), 1);
-                    g.DrawString("店員", ((float)(156 + num11)), ((float)(y)), 1);
+                    g.DrawString("客層", 24, y, 1);
+                    g.DrawString("店員", 156 + num11, y, 1);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(MyFormBase.LT("<0>組", ((long)(this.p_data.storeInfoTop_param[4])))
-                            , ((float)(114)), ((float)(y)), 4);
+                            , 114, y, 4);
                     g.DrawString(MyFormBase.LT("<0>人", ((long)(this.p_data.storeInfoTop_param[5])))
-                            , ((float)(216)), ((float)(y)), 4);
+                            , 216, y, 4);
                     MyFormBase.BackFontSize(g);
                 }
                 this.apdat_.DrawVerticalScroll2(g, 224, 79, 4, 122, this.select_, (selectNum - 1), 1);
@@ -334,111 +334,111 @@ namespace form {
                     g.SetColor(SC_WINDOW_BLACK);
                     if ((this.page_ == 0)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(60)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(127)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(178)), 
-                                ((float)(y)));
+                            g.DrawString(CLERKALL_TOPNAME[0][0], 60, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[0][1], 127, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[0][2], 178, 
+                                y);
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(54)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(120)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(172)), 
-                                ((float)((y + textOffY))));
+                            g.DrawString(CLERKALL_TOPNAME[0][0], 54, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[0][1], 120, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[0][2], 172, 
+                                y + textOffY);
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[0][0], ((float)(54)), 
-                                ((float)(y)), 4);
-                            g.DrawString(CLERKALL_TOPNAME[0][1], ((float)(156)), 
-                                ((float)(y)), 4);
-                            g.DrawString(CLERKALL_TOPNAME[0][2], ((float)(210)), 
-                                ((float)(y)), 4);
+                            g.DrawString(CLERKALL_TOPNAME[0][0], 54, 
+                                y, 4);
+                            g.DrawString(CLERKALL_TOPNAME[0][1], 156, 
+                                y, 4);
+                            g.DrawString(CLERKALL_TOPNAME[0][2], 210, 
+                                y, 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 1)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(52)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(96)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(161)), 
-                                ((float)(y)));
+                            g.DrawString(CLERKALL_TOPNAME[1][0], 52, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[1][1], 96, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[1][2], 161, 
+                                y);
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(58)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(105)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(174)), 
-                                ((float)((y + textOffY))));
+                            g.DrawString(CLERKALL_TOPNAME[1][0], 58, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[1][1], 105, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[1][2], 174, 
+                                y + textOffY);
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[1][0], ((float)(88)), 
-                                ((float)(y)), 4);
-                            g.DrawString(CLERKALL_TOPNAME[1][1], ((float)(135)), 
-                                ((float)(y)), 4);
-                            g.DrawString(CLERKALL_TOPNAME[1][2], ((float)(209)), 
-                                ((float)(y)), 4);
+                            g.DrawString(CLERKALL_TOPNAME[1][0], 88, 
+                                y, 4);
+                            g.DrawString(CLERKALL_TOPNAME[1][1], 135, 
+                                y, 4);
+                            g.DrawString(CLERKALL_TOPNAME[1][2], 209, 
+                                y, 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 2)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(CLERKALL_TOPNAME[2][0], ((float)(60)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[2][1], ((float)(143)), 
-                                ((float)(y)));
+                            g.DrawString(CLERKALL_TOPNAME[2][0], 60, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[2][1], 143, 
+                                y);
                         }
                         else {
                             textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[2][0], ((float)(60)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[2][1], ((float)(143)), 
-                                ((float)((y + textOffY))));
+                            g.DrawString(CLERKALL_TOPNAME[2][0], 60, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[2][1], 143, 
+                                y + textOffY);
                             MyFormBase.BackFontSize(g);
                         }
                     }
                     else if ((this.page_ == 3)) {
                         if (MyFormBase.Jp()) {
-                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(57)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(91)), 
-                                ((float)(y)));
-                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(160)), 
-                                ((float)(y)));
+                            g.DrawString(CLERKALL_TOPNAME[3][0], 57, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[3][1], 91, 
+                                y);
+                            g.DrawString(CLERKALL_TOPNAME[3][2], 160, 
+                                y);
                         }
                         else if ((Language.GetLanguageCode() == "en-US")) {
                             textOffY = 1;
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(88)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(145)), 
-                                ((float)((y + textOffY))));
+                            g.DrawString(CLERKALL_TOPNAME[3][0], 55, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[3][1], 88, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[3][2], 145, 
+                                y + textOffY);
                             MyFormBase.BackFontSize(g);
                         }
                         else {
                             MyFormBase.PushFontSize(g, 10);
-                            g.DrawString(CLERKALL_TOPNAME[3][0], ((float)(55)), 
-                                ((float)((y + textOffY))));
-                            g.DrawString(CLERKALL_TOPNAME[3][1], ((float)(113)), 
-                                ((float)((y + textOffY))), 2);
-                            g.DrawString(CLERKALL_TOPNAME[3][2], ((float)(185)), 
-                                ((float)((y + textOffY))), 4);
+                            g.DrawString(CLERKALL_TOPNAME[3][0], 55, 
+                                y + textOffY);
+                            g.DrawString(CLERKALL_TOPNAME[3][1], 113, 
+                                y + textOffY, 2);
+                            g.DrawString(CLERKALL_TOPNAME[3][2], 185, 
+                                y + textOffY, 4);
                             MyFormBase.BackFontSize(g);
                         }
                     }
@@ -452,11 +452,11 @@ namespace form {
                         int rowY = (y + (16 * row));
                         if ((this.select_ == clerkIndex)) {
                             g.SetColor(SC_WINDOW_SELECT);
-                            g.FillRect(((float)(x)), ((float)(rowY)), 190, 16);
+                            g.FillRect(x, rowY, 190, 16);
                         }
                         surface.GameView.AddTouch(g, 11, x, rowY, 190, 16, (131072 | clerkIndex));
                         data.ClerkData clerkData = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(clerkIndex))).IntValue()];
-                        g.ClipRect((x + 3), ((float)(rowY)), 16, 16, true);
+                        g.ClipRect((x + 3), rowY, 16, 16, true);
                         game.HumanManager.Draw_clerk(g, tempDisp_human, (x + 11), ((rowY + 27) + 2)
                                 , clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
                         g.PopClip();
@@ -464,8 +464,8 @@ namespace form {
                         if ((this.page_ == 0)) {
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString(clerkData.name_, ((float)((x + 25))), ((float)(
-                                            (rowY + 2))));
+                                g.DrawString(clerkData.name_, x + 25,
+                                            rowY + 2);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), (x + 121)
                                         , (rowY + 4), 0, 4);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[3])), (x + 173)
@@ -474,8 +474,8 @@ namespace form {
                             else {
                                 textOffY = 1;
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(clerkData.name_, ((float)((x + 25))), ((float)((rowY + 2) 
-                                                + textOffY)));
+                                g.DrawString(clerkData.name_, x + 25, rowY + 2 
+                                                + textOffY);
                                 MyFormBase.BackFontSize(g);
                                 this.apdat_.DrawNumImage(g, 6, ((long)(disp_v[2])), ((x + 121) 
                                                 + 10), (rowY + 4), 0, 4);
@@ -518,11 +518,11 @@ namespace form {
                                     , (rowY + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp()) {
-                                g.DrawString("ヵ月", ((float)((x + 52))), ((float)((rowY + 3))));
+                                g.DrawString("ヵ月", x + 52, rowY + 3);
                             }
                             else {
-                                g.DrawString("ヵ月", ((float)(((x + 52) + 6)))
-                                        , ((float)((rowY + 3))));
+                                g.DrawString("ヵ月", x + 52 + 6
+                                        , rowY + 3);
                             }
                             if (MyFormBase.Jp()) {
                                 this.apdat_.DrawNumImageComma(g, 6, clerkData.totalSalary_, 
@@ -540,11 +540,11 @@ namespace form {
                                     , (rowY + 4), 0, 4);
                             g.SetColor(SC_WINDOW_BLACK);
                             if ((clerkData.nowStoreIndex != -1)) {
-                                g.DrawString(MyFormBase.LT("<0>号店", ((long)(((clerkData.nowStoreIndex + 1))))), ((float)(
-                                            (x + 148))), ((float)((rowY + 3))), 2);
+                                g.DrawString(MyFormBase.LT("<0>号店", ((long)(((clerkData.nowStoreIndex + 1))))),
+                                            x + 148, rowY + 3, 2);
                             }
                             else {
-                                g.DrawString("控室", ((float)((x + 148))), ((float)((rowY + 3))), 
+                                g.DrawString("控室", x + 148, rowY + 3, 
                                     2);
                             }
                         }
@@ -564,8 +564,8 @@ namespace form {
                     int itemY;
                     int y = 74;
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString("開店の準備", ((float)(120)), ((float)(y)), 2);
-                    g.ClipRect(0, ((float)(70)), 240, 18, true);
+                    g.DrawString("開店の準備", 120, y, 2);
+                    g.ClipRect(0, 70, 240, 18, true);
                     if (MyFormBase.Jp()) {
                         this.apdat_.DrawSeb(g, 185, (y + 23), this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
                         this.apdat_.DrawSeb(g, 56, (y + 23), this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
@@ -590,17 +590,17 @@ namespace form {
                                     + DLGSEL_TRECT[0][0]), ((y - 2) 
                                     + DLGSEL_TRECT[0][1]), (106 + DLGSEL_TRECT[0][2]), (17 + DLGSEL_TRECT[0][3]), 131072);
                     g.SetColor(SC_WINDOW_BLUE);
-                    g.DrawString("お店の名前", ((float)(28)), ((float)(y)));
+                    g.DrawString("お店の名前", 28, y);
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString(this.apdat_.frmTitle_.newGameName_, ((float)(162)), ((float)(y)), 2);
+                    g.DrawString(this.apdat_.frmTitle_.newGameName_, 162, y, 2);
                     y = 122;
                     g.SetColor(SC_WINDOW_BLUE);
                     if (MyFormBase.Jp()) {
-                        g.DrawString("最初のﾒﾆｭｰ", ((float)(28)), ((float)(y)));
+                        g.DrawString("最初のﾒﾆｭｰ", 28, y);
                     }
                     else {
                         MyFormBase.PushFontSize(g, 11);
-                        g.DrawString("最初のﾒﾆｭｰ", ((float)(28)), ((float)(y)));
+                        g.DrawString("最初のﾒﾆｭｰ", 28, y);
                         MyFormBase.BackFontSize(g);
                     }
                     surface.GameView.AddTouch(g, 18, 111, 
@@ -616,7 +616,7 @@ namespace form {
                     surface.GameView.AddTouch(g, 27, 119, 
                         ((y - 2) - 5), 86, 27, 131073);
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString(this.NEWGAME_BFORM_STR[this.p_data.initMenuSelect_], ((float)(162)), ((float)(y)), 2);
+                    g.DrawString(this.NEWGAME_BFORM_STR[this.p_data.initMenuSelect_], 162, y, 2);
                     y = 141;
                     int menuCount = 0;
                     for (int i4 = 0; (i4 < this.apdat_.menu_.Length); i4 = (i4 + 1)) {
@@ -624,21 +624,21 @@ namespace form {
                             data.Menu menu3 = this.apdat_.menu_[i4];
                             itemY = (y + (16 * menuCount));
                             if (MyFormBase.Jp()) {
-                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(81))
-                                    , ((float)(itemY)), ((menu3.icon_ % 15) 
+                                g.DrawImage(this.apdat_.resCom_.img[112], 81
+                                    , itemY, ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
                                                 * 16), 16, 16);
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString(menu3.name_, ((float)(99)), ((float)(itemY)));
+                                g.DrawString(menu3.name_, 99, itemY);
                             }
                             else {
                                 int iconX = 77;
-                                g.DrawImage(this.apdat_.resCom_.img[112], ((float)(iconX))
-                                    , ((float)(itemY)), ((menu3.icon_ % 15) 
+                                g.DrawImage(this.apdat_.resCom_.img[112], iconX
+                                    , itemY, ((menu3.icon_ % 15) 
                                                 * 16), ((menu3.icon_ / 15) 
                                                 * 16), 16, 16);
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString(menu3.name_, ((float)((iconX + 18))), ((float)(itemY)));
+                                g.DrawString(menu3.name_, iconX + 18, itemY);
                             }
                             menuCount++;
                             if ((menuCount >= 3)) {
@@ -656,8 +656,8 @@ namespace form {
                     int width = g.GetFont(null).StringWidth(text1);
                     if (selected) {
                         g.SetColor(SC_WINDOW_SELECT);
-                        g.FillRect(((float)((120 - ((width + 16) / 2))))
-                            , ((float)(itemY)), ((float)((width + 16))), 16);
+                        g.FillRect(120 - (width + 16) / 2
+                            , itemY, width + 16, 16);
                     }
                     int centerPadSizeWidth = 40;
                     int centerPadSizeHeight = 30;
@@ -665,19 +665,19 @@ namespace form {
                                     + 6) - (centerPadSizeWidth / 2)), ((itemY - 3) - (centerPadSizeHeight / 2)), 
                         (width + (16 + centerPadSizeWidth)), (16 + centerPadSizeHeight), 131074);
                     g.SetColor(SC_WINDOW_BLACK);
-                    g.DrawString(text1, ((float)(120)), ((float)((itemY + 2))), 
+                    g.DrawString(text1, 120, itemY + 2, 
                         2);
                     if ((this.select_ == 0)) {
                         y = 96;
-                        this.apdat_.resCom_.seb[30].Draw(g, 211f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                        this.apdat_.resCom_.seb[30].Draw(g, 211f, y + 6, this.apdat_.resCom_.img, -1);
                     }
                     else if ((this.select_ == 1)) {
                         y = 122;
-                        this.apdat_.resCom_.seb[30].Draw(g, 200f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                        this.apdat_.resCom_.seb[30].Draw(g, 200f, y + 6, this.apdat_.resCom_.img, -1);
                     }
                     else if ((this.select_ == 2)) {
                         y = 196;
-                        this.apdat_.resCom_.seb[30].Draw(g, 159f, ((float)((y + 6))), this.apdat_.resCom_.img, -1);
+                        this.apdat_.resCom_.seb[30].Draw(g, 159f, y + 6, this.apdat_.resCom_.img, -1);
                     }
                 }
                 else if ((this.type_ == TYPE_MENUPROVIDE_MAIN)) {
@@ -686,8 +686,8 @@ namespace form {
                     this.apdat_.DrawWindow(g, 222, 169, 0, "イベント");
                     this.apdat_.DrawBox(g, 15, 141, 224, 187);
                     int y = 71;
-                    g.DrawImage(this.apdat_.resCom_.img[130], ((float)(30))
-                        , ((float)(y)));
+                    g.DrawImage(this.apdat_.resCom_.img[130], 30
+                        , y);
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 120, (y + 71), cdata4.id_, 13, 2, cdata4.jobInfo_, false, cdata4.job_);
                     int iconY = (y + 71);
                     if ((this.frame_ >= anime_menuProvide_fuki[0])) {
@@ -697,15 +697,15 @@ namespace form {
                             this.apdat_.DrawSeb(g, ((120 - (balloonW / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
                             this.apdat_.DrawSeb(g, (120 + (balloonW / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (balloonW / 2)))), ((float)(y)), (36 - (balloonW / 2)), 0, balloonW, 21);
+                            g.DrawImage(this.apdat_.resCom_.img[37], 120 - balloonW / 2, y, (36 - (balloonW / 2)), 0, balloonW, 21);
                             g.SetColor(SC_WINDOW_BLACK);
-                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), ((float)(120)), ((float)((y + 3))), 2);
+                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[0]), 120, y + 3, 2);
                         }
                         else if ((this.frame_ >= anime_menuProvide_fuki[2])) {
                             this.apdat_.DrawSeb(g, ((120 - (balloonW / 2)) 
                                             - 6), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
                             this.apdat_.DrawSeb(g, (120 + (balloonW / 2)), y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
-                            g.DrawImage(this.apdat_.resCom_.img[37], ((float)((120 - (balloonW / 2)))), ((float)(y)), (36 - (balloonW / 2)), 0, balloonW, 21);
+                            g.DrawImage(this.apdat_.resCom_.img[37], 120 - balloonW / 2, y, (36 - (balloonW / 2)), 0, balloonW, 21);
                             g.SetColor(SC_WINDOW_BLACK);
                             int memIndex = 1;
                             if (((data.Menu.MENUPROVIDE_UPPARAM[2] > 0) 
@@ -715,7 +715,7 @@ namespace form {
                             else if ((data.Menu.MENUPROVIDE_UPPARAM[2] >= 5)) {
                                 memIndex = 3;
                             }
-                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[memIndex]), ((float)(120)), ((float)((y + 3))), 2);
+                            g.DrawString(MyFormBase.LT(data.Menu.MENUPROVIDE_MEM[memIndex]), 120, y + 3, 2);
                         }
                     }
                     if ((this.frame_ < 10)) {
@@ -723,8 +723,8 @@ namespace form {
                     else if ((this.frame_ < 50)) {
                         int x1 = (this.frame_ - 10);
                         iconY = game.GameUtil.RateConvert(x1, 0, 30, 93, 135, true);
-                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)(112)), 
-                            ((float)((iconY - 16))), ((menu4.icon_ 
+                        g.DrawImage(this.apdat_.resCom_.img[112], 112, 
+                            iconY - 16, ((menu4.icon_ 
                                         % 15) 
                                         * 16), ((menu4.icon_ 
                                         / 15) 
@@ -739,9 +739,9 @@ namespace form {
                     y = 170;
                     g.SetColor(SC_WINDOW_BLACK);
                     if ((this.frame_ < anime_menuProvide[0])) {
-                        g.DrawString(MyFormBase.LT("<0>を", menu4.name_), ((float)(120)), ((float)((y + -8)))
+                        g.DrawString(MyFormBase.LT("<0>を", menu4.name_), 120, y + -8
                                 , 2);
-                        g.DrawString("ごちそうしたところ…。", ((float)(120)), ((float)((y + 8))), 
+                        g.DrawString("ごちそうしたところ…。", 120, y + 8, 
                             2);
                     }
                     else if ((this.frame_ >= anime_menuProvide[1])) {
@@ -754,8 +754,8 @@ namespace form {
                             if (MyFormBase.Jp()) {
                                 g.DrawString2(MyFormBase.LT("<co=0064FF><0></co>が<1>ｱｯﾌﾟしました。", 
                                         (strArray1[data.Menu.MENUPROVIDE_UPPARAM[0]] + ("\t" + 
-                                        data.Menu.MENUPROVIDE_UPPARAM[2]))), ((float)(120)), 
-                                    ((float)(y)), 2);
+                                        data.Menu.MENUPROVIDE_UPPARAM[2]))), 120, 
+                                    y, 2);
                             }
                             else {
                                 string t1 = MyFormBase.LT("<co=0064FF><0></co>", strArray1[data.Menu.MENUPROVIDE_UPPARAM[0]]);
@@ -764,16 +764,16 @@ namespace form {
                                 int num36 = font1.StringWidth(t2);
                                 int num37 = ((num35 + 6) 
                                             + num36);
-                                g.DrawString2(t1, ((float)((120 - (num37 / 2))))
-                                        , ((float)(y)), 1);
+                                g.DrawString2(t1, 120 - num37 / 2
+                                        , y, 1);
                                 g.SetColor(SC_WINDOW_BLACK);
-                                g.DrawString2(t2, ((float)((120 + (num37 / 2))))
-                                        , ((float)(y)), 4);
+                                g.DrawString2(t2, 120 + num37 / 2
+                                        , y, 4);
                             }
                         }
                         else {
-                            g.DrawString2("効果はありませんでした…。", ((float)(120)), 
-                                ((float)(y)), 2);
+                            g.DrawString2("効果はありませんでした…。", 120, 
+                                y, 2);
                         }
                     }
                     y = 202;
@@ -794,39 +794,39 @@ namespace form {
                         data.Menu menu5 = this.apdat_.menu_[this.value1_];
                         string text2 = menu5.name_;
                         int num40 = (18 + font1.StringWidth(text2));
-                        g.DrawImage(this.apdat_.resCom_.img[112], ((float)((120 - (num40 / 2))))
-                            , ((float)(y)), ((menu5.icon_ % 15) 
+                        g.DrawImage(this.apdat_.resCom_.img[112], 120 - num40 / 2
+                            , y, ((menu5.icon_ % 15) 
                                         * 16), ((menu5.icon_ / 15) 
                                         * 16), 16, 16);
                         g.SetColor(SC_WINDOW_BLACK);
                         g.DrawString(text2
-                            , ((float)((((120 - (num40 / 2)) + 16) + 2)))
-                            , ((float)((y + 2))));
+                            , 120 - num40 / 2 + 16 + 2
+                            , y + 2);
                     }
                     else {
                         data.Food food3 = this.apdat_.food_[this.value1_];
                         string text3 = food3.name_;
                         int num41 = (18 + font1.StringWidth(text3));
-                        g.DrawImage(this.apdat_.resCom_.img[111], ((float)((120 - (num41 / 2))))
-                            , ((float)(y)), ((food3.icon_ % 15) 
+                        g.DrawImage(this.apdat_.resCom_.img[111], 120 - num41 / 2
+                            , y, ((food3.icon_ % 15) 
                                         * 16), ((food3.icon_ / 15) 
                                         * 16), 16, 16);
                         g.SetColor(SC_WINDOW_BLACK);
                         g.DrawString(text3
-                            , ((float)((((120 - (num41 / 2)) + 16) + 2)))
-                            , ((float)((y + 2))));
+                            , 120 - num41 / 2 + 16 + 2
+                            , y + 2);
                     }
                     data.ClerkData cdata5 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt(this.p_data.subWin_topClerkId))).IntValue()];
                     data.ClerkData cdata6 = this.apdat_.clerkData_[((JInteger)(((Vector<object>)(this.p_data.clerks)).ElementAt((this.p_data.subWin_topClerkId + 1))))
                      .IntValue()];
-                    g.ClipRect(0, ((float)((y - 5))), 240, 23, true);
+                    g.ClipRect(0, y - 5, 240, 23, true);
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 36, (y + 26), cdata5.id_, 13, 1, cdata5.jobInfo_, false, cdata5.job_);
                     game.HumanManager.Draw_clerk(g, tempDisp_human, 204, (y + 26), cdata6.id_, 13, 2, cdata6.jobInfo_, false, cdata6.job_);
                     g.PopClip();
                     num38 = ENEXPLAIN_POS[0];
                     y = ENEXPLAIN_POS[1];
-                    this.textLay_.Draw(g, ((float)((num38 + 2)))
-                        , ((float)((y + 4))));
+                    this.textLay_.Draw(g, num38 + 2
+                        , y + 4);
                     this.Draw_btmMsg(g, "確認", 185, true, true);
                 }
             }
